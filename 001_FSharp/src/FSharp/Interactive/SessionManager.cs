@@ -1,0 +1,283 @@
+/*
+ * Holds one interactive session: every cell shown, a queue of cells waiting to run, the host
+ * connection and the cell the host is running. Execute adds a cell to both the list and the queue,
+ * then starts the session when it is stopped or runs the next cell when it is ready. Host
+ * callbacks carry the generation they were created under, and a callback is ignored once Reset or
+ * Shutdown has moved the generation on. Every cell ends through finish, which flushes its output,
+ * sets its state, answers any pending input with null and raises the completion events; failCell
+ * and cancelQueued both go through it.
+ */
+using System;
+using System.Collections.Generic;
+using Microsoft.FSharp.Core;
+using Microsoft.FSharp.Control;
+using System.Threading;
+using System.Threading.Tasks;
+using HostConnection;
+using FSharp.Interactive.Logic;
+using FSharp.Interactive.Protocol;
+
+// SessionManager — the F# Interactive session in the IDE. One host process at a
+// time; each Execute queues a cell for the host to run, and the host's answers
+// become the cells' output.
+
+namespace FSharp.Interactive {
+public sealed partial class SessionManager
+{
+    /// <summary>
+    /// The context that post sends host callbacks to, so cells and state change on one thread.
+    /// </summary>
+    internal System.Threading.SynchronizationContext uiContext;
+    internal static SessionManager instance;
+    internal List<Cell> cells;
+    internal Queue<Cell> queue;
+    /// <summary>
+    /// Null (None) whenever no host is connected; OnExited, Reset and Shutdown all clear it.
+    /// </summary>
+    internal FSharpOption<Connection> connection;
+    internal SessionState state;
+    internal FSharpOption<InitializeResult> info;
+    /// <summary>
+    /// Null when no cell is running; OnExited fails it and Reset cancels it.
+    /// </summary>
+    internal Cell running;
+    /// <summary>
+    /// number is shared by Execute and outputTarget, so every new cell gets the next number
+    /// whichever path creates it.
+    /// </summary>
+    internal int generation, number;
+    internal long lastSequence;
+    internal FSharpOption<System.Tuple<long, TaskCompletionSource<Unit>>> waitingFor;
+    /// <summary>
+    /// arguments recomputes debuggable for each start from the settings or forceDebug, and
+    /// forceDebug stays set across later starts until a Reset passes Some(false).
+    /// </summary>
+    internal bool debuggable, forceDebug;
+    internal string workingDirectory;
+    internal FSharpEvent<SessionState> stateChanged;
+    internal FSharpEvent<Cell> cellAdded;
+    internal FSharpEvent<Cell> cellCompleted;
+    internal FSharpEvent<Unit> cleared;
+    internal FSharpEvent<Notice> noticeAdded;
+    internal Func<string> initialDirectory;
+    internal int printWidth;
+
+    public Func<string> InitialDirectory { get => initialDirectory; set => initialDirectory = value; }
+
+    // The one session manager for this VS instance.
+    public static SessionManager Instance { get => instance; set => instance = value; }
+    public SessionState State => state;
+    public FSharpOption<InitializeResult> Info => info;
+    public System.Collections.Generic.IReadOnlyList<Cell> Cells => cells;
+    public Cell Running => running;
+    public string WorkingDirectory => workingDirectory;
+    /// <summary>
+    /// True only while a host is connected and was started with the debug flags.
+    /// </summary>
+    public bool IsDebuggable => debuggable && connection != null;
+    /// <summary>
+    /// None when no host is connected, otherwise the host process id.
+    /// </summary>
+    public FSharpOption<int> ProcessId => (connection == null) ? null : FSharpOption<int>.Some(connection.Value.proc.Id);
+    public FSharpOption<Connection> Connection => connection;
+
+    // The width that output is laid out to.
+    public int PrintWidth { get => printWidth; set => printWidth = value; }
+
+    public event FSharpHandler<SessionState> StateChanged { add => stateChanged.Publish.AddHandler(value); remove => stateChanged.Publish.RemoveHandler(value); }
+    public event FSharpHandler<Cell> CellAdded { add => cellAdded.Publish.AddHandler(value); remove => cellAdded.Publish.RemoveHandler(value); }
+    public event FSharpHandler<Cell> CellCompleted { add => cellCompleted.Publish.AddHandler(value); remove => cellCompleted.Publish.RemoveHandler(value); }
+    public event FSharpHandler<Unit> Cleared { add => cleared.Publish.AddHandler(value); remove => cleared.Publish.RemoveHandler(value); }
+    public event FSharpHandler<Notice> NoticeAdded { add => noticeAdded.Publish.AddHandler(value); remove => noticeAdded.Publish.RemoveHandler(value); }
+
+    // A note about this session.
+    public void Notify(NoticeKind kind, string text, string detail) => notice(kind, text, detail);
+
+    // Incremented by every Reset and Shutdown; a host that outlives the
+    // generation it was started for is ignored when it speaks.
+    public int Generation => generation;
+
+    /// <summary>
+    /// The generation test runs on the UI context, not when the notification arrives, so output
+    /// already posted by a host that Reset has since killed is dropped.
+    /// </summary>
+    internal void OnOutput(int gen, OutputNotification n) =>
+        post(FuncConvert.FromAction(delegate { if (gen == generation) OutputReceived(n); }));
+
+    internal Task<string> OnReadLine(int gen, Unit _) {
+        // Continuations run asynchronously, so completing this from ProvideInput or finish on the
+        // UI thread doesn't run the host's waiting code inline there.
+        var tcs = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
+        post(FuncConvert.FromAction(delegate { if (gen == generation) ReadRequested(tcs); }));
+        return tcs.Task;
+    }
+
+    /// <summary>
+    /// Runs without post and checks the generation directly; a host killed by Reset or Shutdown has
+    /// an old generation, so its exit raises no error notice.
+    /// </summary>
+    internal void OnExited(int gen, int code, string stderr) {
+        if (gen == generation) {
+            connection = null;
+            info = null;
+            var detail = stderr.Trim();
+            if (running != null) {
+                var cell = running; running = null;
+                failCell(cell, "Session ended",
+                    "The session ended (exit code " + code.ToString(System.Globalization.CultureInfo.InvariantCulture) + ") while this code ran.",
+                    detail);
+            }
+            // Queued cells are cancelled, and the state becomes Stopped, so the next Execute
+            // starts a new host.
+            cancelQueued("The session ended before this code ran.");
+            notice(NoticeKind.Error,
+                "The F# Interactive session ended (exit code " + code.ToString(System.Globalization.CultureInfo.InvariantCulture) +
+                "). It starts again with the next code you run.", detail);
+            setState(SessionState.Stopped);
+        }
+    }
+
+    // Start the session if it isn't started; a session in any other state is
+    // left as it is.
+    public void Start() {
+        // Starting, Ready and the other states are left alone, so calling Start twice starts one
+        // host.
+        if (state.Equals(SessionState.Stopped)) StartCore();
+    }
+
+    // Queue a chunk of code. The cell appears immediately; the session is
+    // started here if it isn't started yet.
+    public Cell Execute(string code, Origin origin, bool debug) {
+        number += 1;
+        var cell = new Cell(number, code, origin, debug, Settings.current.maxOutputLines);
+        cells.Add(cell);
+        queue.Enqueue(cell);
+        // Listeners see the cell before any start or run, so output can never arrive for a cell
+        // they don't know yet.
+        cellAdded.Trigger(cell);
+        switch (state.Tag) {
+            case SessionState.Tags.Stopped: StartCore(); break;
+            case SessionState.Tags.Ready: RunNext(); break;
+            default: break; /* the queue runs when the session is up */
+        }
+        return cell;
+    }
+
+    // Start over: the host is killed, running and queued cells are cancelled,
+    // and a fresh session starts.
+    public void Reset([OptionalArgument] FSharpOption<bool> debug) {
+        // None keeps the previous choice; Some(true) forces debugging for this start and every
+        // later one.
+        forceDebug = debug != null ? debug.Value : forceDebug;
+        // The generation moves on before the kill, so the killed host's exit and any late output
+        // are ignored.
+        generation += 1;
+        if (connection != null) connection.Value.Kill();
+        connection = null;
+        info = null;
+        if (running != null) {
+            var cell = running; running = null;
+            cell.terminalOutput.Write("The session was reset.", true);
+            finish(cell, CellState.Cancelled);
+        }
+        cancelQueued("The session was reset before this code ran.");
+        notice(NoticeKind.Info, "Session reset.", "");
+        StartCore();
+    }
+
+    // Answer the cell's pending input request with the text, echoing it into
+    // the cell's output.
+    public void ProvideInput(Cell cell, string text) {
+        // Nothing happens when no request is pending, for example after finish has already
+        // answered it with null.
+        var tcs = cell.pendingInput; if (tcs == null) return;
+        cell.pendingInput = null;
+        // A null answer writes no echo but is still passed on, as finish does.
+        if (text != null) cell.terminalOutput.Write(text + Environment.NewLine, false);
+        cell.outputArrived.Trigger(null);
+        cell.changed.Trigger(null);
+        // The request is answered last, after the echo and the change events have run.
+        tcs.TrySetResult(text);
+    }
+
+    // Stop the host; whatever it still says afterwards is ignored.
+    public void Shutdown() {
+        // Only the host is stopped; cells, the queue and the state are left as they are.
+        generation += 1;
+        if (connection != null) connection.Value.Kill();
+        connection = null;
+    }
+
+    // A background notification enters here, on the UI context; the cells and
+    // the state are only ever touched there.
+    internal void post(FSharpFunc<Unit, Unit> f) =>
+        uiContext.Post(new SendOrPostCallback(_ => f.Invoke(null)), null);
+
+    internal void notice(NoticeKind kind, string text, string detail) =>
+        noticeAdded.Trigger(new Notice(kind, text, detail));
+
+    internal void finish(Cell cell, CellState cellState) {
+        // Output is flushed before the state changes, so anyone watching for completion sees the
+        // whole output.
+        cell.terminalOutput.Flush();
+        cell.currentState = cellState;
+        // A host blocked waiting for input is released with null instead of waiting forever on a
+        // finished cell.
+        if (cell.pendingInput != null) { cell.pendingInput.TrySetResult(null); cell.pendingInput = null; }
+        cell.changed.Trigger(null);
+        cellCompleted.Trigger(cell);
+    }
+
+    internal void failCell(Cell cell, string typeName, string message, string text) {
+        var error = new ErrorInfo(typeName, message, text);
+        // Elapsed time counts only for a running cell: one started 1.5 seconds ago gives 1500, and
+        // a queued cell gives 0.
+        var ms = cell.currentState.Equals(CellState.Running) ? DateTime.Now.Subtract(cell.startedAt).TotalMilliseconds : 0.0;
+        var result = new ExecuteResult(false, false, Array.Empty<Diagnostic>(), error, "", Array.Empty<ValueInfo>(), ms, workingDirectory, 0L);
+        cell.executeResult = FSharpOption<ExecuteResult>.Some(result);
+        finish(cell, CellState.Failed);
+    }
+
+    internal void cancelQueued(string reason) {
+        // Cells are drained in the order they were queued, and each gets the reason in its output
+        // before it is cancelled.
+        while (queue.Count > 0) {
+            var cell = queue.Dequeue();
+            cell.terminalOutput.Write(reason, true);
+            finish(cell, CellState.Cancelled);
+        }
+    }
+
+    /// <summary>
+    /// Besides building the host arguments, this sets debuggable, which IsDebuggable reports.
+    /// </summary>
+    internal string[] arguments() {
+        var s = Settings.current;
+        debuggable = s.scriptDebugging || forceDebug;
+        var list = new Microsoft.FSharp.Core.CompilerServices.ArrayCollector<string>();
+        if (debuggable) { list.Add("--debug+"); list.Add("--optimize-"); }
+        // Whitespace around the path and surrounding quotes are stripped before environment
+        // variables expand, so "%APPDATA%\init.fsx" in quotes becomes --use: followed by the
+        // expanded path.
+        if (!string.IsNullOrWhiteSpace(s.startupScript))
+            list.Add("--use:" + Environment.ExpandEnvironmentVariables(s.startupScript.Trim().Trim('"')));
+        // The user's session arguments come last, after the debug flags and the startup script.
+        return list.AddManyAndClose(Settings.splitArguments(s.sessionArguments));
+    }
+
+    // Where output with no run behind it goes: the running cell, else the
+    // newest cell, else a new empty one.
+    internal Cell outputTarget() {
+        if (running != null) return running;
+        if (cells.Count > 0) return cells[cells.Count - 1];
+        // With no cells at all, output gets a new empty cell that is already Succeeded and has no
+        // origin.
+        number += 1;
+        var cell = new Cell(number, "", null, false, Settings.current.maxOutputLines);
+        cell.currentState = CellState.Succeeded;
+        cells.Add(cell);
+        cellAdded.Trigger(cell);
+        return cell;
+    }
+}
+}
