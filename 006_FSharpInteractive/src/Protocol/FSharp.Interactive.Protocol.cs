@@ -450,6 +450,10 @@ namespace FSharp.Interactive.Protocol {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal Diagnostic[] _startupDiagnostics;
     
+    [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 9)]
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal string _fsharpCoreVersion;
+    
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
     public int processId {
       [DebuggerNonUserCode]
@@ -534,12 +538,22 @@ namespace FSharp.Interactive.Protocol {
       set => _startupDiagnostics = value;
     }
     
+    /// The version of the FSharp.Core that the session's code runs against.
+    [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 9)]
+    public string fsharpCoreVersion {
+      [DebuggerNonUserCode]
+      get => _fsharpCoreVersion;
+      
+      [DebuggerNonUserCode]
+      set => _fsharpCoreVersion = value;
+    }
+    
     /// <summary>
     /// Keeps all fields and properties of InitializeResult through trimming whenever this
     /// constructor is kept, for reflection-based serializers and printing.
     /// </summary>
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(global::FSharp.Interactive.Protocol.InitializeResult))]
-    public InitializeResult(int processId, string runtime, string architecture, string compilerVersion, string languageVersion, string workingDirectory, double startupMilliseconds, string startupOutput, Diagnostic[] startupDiagnostics) {
+    public InitializeResult(int processId, string runtime, string architecture, string compilerVersion, string languageVersion, string workingDirectory, double startupMilliseconds, string startupOutput, Diagnostic[] startupDiagnostics, string fsharpCoreVersion) {
       // Stores each argument unchanged; strings and the array may be null and startupMilliseconds
       // may be any double, NaN included.
       this._processId = processId;
@@ -551,6 +565,7 @@ namespace FSharp.Interactive.Protocol {
       this._startupMilliseconds = startupMilliseconds;
       this._startupOutput = startupOutput;
       this._startupDiagnostics = startupDiagnostics;
+      this._fsharpCoreVersion = fsharpCoreVersion;
     }
     
     /// <summary>
@@ -625,7 +640,8 @@ namespace FSharp.Interactive.Protocol {
           // Last key: the two Diagnostic arrays are compared structurally through FSharp.Core with
           // the comparer given, so elements are ordered by their own comparison rather than by
           // reference.
-          return global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comparer, this._startupDiagnostics, obj._startupDiagnostics);
+          num = global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comparer, this._startupDiagnostics, obj._startupDiagnostics);
+          return num != 0 ? num : string.CompareOrdinal(this._fsharpCoreVersion, obj._fsharpCoreVersion);
         }
         return 1;
       }
@@ -690,7 +706,8 @@ namespace FSharp.Interactive.Protocol {
           if (num != 0) {
             return num;
           }
-          return global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, this._startupDiagnostics, initializeResult._startupDiagnostics);
+          num = global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, this._startupDiagnostics, initializeResult._startupDiagnostics);
+          return num != 0 ? num : string.CompareOrdinal(this._fsharpCoreVersion, initializeResult._fsharpCoreVersion);
         }
         return 1;
       }
@@ -707,6 +724,7 @@ namespace FSharp.Interactive.Protocol {
         return 0;
       } else {
         int num = 0;
+        num = -1640531527 + (this._fsharpCoreVersion == null ? 0 : this._fsharpCoreVersion.GetHashCode()) + ((num << 6) + (num >> 2));
         num = -1640531527 + global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, this._startupDiagnostics) + ((num << 6) + (num >> 2));
         num = -1640531527 + (this._startupOutput == null ? 0 : this._startupOutput.GetHashCode()) + ((num << 6) + (num >> 2));
         num = -1640531527 + global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, this._startupMilliseconds) + ((num << 6) + (num >> 2));
@@ -743,7 +761,8 @@ namespace FSharp.Interactive.Protocol {
             && string.Equals(this._workingDirectory, obj._workingDirectory)
             && this._startupMilliseconds == obj._startupMilliseconds
             && string.Equals(this._startupOutput, obj._startupOutput)
-            && global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, this._startupDiagnostics, obj._startupDiagnostics);
+            && global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, this._startupDiagnostics, obj._startupDiagnostics)
+            && string.Equals(this._fsharpCoreVersion, obj._fsharpCoreVersion);
         }
         return false;
       }
@@ -781,7 +800,8 @@ namespace FSharp.Interactive.Protocol {
               && string.Equals(this._workingDirectory, obj._workingDirectory)
               && (this._startupMilliseconds == obj._startupMilliseconds || (double.IsNaN(this._startupMilliseconds) && double.IsNaN(obj._startupMilliseconds)))
               && string.Equals(this._startupOutput, obj._startupOutput)
-              && global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(this._startupDiagnostics, obj._startupDiagnostics);
+              && global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(this._startupDiagnostics, obj._startupDiagnostics)
+              && string.Equals(this._fsharpCoreVersion, obj._fsharpCoreVersion);
           }
           return false;
         }

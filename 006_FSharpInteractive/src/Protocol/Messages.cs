@@ -587,9 +587,7 @@ namespace FSharp.Interactive.Protocol
             return num2;
           }
           gcomp = LanguagePrimitives.GenericComparer;
-          // Calls CompareTo on the error instance itself, so this line depends on _error not being
-          // null.
-          int num3 = _error.CompareTo(obj._error, gcomp);
+          int num3 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(gcomp, _error, obj._error);
           if (num3 < 0)
           {
             return num3;
@@ -662,7 +660,7 @@ namespace FSharp.Interactive.Protocol
           {
             return num2;
           }
-          int num3 = _error.CompareTo(other._error, comp);
+          int num3 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, _error, other._error);
           if (num3 < 0)
           {
             return num3;
@@ -760,7 +758,7 @@ namespace FSharp.Interactive.Protocol
           hashCode2 = ((object)obj).GetHashCode();
         }
         num = num4 + (hashCode2 + ((num << 6) + (num >> 2)));
-        num = -1640531527 + (_error.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+        num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _error) + ((num << 6) + (num >> 2)));
         num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _diagnostics) + ((num << 6) + (num >> 2)));
         num = -1640531527 + ((_cancelled ? 1 : 0) + ((num << 6) + (num >> 2)));
         num = -1640531527 + ((_success ? 1 : 0) + ((num << 6) + (num >> 2)));
@@ -788,7 +786,7 @@ namespace FSharp.Interactive.Protocol
             {
               if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _diagnostics, obj._diagnostics))
               {
-                if (_error.Equals(obj._error, comp))
+                if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _error, obj._error))
                 {
                   if (string.Equals(_echo, obj._echo))
                   {
@@ -850,7 +848,7 @@ namespace FSharp.Interactive.Protocol
             {
               if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(_diagnostics, obj._diagnostics))
               {
-                if (_error.Equals(obj._error))
+                if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(_error, obj._error))
                 {
                   if (string.Equals(_echo, obj._echo))
                   {

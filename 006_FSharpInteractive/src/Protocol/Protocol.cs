@@ -1,7 +1,7 @@
 /*
  * Defines two mutable record types that carry evaluation results between host and client.
  * ErrorInfo holds an error's type name, message and text. ValueInfo describes one evaluated value:
- * its name, type, text, integer handle, kind, count and two display flags. Each type builds
+ * its name, type, text, integer handle, kind, count and three display flags. Each type builds
  * equality, ordering and hashing from its fields, reading strings ordinally, and routes its
  * object, structural and typed overloads into the same checks. Instances can be built with the
  * full constructor, or created empty and filled through property setters, so any field may be null
@@ -296,6 +296,8 @@ namespace FSharp.Interactive.Protocol
     internal bool _tabular;
     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     internal bool _chartable;
+    [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+    internal bool _image;
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
     public string name {
       [global::System.Diagnostics.DebuggerNonUserCode]
@@ -393,11 +395,25 @@ namespace FSharp.Interactive.Protocol
       }
     }
     /// <summary>
+    /// Whether the value is a picture that fsi/image can return.
+    /// </summary>
+    [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 8)]
+    public bool image {
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      get{
+        return this._image;
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      set{
+        this._image = value;
+      }
+    }
+    /// <summary>
     /// Keeps every field and property of ValueInfo from trimming, for the same reflection-based
     /// serializers and printing.
     /// </summary>
     [global::System.Diagnostics.CodeAnalysis.DynamicDependencyAttribute(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(global::FSharp.Interactive.Protocol.ValueInfo))]
-    public ValueInfo(string name, string typeName, string text, int handle, string kind, int count, bool tabular, bool chartable)
+    public ValueInfo(string name, string typeName, string text, int handle, string kind, int count, bool tabular, bool chartable, bool image)
     {
       _name=name;
       _typeName=typeName;
@@ -407,9 +423,10 @@ namespace FSharp.Interactive.Protocol
       _count=count;
       _tabular=tabular;
       _chartable=chartable;
+      _image=image;
     }
     /// <summary>
-    /// Leaves the strings null, handle and count at 0 and both flags false until properties are
+    /// Leaves the strings null, handle and count at 0 and the flags false until properties are
     /// set.
     /// </summary>
     public ValueInfo()
@@ -422,7 +439,7 @@ namespace FSharp.Interactive.Protocol
     /// <summary>
     /// Orders by name, then typeName, then text, each ordinally, as ErrorInfo does. Names "a" and
     /// "b" return a negative value before typeName is read. When all three strings tie, the result
-    /// comes from m.dp.ju, called with both records and null.
+    /// comes from compareRest.
     /// </summary>
     public int CompareTo(global::FSharp.Interactive.Protocol.ValueInfo obj)
     {
@@ -443,7 +460,7 @@ namespace FSharp.Interactive.Protocol
           int num3 = global::System.String.CompareOrdinal(this._text, obj._text);
           if (num3 < 0) return num3;
           if (num3 > 0) return num3;
-          return m.dp.ju(this, obj, null);
+          return compareRest(obj);
         }
         return 1;
       }
@@ -457,6 +474,24 @@ namespace FSharp.Interactive.Protocol
       }
     }
     /// <summary>
+    /// Orders the fields after the three strings: handle, kind (ordinally), count, tabular,
+    /// chartable and image, stopping at the first difference.
+    /// </summary>
+    private int compareRest(global::FSharp.Interactive.Protocol.ValueInfo obj)
+    {
+      int num = (this._handle > obj._handle ? 1 : 0) - (this._handle < obj._handle ? 1 : 0);
+      if (num != 0) return num;
+      num = global::System.String.CompareOrdinal(this._kind, obj._kind);
+      if (num != 0) return num;
+      num = (this._count > obj._count ? 1 : 0) - (this._count < obj._count ? 1 : 0);
+      if (num != 0) return num;
+      num = this._tabular.CompareTo(obj._tabular);
+      if (num != 0) return num;
+      num = this._chartable.CompareTo(obj._chartable);
+      if (num != 0) return num;
+      return this._image.CompareTo(obj._image);
+    }
+    /// <summary>
     /// Casts directly, so an argument of another type throws InvalidCastException, and null leads
     /// to a result of 1.
     /// </summary>
@@ -465,8 +500,7 @@ namespace FSharp.Interactive.Protocol
       return CompareTo((global::FSharp.Interactive.Protocol.ValueInfo)obj);
     }
     /// <summary>
-    /// Uses the same three ordinal string steps as the typed overload and hands ties to m.dp.jv.
-    /// That call receives null as its third argument, not the comparer given here.
+    /// Uses the same three ordinal string steps as the typed overload and hands ties to compareRest.
     /// </summary>
     public int CompareTo(object obj, global::System.Collections.IComparer comp)
     {
@@ -484,7 +518,7 @@ namespace FSharp.Interactive.Protocol
           int num3 = global::System.String.CompareOrdinal(this._text, it._text);
           if (num3 < 0) return num3;
           if (num3 > 0) return num3;
-          return m.dp.jv(this, it, null);
+          return compareRest(it);
         }
         return 1;
       }
@@ -498,13 +532,22 @@ namespace FSharp.Interactive.Protocol
       }
     }
     /// <summary>
-    /// The hash comes entirely from m.dp.jw, which is given this record and null.
+    /// Mixes every field, last to first, as the other records do.
     /// </summary>
     public int GetHashCode(global::System.Collections.IEqualityComparer comp)
     {
       if(this != null)
       {
-        return m.dp.jw(this, null);
+        int num = 0;
+        num = -1640531527 + ((this._image ? 1 : 0) + ((num << 6) + (num >> 2)));
+        num = -1640531527 + ((this._chartable ? 1 : 0) + ((num << 6) + (num >> 2)));
+        num = -1640531527 + ((this._tabular ? 1 : 0) + ((num << 6) + (num >> 2)));
+        num = -1640531527 + (this._count + ((num << 6) + (num >> 2)));
+        num = -1640531527 + ((this._kind != null ? this._kind.GetHashCode() : 0) + ((num << 6) + (num >> 2)));
+        num = -1640531527 + (this._handle + ((num << 6) + (num >> 2)));
+        num = -1640531527 + ((this._text != null ? this._text.GetHashCode() : 0) + ((num << 6) + (num >> 2)));
+        num = -1640531527 + ((this._typeName != null ? this._typeName.GetHashCode() : 0) + ((num << 6) + (num >> 2)));
+        return -1640531527 + ((this._name != null ? this._name.GetHashCode() : 0) + ((num << 6) + (num >> 2)));
       }
       return 0;
     }
@@ -517,8 +560,8 @@ namespace FSharp.Interactive.Protocol
       return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
     }
     /// <summary>
-    /// Compares all eight fields in declared order and returns false at the first difference: name,
-    /// typeName and text ordinally, then handle, kind, count, tabular and chartable. Two values
+    /// Compares all nine fields in declared order and returns false at the first difference: name,
+    /// typeName and text ordinally, then handle, kind, count, tabular, chartable and image. Two values
     /// with the same name, type and text but handles 1 and 2 are unequal. A null argument gives
     /// false.
     /// </summary>
@@ -544,7 +587,7 @@ namespace FSharp.Interactive.Protocol
                   {
                     if(this._tabular == obj._tabular)
                     {
-                      return this._chartable == obj._chartable;
+                      return this._chartable == obj._chartable && this._image == obj._image;
                     }
                     return false;
                   }
@@ -600,7 +643,7 @@ namespace FSharp.Interactive.Protocol
                     {
                       if(this._tabular == obj._tabular)
                       {
-                        return this._chartable == obj._chartable;
+                        return this._chartable == obj._chartable && this._image == obj._image;
                       }
                       return false;
                     }

@@ -485,7 +485,119 @@ namespace Messages
             /// </summary>
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public FSharpFunc<string, string> Inner;
+
+            [DebuggerNonUserCode]
+            internal StringWrapSeven(FSharpFunc<string, string> inner)
+            {
+                this.Inner = inner;
+            }
+
+            /// <summary>
+            /// Last stage of the StringTernaryWrapperD chain: the third string yields the text.
+            /// </summary>
+            public override string Invoke(string arg30)
+            {
+                return Inner.Invoke(arg30);
+            }
         }
 
+        [Serializable]
+        internal sealed partial class StringTernaryWrapperD
+        {
+            /// <summary>
+            /// The three-string formatter FormatAdapterOne got from FormatTwoArgs06; Invoke in
+            /// the other half of this class applies the first string to it.
+            /// </summary>
+            [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
+            public FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>> Inner;
+
+            [DebuggerNonUserCode]
+            internal StringTernaryWrapperD(FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>> inner)
+            {
+                this.Inner = inner;
+            }
+        }
+
+        /// <summary>
+        /// Middle stage of the StringTernaryWrapperD chain: takes the second string and hands the
+        /// rest to StringWrapSeven.
+        /// </summary>
+        [Serializable]
+        internal sealed class StringBinaryWrapperD : FSharpFunc<string, FSharpFunc<string, string>>
+        {
+            [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
+            public FSharpFunc<string, FSharpFunc<string, string>> Inner;
+
+            [DebuggerNonUserCode]
+            internal StringBinaryWrapperD(FSharpFunc<string, FSharpFunc<string, string>> inner)
+            {
+                this.Inner = inner;
+            }
+
+            public override FSharpFunc<string, string> Invoke(string arg20)
+            {
+                FSharpFunc<string, string> tmp3 = Inner.Invoke(arg20);
+                return new ResourceFormatters.StringWrapSeven(tmp3);
+            }
+        }
+
+        /// <summary>
+        /// First stage of the chain PrintfArgsAdapter1 builds over FormatResource3Args01: takes
+        /// the first of three strings; Closure3CurryWrapper and Closure4StringWrapper take the
+        /// other two.
+        /// </summary>
+        [Serializable]
+        internal sealed class TripleCurryWrapper : FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>
+        {
+            [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
+            public FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>> InnerFunc;
+
+            [DebuggerNonUserCode]
+            internal TripleCurryWrapper(FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>> innerFunc)
+            {
+                this.InnerFunc = innerFunc;
+            }
+
+            public override FSharpFunc<string, FSharpFunc<string, string>> Invoke(string arg)
+            {
+                FSharpFunc<string, FSharpFunc<string, string>> rest = InnerFunc.Invoke(arg);
+                return new ResourceFormatters.Closure3CurryWrapper(rest);
+            }
+        }
+
+        // The helpers the tupled thunks above call: like every formatter in this class, each is
+        // a one-line forward to SR.GetStringFunc, and its printer type fixes the arguments.
+
+        /// <summary>Formatter taking three strings, for TupledFormatThunk.</summary>
+        internal static FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>> ases(string tupledArg0, PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>, Unit, string, string> tupledArg1) =>
+            FSComp.SR.GetStringFunc<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>>(tupledArg0, tupledArg1);
+
+        /// <summary>Formatter taking one string, for TupledStringFormatThunk.</summary>
+        internal static FSharpFunc<string, string> aset(string tupledArg0, PrintfFormat<FSharpFunc<string, string>, Unit, string, string> tupledArg1) =>
+            FSComp.SR.GetStringFunc<FSharpFunc<string, string>>(tupledArg0, tupledArg1);
+
+        /// <summary>Formatter taking one string, for TupledStringFormatTwo.</summary>
+        internal static FSharpFunc<string, string> aseu(string tupledArg0, PrintfFormat<FSharpFunc<string, string>, Unit, string, string> tupledArg1) =>
+            FSComp.SR.GetStringFunc<FSharpFunc<string, string>>(tupledArg0, tupledArg1);
+
+        /// <summary>Formatter taking three strings then an int, for TupledFormatIntThunk.</summary>
+        internal static FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, FSharpFunc<int, string>>>> asev(string tupledArg0, PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, FSharpFunc<int, string>>>>, Unit, string, string> tupledArg1) =>
+            FSComp.SR.GetStringFunc<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, FSharpFunc<int, string>>>>>(tupledArg0, tupledArg1);
+
+        /// <summary>Formatter taking one string, for TupledStringFormatThree.</summary>
+        internal static FSharpFunc<string, string> asew(string tupledArg0, PrintfFormat<FSharpFunc<string, string>, Unit, string, string> tupledArg1) =>
+            FSComp.SR.GetStringFunc<FSharpFunc<string, string>>(tupledArg0, tupledArg1);
+
+        /// <summary>Formatter taking three strings, for TupledFormatCurryThunk.</summary>
+        internal static FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>> asex(string tupledArg0, PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>, Unit, string, string> tupledArg1) =>
+            FSComp.SR.GetStringFunc<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>>(tupledArg0, tupledArg1);
+
+        /// <summary>Formatter taking two strings, for TupledFormatPairThunk.</summary>
+        internal static FSharpFunc<string, FSharpFunc<string, string>> asey(string tupledArg0, PrintfFormat<FSharpFunc<string, FSharpFunc<string, string>>, Unit, string, string> tupledArg1) =>
+            FSComp.SR.GetStringFunc<FSharpFunc<string, FSharpFunc<string, string>>>(tupledArg0, tupledArg1);
+
+        /// <summary>Formatter taking two strings, for TupledFormatSixThunk.</summary>
+        internal static FSharpFunc<string, FSharpFunc<string, string>> asez(string tupledArg0, PrintfFormat<FSharpFunc<string, FSharpFunc<string, string>>, Unit, string, string> tupledArg1) =>
+            FSComp.SR.GetStringFunc<FSharpFunc<string, FSharpFunc<string, string>>>(tupledArg0, tupledArg1);
     }
 }

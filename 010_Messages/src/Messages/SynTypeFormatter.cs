@@ -40,19 +40,19 @@ namespace Messages
                     new PrintfFormat<FSharpFunc<int, FSharpFunc<int, string>>, Unit, string, string, Tuple<int, int>>("%i/%i"));
                 // A numerator of 1 and denominator of 2 give "1/2"; the sign is never placed here,
                 // only by an enclosing Negate.
-                return FSharpFunc<int, int>.InvokeFast<string>(new IntCurriedWrapper(format), rational._numerator, rational._denominator);
+                return FSharpFunc<int, int>.InvokeFast<string>(new IntCurriedWrapper(format), rational.numerator, rational.denominator);
             }
 
             if (rationalConst is SynRationalConst.Negate negate)
             {
-                string negated = FormatRationalConst(negate._rationalConst);
+                string negated = FormatRationalConst(negate.rationalConst);
                 return PrintfModule.PrintFormatToStringThen<FSharpFunc<string, string>>(
                     new PrintfFormat<FSharpFunc<string, string>, Unit, string, string, string>("- %s")).Invoke(negated);
             }
 
             if (rationalConst is SynRationalConst.Paren paren)
             {
-                string enclosed = FormatRationalConst(paren._rationalConst);
+                string enclosed = FormatRationalConst(paren.rationalConst);
                 return PrintfModule.PrintFormatToStringThen<FSharpFunc<string, string>>(
                     new PrintfFormat<FSharpFunc<string, string>, Unit, string, string, string>("(%s)")).Invoke(enclosed);
             }
@@ -62,7 +62,7 @@ namespace Messages
             SynRationalConst.Integer integer = (SynRationalConst.Integer)rationalConst;
             // Invariant culture keeps negative integers and digits independent of the current
             // thread's locale.
-            return integer._value.ToString(CultureInfo.InvariantCulture);
+            return integer.value.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -80,15 +80,15 @@ namespace Messages
                 case SynType.LongIdent longIdent:
                     // Dotted names are joined from their identifier texts, so
                     // "System.Collections.Generic" comes out unchanged.
-                    return FSharpOption<string>.Some(StringModule.Concat(".", SeqModule.Map<Ident, string>(IdentTextFunc.Instance, longIdent._longDotId._id)));
+                    return FSharpOption<string>.Some(StringModule.Concat(".", SeqModule.Map<Ident, string>(IdentTextFunc.Instance, longIdent.longDotId.id)));
 
                 case SynType.App app:
                 {
-                    FSharpList<SynType> typeArgs = app._typeArgs;
-                    bool isPostfix = app._isPostfix;
+                    FSharpList<SynType> typeArgs = app.typeArgs;
+                    bool isPostfix = app.isPostfix;
                     // An application whose head cannot be formatted yields None, no matter how its
                     // arguments format.
-                    FSharpOption<string> typeName = FormatSynType(app._typeName);
+                    FSharpOption<string> typeName = FormatSynType(app.typeName);
                     if (typeName == null)
                     {
                         return null;
@@ -145,11 +145,11 @@ namespace Messages
                     // Only field types are rendered; the field identifiers in Item1 are ignored,
                     // and fields whose type cannot be formatted are dropped, so an anonymous
                     // record of int and string fields becomes "int; string" with no braces.
-                    return FSharpOption<string>.Some(StringModule.Concat("; ", SeqModule.Choose<Tuple<Ident, SynType>, string>(SynTypeTupleNameFunc.Instance, anonRecd._fields)));
+                    return FSharpOption<string>.Some(StringModule.Concat("; ", SeqModule.Choose<Tuple<Ident, SynType>, string>(SynTypeTupleNameFunc.Instance, anonRecd.fields)));
 
                 case SynType.Array array:
                 {
-                    FSharpOption<string> elementType = FormatSynType(array._elementType);
+                    FSharpOption<string> elementType = FormatSynType(array.elementType);
                     if (elementType == null)
                     {
                         return null;
@@ -160,15 +160,15 @@ namespace Messages
                     // Rank 1 yields zero commas, giving "int []"; rank 3 yields two, giving "int
                     // [,,]". A rank below 1 would make the string constructor throw on the
                     // negative count.
-                    return FSharpOption<string>.Some(FSharpFunc<string, string>.InvokeFast<string>(new StringCurriedWrapperE(format), elementType.Value, new string(',', array._rank - 1)));
+                    return FSharpOption<string>.Some(FSharpFunc<string, string>.InvokeFast<string>(new StringCurriedWrapperE(format), elementType.Value, new string(',', array.rank - 1)));
                 }
 
                 case SynType.Var variable:
                 {
-                    Ident ident = variable._typar._ident;
+                    Ident ident = variable.typar.ident;
                     // A statically resolved type parameter takes the caret prefix; every other
                     // requirement kind falls through to the ordinary apostrophe form.
-                    if (variable._typar._staticReq.IsHeadType)
+                    if (variable.typar.staticReq.IsHeadType)
                     {
                         return FSharpOption<string>.Some(string.Concat("^", ident.idText));
                     }
@@ -180,7 +180,7 @@ namespace Messages
 
                 case SynType.MeasurePower measurePower:
                 {
-                    FSharpOption<string> baseMeasure = FormatSynType(measurePower._baseMeasure);
+                    FSharpOption<string> baseMeasure = FormatSynType(measurePower.baseMeasure);
                     if (baseMeasure == null)
                     {
                         return null;
@@ -188,7 +188,7 @@ namespace Messages
 
                     // The exponent is always formattable because FormatRationalConst covers every
                     // rational form; only the base measure can make this case return None.
-                    string exponent = FormatRationalConst(measurePower._exponent);
+                    string exponent = FormatRationalConst(measurePower.exponent);
                     format = PrintfModule.PrintFormatToStringThen<FSharpFunc<string, FSharpFunc<string, string>>>(
                         new PrintfFormat<FSharpFunc<string, FSharpFunc<string, string>>, Unit, string, string, Tuple<string, string>>("%s^%s"));
                     // A base "m" with exponent 2 renders as "m^2"; a negated half renders as "m^-
@@ -199,7 +199,7 @@ namespace Messages
                 case SynType.Paren paren:
                     // Parentheses are unwrapped rather than reproduced, so "(int list)" renders as
                     // "int list"; callers must not rely on grouping surviving in the text.
-                    return FormatSynType(paren._innerType);
+                    return FormatSynType(paren.innerType);
 
                 // Any syntax form not listed here yields None, and every composite case above
                 // propagates that None upward when its head or base part fails.

@@ -395,6 +395,181 @@ namespace FSharp.Compiler.AbstractIL {
         [DebuggerNonUserCode]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal bool IsNONTERM_callConv => Tag == 14;
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static nonTerminalId NONTERM_callKind { [CompilationMapping(SourceConstructFlags.UnionCase, 15)] get => _unique_NONTERM_callKind; }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal bool IsNONTERM_callKind => Tag == 15;
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static nonTerminalId NONTERM_typ { [CompilationMapping(SourceConstructFlags.UnionCase, 16)] get => _unique_NONTERM_typ; }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal bool IsNONTERM_typ => Tag == 16;
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static nonTerminalId NONTERM_bounds1 { [CompilationMapping(SourceConstructFlags.UnionCase, 17)] get => _unique_NONTERM_bounds1; }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal bool IsNONTERM_bounds1 => Tag == 17;
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static nonTerminalId NONTERM_bound { [CompilationMapping(SourceConstructFlags.UnionCase, 18)] get => _unique_NONTERM_bound; }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal bool IsNONTERM_bound => Tag == 18;
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static nonTerminalId NONTERM_id { [CompilationMapping(SourceConstructFlags.UnionCase, 19)] get => _unique_NONTERM_id; }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal bool IsNONTERM_id => Tag == 19;
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static nonTerminalId NONTERM_int32 { [CompilationMapping(SourceConstructFlags.UnionCase, 20)] get => _unique_NONTERM_int32; }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal bool IsNONTERM_int32 => Tag == 20;
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static nonTerminalId NONTERM_int64 { [CompilationMapping(SourceConstructFlags.UnionCase, 21)] get => _unique_NONTERM_int64; }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal bool IsNONTERM_int64 => Tag == 21;
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static nonTerminalId NONTERM_float64 { [CompilationMapping(SourceConstructFlags.UnionCase, 22)] get => _unique_NONTERM_float64; }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal bool IsNONTERM_float64 => Tag == 22;
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static nonTerminalId NONTERM_opt_actual_tyargs { [CompilationMapping(SourceConstructFlags.UnionCase, 23)] get => _unique_NONTERM_opt_actual_tyargs; }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal bool IsNONTERM_opt_actual_tyargs => Tag == 23;
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static nonTerminalId NONTERM_actual_tyargs { [CompilationMapping(SourceConstructFlags.UnionCase, 24)] get => _unique_NONTERM_actual_tyargs; }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal bool IsNONTERM_actual_tyargs => Tag == 24;
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static nonTerminalId NONTERM_actualTypSpecs { [CompilationMapping(SourceConstructFlags.UnionCase, 25)] get => _unique_NONTERM_actualTypSpecs; }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal bool IsNONTERM_actualTypSpecs => Tag == 25;
+
+        /// <summary>
+        /// The case number; every Is test, CompareTo, Equals and GetHashCode reads it.
+        /// </summary>
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal int Tag => _tag;
+
+        [SpecialName]
+        [DebuggerNonUserCode]
+        internal object __DebugDisplay() {
+          return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<nonTerminalId, string>>(new PrintfFormat<FSharpFunc<nonTerminalId, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+        }
+
+        public override string ToString() {
+          return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<nonTerminalId, string>>(new PrintfFormat<FSharpFunc<nonTerminalId, string>, Unit, string, string, nonTerminalId>("%+A")).Invoke(this);
+        }
+
+        /// <summary>
+        /// Orders by tag alone, as tokenId does: null sorts first, two nulls are equal, and only
+        /// the sign of the result means anything.
+        /// </summary>
+        public int CompareTo(nonTerminalId obj) {
+          if ((object)this != null) {
+            if ((object)obj != null) {
+              int x = _tag;
+              int num = obj._tag;
+              if (x == num)
+                return 0;
+              return x - num;
+            }
+            return 1;
+          }
+          if ((object)obj != null)
+            return -1;
+          return 0;
+        }
+
+        public int CompareTo(object obj) {
+          return CompareTo((nonTerminalId)obj);
+        }
+
+        /// <summary>
+        /// The comparer is never consulted: the cases carry no payload.
+        /// </summary>
+        public int CompareTo(object obj, IComparer comp) {
+          return CompareTo((nonTerminalId)obj);
+        }
+
+        /// <summary>
+        /// The hash is the tag, so values equal by tag hash alike.
+        /// </summary>
+        public int GetHashCode(IEqualityComparer comp) {
+          if ((object)this != null)
+            return _tag;
+          return 0;
+        }
+
+        public sealed override int GetHashCode() {
+          return GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+        }
+
+        internal bool Equals(nonTerminalId obj, IEqualityComparer comp) {
+          if ((object)obj == null)
+            return false;
+          return _tag == obj._tag;
+        }
+
+        public bool Equals(object obj, IEqualityComparer comp) {
+          nonTerminalId other = obj as nonTerminalId;
+          if (other != null)
+            return Equals(other, comp);
+          return false;
+        }
+
+        public bool Equals(nonTerminalId obj) {
+          if ((object)obj == null)
+            return false;
+          return _tag == obj._tag;
+        }
+
+        public sealed override bool Equals(object obj) {
+          nonTerminalId other = obj as nonTerminalId;
+          if (other != null)
+            return Equals(other);
+          return false;
+        }
       }
   }
 }

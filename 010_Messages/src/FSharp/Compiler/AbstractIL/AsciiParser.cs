@@ -11,6 +11,78 @@ namespace FSharp.Compiler.AbstractIL
     internal sealed partial class tokenId : IEquatable<tokenId>, IComparable, IComparable<tokenId>, IStructuralEquatable, IStructuralComparable
     {
       /// <summary>
+      /// The case number. Tag, every IsTOKEN_* test, CompareTo, Equals and GetHashCode read it.
+      /// </summary>
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal readonly int _tag;
+
+      /// <summary>
+      /// One shared instance per token kind held in this file, numbered as its UnionCase index.
+      /// </summary>
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_DCOLON = new tokenId(38);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_COMMA = new tokenId(39);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_CLASS = new tokenId(40);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_CHAR = new tokenId(41);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_BYTEARRAY = new tokenId(42);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_BOOL = new tokenId(43);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_BANG = new tokenId(44);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_AMP = new tokenId(45);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_VAL_SQSTRING = new tokenId(46);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_VAL_QSTRING = new tokenId(47);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_VAL_DOTTEDNAME = new tokenId(48);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_VAL_ID = new tokenId(49);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_VAL_HEXBYTE = new tokenId(50);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_INSTR_VALUETYPE = new tokenId(51);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_INSTR_INT_TYPE = new tokenId(52);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_INSTR_TYPE = new tokenId(53);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_INSTR_TOK = new tokenId(54);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_INSTR_STRING = new tokenId(55);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_INSTR_NONE = new tokenId(56);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_INSTR_R = new tokenId(57);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_INSTR_I8 = new tokenId(58);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_INSTR_I32_I32 = new tokenId(59);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_INSTR_I = new tokenId(60);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_VAL_FLOAT64 = new tokenId(61);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_VAL_INT32_ELLIPSES = new tokenId(62);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_VAL_INT64 = new tokenId(63);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_end_of_input = new tokenId(64);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly tokenId _unique_TOKEN_error = new tokenId(65);
+
+      [DebuggerNonUserCode]
+      internal tokenId(int _tag)
+      {
+        this._tag = _tag;
+      }
+
+      /// <summary>
       /// Each kind accessor returns the one stored instance for that kind. Fetching a kind
       /// therefore allocates nothing, and two fetches of the same kind give the same object.
       /// DebuggerNonUserCode and DebuggerBrowsable.Never keep these members out of debugger

@@ -6,6 +6,7 @@ namespace FSharp.Compiler.Syntax {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using FSharp.Compiler.Text;
+    using Range = FSharp.Compiler.Text.Range;
     using Microsoft.FSharp.Core;
 
     /// <summary>

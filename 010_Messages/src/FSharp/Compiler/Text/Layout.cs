@@ -125,6 +125,42 @@ namespace FSharp.Compiler.Text
         }
 
         /// <summary>
+        /// Whether the layout's leftmost leaf may sit directly against what comes before it. A
+        /// Node asks its left child and an Attr its wrapped layout, so the answer always comes
+        /// from a leaf.
+        /// </summary>
+        internal bool JuxtapositionLeft
+        {
+            get
+            {
+                switch (Tag)
+                {
+                    case 0: return ((ObjLeaf)this)._juxtLeft;
+                    case 1: return ((Leaf)this)._juxtLeft;
+                    case 2: return ((Node)this)._leftLayout.JuxtapositionLeft;
+                    default: return ((Attr)this)._layout.JuxtapositionLeft;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Mirror of JuxtapositionLeft: a Node asks its right child.
+        /// </summary>
+        internal bool JuxtapositionRight
+        {
+            get
+            {
+                switch (Tag)
+                {
+                    case 0: return ((ObjLeaf)this)._juxtRight;
+                    case 1: return ((Leaf)this)._juxtRight;
+                    case 2: return ((Node)this)._rightLayout.JuxtapositionRight;
+                    default: return ((Attr)this)._layout.JuxtapositionRight;
+                }
+            }
+        }
+
+        /// <summary>
         /// Decides whether the two parts at a joint may touch. Either side asking is enough. For
         /// example, left.JuxtapositionRight false and right.JuxtapositionLeft true gives true. The
         /// right side is only consulted when the left does not ask.
