@@ -69,20 +69,49 @@ namespace FSComp
             if (!swallowResourceText)
             {
                 string text = GetString(messageID);
-                if (text != null && !string.Equals(text, fmt.Value, StringComparison.Ordinal))
+                // printf checks the holes against T only when the arguments are applied, so a
+                // resource text whose holes differ from the format's is caught here instead, and
+                // the format given is used.
+                if (text != null && !string.Equals(text, fmt.Value, StringComparison.Ordinal)
+                    && HolesMatch(text, fmt.Value))
                 {
-                    try
-                    {
-                        return ExtraTopLevelOperators.PrintFormatToString(
-                            new PrintfFormat<T, Unit, string, string>(text));
-                    }
-                    catch (ArgumentException)
-                    {
-                        // The resource text's holes don't match T: fall back to the format given.
-                    }
+                    return ExtraTopLevelOperators.PrintFormatToString(
+                        new PrintfFormat<T, Unit, string, string>(text));
                 }
             }
             return ExtraTopLevelOperators.PrintFormatToString(fmt);
+        }
+
+        /// <summary>
+        /// True when both printf texts have the same conversions (%s, %d, ...) in the same order.
+        /// Flags, width and precision may differ; "%%" is a literal and counts as no hole.
+        /// </summary>
+        private static bool HolesMatch(string a, string b)
+        {
+            string ha = Holes(a), hb = Holes(b);
+            return ha != null && string.Equals(ha, hb, StringComparison.Ordinal);
+        }
+
+        /// <summary>The conversion characters of a printf text in order, or null if it is malformed.</summary>
+        private static string Holes(string text)
+        {
+            if (text == null) return string.Empty;
+            var holes = new System.Text.StringBuilder();
+            for (int i = 0; i < text.Length; i++)
+            {
+                if (text[i] != '%') continue;
+                i++;
+                while (i < text.Length && "0-+ #".IndexOf(text[i]) >= 0) i++;
+                while (i < text.Length && (char.IsDigit(text[i]) || text[i] == '*' || text[i] == '.'))
+                {
+                    // A '*' width or precision takes an argument of its own.
+                    if (text[i] == '*') holes.Append('*');
+                    i++;
+                }
+                if (i >= text.Length) return null;
+                if (text[i] != '%') holes.Append(text[i]);
+            }
+            return holes.ToString();
         }
     }
 }

@@ -349,6 +349,13 @@ namespace App.Formatting {
         internal partial class FormatClosureMarker: Microsoft.FSharp.Core.FSharpFunc<System.Tuple<System.String, Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<System.String, Microsoft.FSharp.Core.FSharpFunc<System.String, Microsoft.FSharp.Core.FSharpFunc<System.String, System.String>>>, Microsoft.FSharp.Core.Unit, System.String, System.String>>, Microsoft.FSharp.Core.FSharpFunc<System.String, Microsoft.FSharp.Core.FSharpFunc<System.String, Microsoft.FSharp.Core.FSharpFunc<System.String, System.String>>>> {
             internal FormatClosureMarker() {
             }
+            public override Microsoft.FSharp.Core.FSharpFunc<System.String, Microsoft.FSharp.Core.FSharpFunc<System.String, Microsoft.FSharp.Core.FSharpFunc<System.String, System.String>>>
+            Invoke (System.Tuple<System.String, Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<System.String, Microsoft.FSharp.Core.FSharpFunc<System.String, Microsoft.FSharp.Core.FSharpFunc<System.String, System.String>>>, Microsoft.FSharp.Core.Unit, System.String, System.String>> tupledArg) {
+                System.String name = tupledArg.Item1;
+                Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<System.String, Microsoft.FSharp.Core.FSharpFunc<System.String, Microsoft.FSharp.Core.FSharpFunc<System.String, System.String>>>, Microsoft.FSharp.Core.Unit, System.String, System.String> format = tupledArg.Item2;
+                // The same three-argument lookup as NestedFormatFactory and NestedFormatInvoker.
+                return FSComp.SR.GetStringFunc<Microsoft.FSharp.Core.FSharpFunc<System.String, Microsoft.FSharp.Core.FSharpFunc<System.String, Microsoft.FSharp.Core.FSharpFunc<System.String, System.String>>>>(name, format);
+            }
         }
     }
 }

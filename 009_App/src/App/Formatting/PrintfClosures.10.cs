@@ -6,8 +6,15 @@ namespace App.Formatting
 {
   static partial class PrintfClosures
   {
+    [Serializable]
     internal partial class StringFuncForwarder6 : FSharpFunc<string, string>
     {
+      [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
+      public FSharpFunc<string, string> Inner;
+      internal StringFuncForwarder6(FSharpFunc<string, string> inner)
+      {
+        this.Inner = inner;
+      }
       /// <summary>
       /// Pure pass-through: the same argument goes in and the same string comes out. Any exception
       /// from Inner propagates unchanged.
@@ -409,6 +416,15 @@ namespace App.Formatting
       internal TripleCurriedPartialWrapper(FSharpFunc<Tuple<string, PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>, Unit, string, string>>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>> step)
       {
         this.Step = step;
+      }
+      public override FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>> Invoke(Tuple<string, PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>, Unit, string, string, Tuple<string, string, string>>> tupledArg)
+      {
+        string item = tupledArg.Item1;
+        PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>, Unit, string, string, Tuple<string, string, string>> item2 = tupledArg.Item2;
+        // As TripleCurriedPartial, but the result goes through the second chain:
+        // OuterCurriedFunc, then FinalCurriedFunc, then FinalStringFunc.
+        FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>> endK = this.Step.Invoke(new Tuple<string, PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>, Unit, string, string>>(item, item2));
+        return new PrintfClosures.OuterCurriedFunc(endK);
       }
     }
   }

@@ -3,7 +3,7 @@ using Microsoft.FSharp.Core;
 
 namespace App.Formatting
 {
-  internal static class PrintfClosures
+  internal static partial class PrintfClosures
   {
     [Serializable]
     internal class StringCurrier : FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>

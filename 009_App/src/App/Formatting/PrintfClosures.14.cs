@@ -380,6 +380,11 @@ namespace App.Formatting {
             /// </summary>
             internal FormatFactoryEmpty() {
             }
+            public override Microsoft.FSharp.Core.FSharpFunc<string,string> Invoke(System.Tuple<string,Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<string,string>,Microsoft.FSharp.Core.Unit,string,string>> tupledArg) {
+                string x = tupledArg.Item1;
+                Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<string,string>,Microsoft.FSharp.Core.Unit,string,string> pf = tupledArg.Item2;
+                return FSComp.SR.GetStringFunc<Microsoft.FSharp.Core.FSharpFunc<string,string>>(x, pf);
+            }
         }
     }
 }

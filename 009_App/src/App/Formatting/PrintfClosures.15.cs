@@ -1,6 +1,8 @@
 namespace App.Formatting {
 internal static partial class PrintfClosures { 
- internal partial class FormatCaptureWrapperThree : global::Microsoft.FSharp.Core.FSharpFunc<global::System.Tuple<string,global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<string,string>,global::Microsoft.FSharp.Core.Unit,string,string,string>>,global::Microsoft.FSharp.Core.FSharpFunc<string,string>> { 
+ [global::System.Serializable] internal partial class FormatCaptureWrapperThree : global::Microsoft.FSharp.Core.FSharpFunc<global::System.Tuple<string,global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<string,string>,global::Microsoft.FSharp.Core.Unit,string,string,string>>,global::Microsoft.FSharp.Core.FSharpFunc<string,string>> { 
+ [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+ public global::Microsoft.FSharp.Core.FSharpFunc<global::System.Tuple<string,global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<string,string>,global::Microsoft.FSharp.Core.Unit,string,string>>,global::Microsoft.FSharp.Core.FSharpFunc<string,string>> InnerInvoker;
  internal FormatCaptureWrapperThree(global::Microsoft.FSharp.Core.FSharpFunc<global::System.Tuple<string,global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<string,string>,global::Microsoft.FSharp.Core.Unit,string,string>>,global::Microsoft.FSharp.Core.FSharpFunc<string,string>> innerInvoker) { 
 this.InnerInvoker = innerInvoker;
  }
@@ -16,6 +18,19 @@ string a = tupledArg.Item1;
  } 
  } ; 
  /// <summary>
+ /// Forwards one string to the function FormatCaptureWrapperThree's InnerInvoker produced.
+ /// </summary>
+ [global::System.Serializable] internal class ForwardToFourthCapture : global::Microsoft.FSharp.Core.FSharpFunc<string,string> { 
+ [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+ public global::Microsoft.FSharp.Core.FSharpFunc<string,string> InnerFunc;
+ internal ForwardToFourthCapture(global::Microsoft.FSharp.Core.FSharpFunc<string,string> innerFunc) { 
+this.InnerFunc = innerFunc;
+ }
+ public override string Invoke(string arg10) { 
+string b = this.InnerFunc.Invoke(arg10);
+ return b ;
+ } 
+ } ; 
  /// Takes a resource key and a four-parameter format, and returns the one-argument string function
  /// built by FSComp.SR.GetStringFunc for that key. It holds no state, so one instance can serve
  /// every call.

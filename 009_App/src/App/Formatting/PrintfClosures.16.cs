@@ -27,6 +27,22 @@ namespace App.Formatting
         }
 
         /// <summary>
+        /// Takes the second of three ints and returns what is left of the function.
+        /// </summary>
+        [Serializable]
+        internal class IntIntStringFuncWrapper : FSharpFunc<int, FSharpFunc<int, FSharpFunc<string, string>>>
+        {
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public FSharpFunc<int, FSharpFunc<int, FSharpFunc<string, string>>> Function;
+            internal IntIntStringFuncWrapper(FSharpFunc<int, FSharpFunc<int, FSharpFunc<string, string>>> function) {
+                this.Function = function;
+            }
+            public override FSharpFunc<int, FSharpFunc<string, string>> Invoke(int arg30) {
+                return this.Function.Invoke(arg30);
+            }
+        }
+
+        /// <summary>
         /// Outermost stage of the string, int, int, int, string chain; the string is applied first.
         /// </summary>
         [Serializable]
@@ -327,6 +343,13 @@ namespace App.Formatting
             /// the partial class.
             /// </summary>
             internal LocalizedFormatStringIntStringInt() {
+            }
+            public override FSharpFunc<string, FSharpFunc<int, FSharpFunc<string, FSharpFunc<int, string>>>> Invoke(Tuple<string,
+                PrintfFormat<FSharpFunc<string, FSharpFunc<int, FSharpFunc<string, FSharpFunc<int, string>>>>, Unit, string, string>> tupledArg) {
+                string name= tupledArg.Item1;
+                PrintfFormat<FSharpFunc<string, FSharpFunc<int, FSharpFunc<string, FSharpFunc<int, string>>>>, Unit, string, string> format= tupledArg.Item2;
+                // The same lookup as ResourceFormatterAlt, for arguments string, int, string, int.
+                return FSComp.SR.GetStringFunc<FSharpFunc<string, FSharpFunc<int, FSharpFunc<string, FSharpFunc<int, string>>>>>(name, format);
             }
         }
     }

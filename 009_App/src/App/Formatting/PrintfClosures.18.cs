@@ -626,6 +626,15 @@ namespace App.Formatting
       internal PrintfNestedFuncFormatter()
       {
       }
+
+      public override FSharpFunc<string, FSharpFunc<string, string>> Invoke(Tuple<string, PrintfFormat<FSharpFunc<string, FSharpFunc<string, string>>, Unit, string, string>> tupledArg)
+      {
+        string item = tupledArg.Item1;
+        PrintfFormat<FSharpFunc<string, FSharpFunc<string, string>>, Unit, string, string> item2 = tupledArg.Item2;
+        // The same lookup as PrintfFuncFormatter04, one curried string deeper.
+        FSharpFunc<string, FSharpFunc<string, string>> stringFunc = SR.GetStringFunc(item, item2);
+        return stringFunc;
+      }
     }
   }
 }

@@ -8,7 +8,10 @@ using StringFormat = Microsoft.FSharp.Core.PrintfFormat<string, Microsoft.FSharp
 
 namespace App.Formatting {
     internal static partial class PrintfClosures {
+        [Serializable]
         internal partial class StringFuncWrapper10 : StringFunc {
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public StringFunc Inner;
             /// <summary>
             /// The inner function is taken as given and kept for the wrapper's whole life.
             /// </summary>

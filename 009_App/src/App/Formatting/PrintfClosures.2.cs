@@ -414,6 +414,13 @@ namespace App.Formatting
             {
                 this.Inner = inner;
             }
+            public override FSharpFunc<string, string> Invoke(Tuple<string, PrintfFormat<FSharpFunc<string, string>, Unit, string, string, string>> tupledArg)
+            {
+                string key = tupledArg.Item1;
+                PrintfFormat<FSharpFunc<string, string>, Unit, string, string, string> format = tupledArg.Item2;
+                FSharpFunc<string, string> func = Inner.Invoke(new Tuple<string, PrintfFormat<FSharpFunc<string, string>, Unit, string, string>>(key, format));
+                return new StringArgThunk6(func);
+            }
         }
     }
 }

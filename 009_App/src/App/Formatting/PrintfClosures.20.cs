@@ -499,5 +499,11 @@ internal static partial class PrintfClosures
     internal partial class StringPrintfInvoker23 : FSharpFunc<System.Tuple<string,PrintfFormat<string,Microsoft.FSharp.Core.Unit,string,string>>,string>
     {
         internal StringPrintfInvoker23() { }
+        public override string Invoke(System.Tuple<string,PrintfFormat<string,Microsoft.FSharp.Core.Unit,string,string>> tupledArg)
+        {
+            string a = tupledArg.Item1;
+            PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string> b = tupledArg.Item2;
+            return FSComp.SR.GetStringFunc<string>(a, b);
+        }
     }
 }

@@ -7,7 +7,19 @@ using Microsoft.FSharp.Control;
 namespace App.Formatting {
     internal static partial class PrintfClosures {
         
-        internal partial class PrintfFormatClosure {
+        /// <summary>
+        /// Adapts a five-type-argument format to the four-type-argument lookup in Inner, like
+        /// PartialFormatApplierOne, and wraps the result in PrintfFormatWrapper.
+        /// </summary>
+        [Serializable]
+        internal partial class PrintfFormatClosure : FSharpFunc<Tuple<string,PrintfFormat<FSharpFunc<string,string>,Unit,string,string,string>>,FSharpFunc<string,string>> {
+            
+            [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
+            public FSharpFunc<Tuple<string,PrintfFormat<FSharpFunc<string,string>,Unit,string,string>>,FSharpFunc<string,string>> Inner;
+            
+            internal PrintfFormatClosure(FSharpFunc<Tuple<string,PrintfFormat<FSharpFunc<string,string>,Unit,string,string>>,FSharpFunc<string,string>> inner) {
+                this.Inner = inner;
+            }
             
             /// <summary>
             /// The incoming format carries a fifth type argument. It is passed on as the
@@ -24,6 +36,24 @@ namespace App.Formatting {
                 // The caller gets a wrapper around the function Inner produced, not that function
                 // itself. Every later application therefore passes through PrintfFormatWrapper.
                 return new PrintfFormatWrapper(next);
+            }
+        }
+        
+        /// <summary>
+        /// Forwards a single text argument to the function PrintfFormatClosure's Inner produced.
+        /// </summary>
+        [Serializable]
+        internal class PrintfFormatWrapper : FSharpFunc<string,string> {
+            
+            [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
+            public FSharpFunc<string,string> Inner;
+            
+            internal PrintfFormatWrapper(FSharpFunc<string,string> inner) {
+                this.Inner = inner;
+            }
+            
+            public override string Invoke(string text) {
+                return this.Inner.Invoke(text);
             }
         }
         

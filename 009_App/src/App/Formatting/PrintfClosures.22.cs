@@ -37,6 +37,27 @@ namespace App.Formatting
         }
         
         /// <summary>
+        /// Last step of StringCurryPartialA's chain: forwards the second string to the captured
+        /// closure and returns the finished message.
+        /// </summary>
+        [Serializable]
+        internal class StringFuncPassthrough : FSharpFunc<string, string>
+        {
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public FSharpFunc<string, string> Inner;
+            
+            internal StringFuncPassthrough(FSharpFunc<string, string> inner)
+            {
+                this.Inner = inner;
+            }
+            
+            public override string Invoke(string arg20)
+            {
+                return this.Inner.Invoke(arg20);
+            }
+        }
+        
+        /// <summary>
         /// Adapts a binder that takes a key and a four-parameter format into one that accepts the
         /// five-parameter form, then wraps the result for one-at-a-time application.
         /// </summary>

@@ -38,6 +38,24 @@ namespace App.Formatting
             }
         }
         /// <summary>
+        /// The middle step of CurriedStringFunc22's chain: applies the second value and hands back
+        /// the function that takes the last one.
+        /// </summary>
+        [System.Serializable()]
+        internal class tfy : FSharpFunc<string, FSharpFunc<string, string>>
+        {
+            [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
+            public FSharpFunc<string, FSharpFunc<string, string>> InnerFunc;
+            internal tfy(FSharpFunc<string, FSharpFunc<string, string>> innerFunc)
+            {
+                this.InnerFunc = innerFunc;
+            }
+            public override FSharpFunc<string, string> Invoke(string arg20)
+            {
+                return this.InnerFunc.Invoke(arg20);
+            }
+        }
+        /// <summary>
         /// This adapter takes a message key and a five-argument format and returns a function of
         /// three curried string values. It delegates to InnerTupled, which only accepts the
         /// four-argument form.

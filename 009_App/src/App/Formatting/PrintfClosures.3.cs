@@ -31,6 +31,24 @@ namespace App.Formatting {
         }
     }
     /// <summary>
+    /// Wraps the function FormatArgsPartial's Partial returned and forwards each string to it.
+    /// </summary>
+    [Serializable]
+      internal
+      class qkx : Microsoft.FSharp.Core.FSharpFunc<System.String,System.String> {
+        public Microsoft.FSharp.Core.FSharpFunc<System.String,System.String> Inner;
+
+        internal qkx(Microsoft.FSharp.Core.FSharpFunc<System.String,System.String> inner)
+        {
+        this.Inner = inner;
+        }
+
+        public override System.String Invoke(System.String arg10)
+        {
+        return this.Inner.Invoke(arg10);
+        }
+    }
+    /// <summary>
     /// Builds the message function for one remaining string argument. Item1 names the resource
     /// entry and Item2 gives the expected shape, so the format stored under that name must take
     /// exactly one string.

@@ -6,8 +6,12 @@ namespace App.Formatting
 {
     internal static partial class PrintfClosures
     {
+        [System.Serializable]
         internal partial class PrintfTupleBinder : FSharpFunc<Tuple<string, PrintfFormat<FSharpFunc<string,FSharpFunc<string,FSharpFunc<string,string>>>,Unit,string,string,Tuple<string,string,string>>>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string,string>>>>
         {
+            [System.Diagnostics.DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
+            public FSharpFunc<Tuple<string,PrintfFormat<FSharpFunc<string,FSharpFunc<string,FSharpFunc<string,string>>>,Unit,string,string>>, FSharpFunc<string,FSharpFunc<string,FSharpFunc<string,string>>>> InnerFunction;
+            
             internal PrintfTupleBinder(FSharpFunc<Tuple<string,PrintfFormat<FSharpFunc<string,FSharpFunc<string,FSharpFunc<string,string>>>,Unit,string,string>>, FSharpFunc<string,FSharpFunc<string,FSharpFunc<string,string>>>> innerFunction)
             {
                 this.InnerFunction = innerFunction;
@@ -26,6 +30,27 @@ namespace App.Formatting
                 // match the inner function's input type.
                 FSharpFunc<string, FSharpFunc<string,FSharpFunc<string,string>>> x = this.InnerFunction.Invoke(new Tuple<string,PrintfFormat<FSharpFunc<string,FSharpFunc<string,FSharpFunc<string,string>>>,Unit,string,string>>(message, format));
                 return new TripleArgHop(x);
+            }
+        }
+        
+        /// <summary>
+        /// Applies the first of the three strings to the function PrintfTupleBinder's inner
+        /// function returned, and hands back what is left of it.
+        /// </summary>
+        [System.Serializable]
+        internal class TripleArgHop : FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>
+        {
+            [System.Diagnostics.DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
+            public FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>> InnerFunction;
+            
+            internal TripleArgHop(FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>> innerFunction)
+            {
+                this.InnerFunction = innerFunction;
+            }
+            
+            public override FSharpFunc<string, FSharpFunc<string, string>> Invoke(string value)
+            {
+                return this.InnerFunction.Invoke(value);
             }
         }
         

@@ -346,6 +346,15 @@ namespace App.Formatting {
                 // up when the holder is used.
                 this.Inner = inner;
             }
+            public override FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>> Invoke(Tuple<string, PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>, Unit, string, string, Tuple<string, string, string>>> tupledArg)
+            {
+                string resourceName = tupledArg.Item1;
+                PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>, Unit, string, string, Tuple<string, string, string>> format = tupledArg.Item2;
+                FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>> formatter = this.Inner.Invoke(new Tuple<string, PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>, Unit, string, string>>(resourceName, format));
+                // The remaining three applications go through CurryOuterDelegate,
+                // PairStepDelegate and SingleStepDelegate in that order.
+                return new CurryOuterDelegate(formatter);
+            }
         }
     }
 }

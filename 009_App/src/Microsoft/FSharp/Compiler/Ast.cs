@@ -460,6 +460,57 @@ namespace Microsoft.FSharp.Compiler {
                     }
                 }
             }
+            
+            [Serializable()]
+            [SpecialName()]
+            [DebuggerDisplay("{__DebugDisplay(),nq}")]
+            [DebuggerTypeProxy(typeof(NoSequencePointAtWhileLoopDebugView))]
+            internal class _NoSequencePointAtWhileLoop : SequencePointInfoForWhileLoop {
+                
+                /// <summary>
+                /// Has no fields, so every instance compares equal to every other one; the shared
+                /// _unique_NoSequencePointAtWhileLoop is the one normally used.
+                /// </summary>
+                [DebuggerNonUserCode()]
+                internal _NoSequencePointAtWhileLoop() {
+                }
+            }
+            
+            /// <summary>
+            /// Debugger type proxy that shows only the range and hides the internal field.
+            /// </summary>
+            [SpecialName()]
+            internal class SequencePointAtWhileLoopDebugView {
+                
+                [DebuggerNonUserCode()]
+                public SequencePointAtWhileLoopDebugView(SequencePointInfoForWhileLoop.SequencePointAtWhileLoop obj) {
+                    this._obj = obj;
+                }
+                
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
+                [DebuggerNonUserCode()]
+                public Range.range Item {
+                    [DebuggerNonUserCode()]
+                    get {
+                        return this._obj.item;
+                    }
+                }
+                
+                [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+                internal SequencePointInfoForWhileLoop.SequencePointAtWhileLoop _obj;
+            }
+            
+            [SpecialName()]
+            internal class NoSequencePointAtWhileLoopDebugView {
+                
+                [DebuggerNonUserCode()]
+                public NoSequencePointAtWhileLoopDebugView(SequencePointInfoForWhileLoop._NoSequencePointAtWhileLoop obj) {
+                    this._obj = obj;
+                }
+                
+                [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+                internal SequencePointInfoForWhileLoop._NoSequencePointAtWhileLoop _obj;
+            }
         }
     #endregion
     }

@@ -9,8 +9,76 @@ namespace Microsoft.FSharp.Compiler
 	{
 		internal abstract partial class VectorExpr
 		{
+			/// <summary>
+			/// The union case number: 0 VectorInput, 1 VectorScanLeft, 2 VectorMap, 3 VectorStamp,
+			/// 4 VectorMultiplex, as each case passes it to the constructor below.
+			/// </summary>
+			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+			internal readonly int _tag;
+
+			[DebuggerNonUserCode]
+			internal VectorExpr(int _tag)
+			{
+				this._tag = _tag;
+			}
+
+			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+			[DebuggerNonUserCode]
+			internal int Tag
+			{
+				[DebuggerNonUserCode]
+				get
+				{
+					return this._tag;
+				}
+			}
+
+			[global::System.Serializable]
+			[global::System.Runtime.CompilerServices.SpecialName]
+			[global::System.Diagnostics.DebuggerTypeProxy(typeof(IncrementalBuild.VectorExpr.VectorInputDebugView))]
 			internal partial class VectorInput : VectorExpr
 			{
+				[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+				internal readonly IncrementalBuild.Id item1;
+				[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+				internal readonly string item2;
+				[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+				internal readonly Type item3;
+
+				/// <summary>
+				/// Base argument 0 is this case's tag, the first number in its CompilationMapping
+				/// attributes.
+				/// </summary>
+				[DebuggerNonUserCode]
+				internal VectorInput(IncrementalBuild.Id item1, string item2, Type item3) : base(0)
+				{
+					this.item1 = item1;
+					this.item2 = item2;
+					this.item3 = item3;
+				}
+
+				[CompilationMapping(SourceConstructFlags.Field, 0, 0)]
+				[DebuggerNonUserCode]
+				internal IncrementalBuild.Id Item1
+				{
+					[DebuggerNonUserCode]
+					get
+					{
+						return this.item1;
+					}
+				}
+
+				[CompilationMapping(SourceConstructFlags.Field, 0, 1)]
+				[DebuggerNonUserCode]
+				internal string Item2
+				{
+					[DebuggerNonUserCode]
+					get
+					{
+						return this.item2;
+					}
+				}
+
 				/// <summary>
 				/// VectorInput is case 0; Item3 holds the Type of the items the input vector
 				/// carries.

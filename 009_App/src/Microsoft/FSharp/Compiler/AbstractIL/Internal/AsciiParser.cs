@@ -7,8 +7,143 @@ namespace Microsoft.FSharp.Compiler.AbstractIL.Internal
 
   internal static partial class AsciiParser
   {
+    [Serializable]
+    [DebuggerDisplay("{__DebugDisplay(),nq}")]
     internal partial class nonTerminalId : IEquatable<nonTerminalId>, IComparable, IComparable<nonTerminalId>, IStructuralEquatable, IStructuralComparable
     {
+      /// <summary>
+      /// The case number, 0 through 28. Every symbol is one shared instance below, built with its
+      /// own tag, and equality, hashing and ordering look at the tag alone.
+      /// </summary>
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal readonly int _tag;
+
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM__starttop_instrs = new nonTerminalId(0);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM__starttop_typ = new nonTerminalId(1);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_top_typ = new nonTerminalId(2);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_top_instrs = new nonTerminalId(3);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_compQstring = new nonTerminalId(4);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_methodName = new nonTerminalId(5);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_instrs2 = new nonTerminalId(6);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_methodSpecMaybeArrayMethod = new nonTerminalId(7);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_instr_r_head = new nonTerminalId(8);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_instr = new nonTerminalId(9);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_sigArgs0 = new nonTerminalId(10);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_sigArgs1 = new nonTerminalId(11);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_sigArgs1a = new nonTerminalId(12);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_sigArg = new nonTerminalId(13);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_opt_id = new nonTerminalId(14);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_name1 = new nonTerminalId(15);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_className = new nonTerminalId(16);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_slashedName = new nonTerminalId(17);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_typeNameInst = new nonTerminalId(18);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_typeName = new nonTerminalId(19);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_typSpec = new nonTerminalId(20);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_callConv = new nonTerminalId(21);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_callKind = new nonTerminalId(22);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_typ = new nonTerminalId(23);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_bounds1 = new nonTerminalId(24);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_bound = new nonTerminalId(25);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_id = new nonTerminalId(26);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_int32 = new nonTerminalId(27);
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static readonly nonTerminalId _unique_NONTERM_int64 = new nonTerminalId(28);
+
+      [DebuggerNonUserCode]
+      internal nonTerminalId(int _tag)
+      {
+        this._tag = _tag;
+      }
+
+      [DebuggerNonUserCode]
+      [System.Runtime.CompilerServices.SpecialName]
+      internal object __DebugDisplay()
+      {
+        return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<nonTerminalId, string>>(new PrintfFormat<FSharpFunc<nonTerminalId, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+      }
+
+      /// <summary>
+      /// Symbols order by tag; null sorts before any symbol.
+      /// </summary>
+      public int CompareTo(nonTerminalId obj)
+      {
+        if ((object)obj == null) return 1;
+        return this._tag.CompareTo(obj._tag);
+      }
+
+      /// <summary>
+      /// A non-null argument of another type throws InvalidCastException, as in F#.
+      /// </summary>
+      public int CompareTo(object obj)
+      {
+        return this.CompareTo((nonTerminalId)obj);
+      }
+
+      public int CompareTo(object obj, IComparer comp)
+      {
+        return this.CompareTo((nonTerminalId)obj);
+      }
+
+      public int GetHashCode(IEqualityComparer comp)
+      {
+        return this._tag;
+      }
+
+      public sealed override int GetHashCode()
+      {
+        return this._tag;
+      }
+
+      public bool Equals(object obj, IEqualityComparer comp)
+      {
+        return this.Equals(obj as nonTerminalId);
+      }
+
+      public bool Equals(nonTerminalId obj)
+      {
+        return (object)obj != null && this._tag == obj._tag;
+      }
+
+      public sealed override bool Equals(object obj)
+      {
+        return this.Equals(obj as nonTerminalId);
+      }
+
+      /// <summary>
+      /// The int64 symbol, tag 28, the highest; IsNONTERM_int64 tests the same number.
+      /// </summary>
+      [DebuggerNonUserCode]
+      [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+      internal static nonTerminalId NONTERM_int64 { [CompilationMapping(SourceConstructFlags.Field, 28)]get { return _unique_NONTERM_int64; } }
+
       /// <summary>
       /// These debugger attributes only hide the member from variable views and make the debugger
       /// step over it; runtime behaviour is the same without them.
