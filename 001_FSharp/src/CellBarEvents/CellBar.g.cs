@@ -1,7 +1,7 @@
 using FSharp.Interactive;
 using FSharp.Interactive.Editor;
-using FSharp.Interactive.Logic.ScriptCells;
-using FSharp.Interactive.Settings;
+using static FSharp.Interactive.Logic.ScriptCells;
+using static FSharp.Interactive.Settings;
 using Interactive.Startup;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
@@ -434,6 +434,13 @@ namespace CellBarEvents
 
             public int Index;
 
+            [DebuggerNonUserCode]
+            internal RunCellOneAction(CellBar @this, int index)
+            {
+                this.@this = @this;
+                this.Index = index;
+            }
+
             public override Unit Invoke(Unit unitVar0)
             {
                 if (CellBar.initLevel < 4)
@@ -451,6 +458,13 @@ namespace CellBarEvents
 
             public int Index;
 
+            [DebuggerNonUserCode]
+            internal RunCellToHereAction(CellBar @this, int index)
+            {
+                this.@this = @this;
+                this.Index = index;
+            }
+
             public override Unit Invoke(Unit unitVar0)
             {
                 if (CellBar.initLevel < 4)
@@ -467,6 +481,13 @@ namespace CellBarEvents
             public CellBar @this;
 
             public int Index;
+
+            [DebuggerNonUserCode]
+            internal RunCellDebugAction(CellBar @this, int index)
+            {
+                this.@this = @this;
+                this.Index = index;
+            }
 
             public override Unit Invoke(Unit unitVar0)
             {
@@ -486,6 +507,14 @@ namespace CellBarEvents
             public SessionManager session;
 
             public CellRunRecord record;
+
+            [DebuggerNonUserCode]
+            internal SessionRecordRunner(CellBar @this, SessionManager session, CellRunRecord record)
+            {
+                this.@this = @this;
+                this.session = session;
+                this.record = record;
+            }
 
             public override Unit Invoke(Unit unitVar0)
             {
@@ -520,9 +549,17 @@ namespace CellBarEvents
 
             public CellRunRecord Record;
 
+            [DebuggerNonUserCode]
+            internal RenderAfterRun(CellBar @this, Cell fresh, CellRunRecord record)
+            {
+                this.@this = @this;
+                this.fresh = fresh;
+                this.Record = record;
+            }
+
             public override Unit Invoke(Unit unitVar0)
             {
-                if (Record.generationNumber < 0 && fresh.alw.IsFinished)
+                if (Record.generationNumber < 0 && fresh.currentState.IsFinished)
                 {
                     Record.generationNumber = Record.session.generation;
                 }
@@ -745,7 +782,7 @@ namespace CellBarEvents
 
             public override Unit Invoke(Values _arg7)
             {
-                CellBarOps.aqp(view, bar, null);
+                CellBarOps.ScheduleRender(view, bar, null);
                 return null;
             }
         }
@@ -766,7 +803,7 @@ namespace CellBarEvents
 
             public override Unit Invoke(Unit unitVar0)
             {
-                CellBarOps.aqp(view, bar, null);
+                CellBarOps.ScheduleRender(view, bar, null);
                 return null;
             }
         }

@@ -289,6 +289,11 @@ namespace CellBarEvents
             /// </summary>
             public InteractivePackage package;
 
+            internal SolutionFileProvider(InteractivePackage package)
+            {
+                this.package = package;
+            }
+
             /// <summary>
             /// Returns the package's current solution file on every call, so callers get the value
             /// at call time rather than when the provider was built.

@@ -177,12 +177,12 @@ namespace CellBarEvents
                     return null;
                 }
                 // Math.Max keeps lastSequence from moving back. If it is 7 and a notification
-                // brings alt 5, it stays 7.
-                @this.lastSequence = Math.Max(@this.lastSequence, Notification.alt);
+                // brings sequence 5, it stays 7.
+                @this.lastSequence = Math.Max(@this.lastSequence, Notification.sequence);
                 Cell target = @this.outputTarget();
                 // The second argument is true only for an exact, case-sensitive match of "err".
                 // "ERR" or null gives false.
-                target.alx.Write(Notification.als, string.Equals(Notification.alr, "err"));
+                target.terminalOutput.Write(Notification.text, string.Equals(Notification.stream, "err"));
                 target.outputArrived.Trigger(null);
                 FSharpOption<Tuple<long, TaskCompletionSource<Unit>>> waiting = @this.waitingFor;
                 // Releases the waiter once lastSequence reaches its target. Waiting for 10 with
@@ -207,11 +207,11 @@ namespace CellBarEvents
 
             public override Unit Invoke(Unit unitVar)
             {
-                // The running cell stores the answer source in ama, and its changed event is
+                // The running cell stores the answer source in pendingInput, and its changed event is
                 // raised so it can react to the pending request.
                 if (gen == @this.generation && @this.running != null)
                 {
-                    @this.running.ama = answer;
+                    @this.running.pendingInput = answer;
                     @this.running.changed.Trigger(null);
                     return null;
                 }
@@ -231,6 +231,12 @@ namespace CellBarEvents
             public SessionManager @this;
             public int gen;
 
+            internal OutputForwarder(SessionManager @this, int gen)
+            {
+                this.@this = @this;
+                this.gen = gen;
+            }
+
             public override Unit Invoke(FSharp.Interactive.Protocol.OutputNotification n)
             {
                 @this.OnOutput(gen, n);
@@ -242,6 +248,12 @@ namespace CellBarEvents
         {
             public SessionManager @this;
             public int gen;
+
+            internal ReadLineForwarder(SessionManager @this, int gen)
+            {
+                this.@this = @this;
+                this.gen = gen;
+            }
 
             public override Task<string> Invoke(Unit arg)
             {
@@ -271,6 +283,14 @@ namespace CellBarEvents
             public int gen;
             public FSharp.Interactive.HostConnection.Connection conn;
             public Task<int> ExitTask;
+
+            internal ExitedNotifier(SessionManager @this, int gen, FSharp.Interactive.HostConnection.Connection conn, Task<int> exitTask)
+            {
+                this.@this = @this;
+                this.gen = gen;
+                this.conn = conn;
+                this.ExitTask = exitTask;
+            }
 
             public override Unit Invoke(Unit unitVar)
             {
@@ -341,12 +361,12 @@ namespace CellBarEvents
         internal static class FinishedCellTest
         {
             /// <summary>
-            /// A static-method predicate over a cell's alw.IsFinished, for code that takes a plain
+            /// A static-method predicate over a cell's currentState.IsFinished, for code that takes a plain
             /// delegate.
             /// </summary>
             internal static bool Invoke(Cell c)
             {
-                return c.alw.IsFinished;
+                return c.currentState.IsFinished;
             }
         }
 
@@ -368,14 +388,14 @@ namespace CellBarEvents
         }
 
         /// <summary>
-        /// CellFlagTest and CellFlagSelector both read amd. The first is a plain static method and
+        /// CellFlagTest and CellFlagSelector both read debug. The first is a plain static method and
         /// the second an FSharpFunc, for callers that take an F# function value.
         /// </summary>
         internal static class CellFlagTest
         {
             internal static bool Invoke(Cell c)
             {
-                return c.amd;
+                return c.debug;
             }
         }
 
@@ -389,7 +409,7 @@ namespace CellBarEvents
 
             public override bool Invoke(Cell cell)
             {
-                return cell.amd;
+                return cell.debug;
             }
         }
     }

@@ -97,6 +97,12 @@ namespace CellBarEvents
             public InteractiveToolWindow window;
             public IVsWindowFrame frame;
 
+            internal CaptionUpdater(InteractiveToolWindow window, IVsWindowFrame frame)
+            {
+                this.window = window;
+                this.frame = frame;
+            }
+
             /// <summary>
             /// window.session must be non-null here; the name goes to both the window's Caption and
             /// the frame's caption property so the two match.
@@ -182,6 +188,11 @@ namespace CellBarEvents
         {
             public InteractiveToolWindow window;
 
+            internal ActivateOnVisibleHandler(InteractiveToolWindow window)
+            {
+                this.window = window;
+            }
+
             public override Unit Invoke(DependencyPropertyChangedEventArgs e)
             {
                 // Equals against the boxed new value matches only a bool true, so false, null or a
@@ -197,6 +208,11 @@ namespace CellBarEvents
         internal sealed class WindowShowHandler : FSharpFunc<int, Unit>
         {
             public InteractiveToolWindow window;
+
+            internal WindowShowHandler(InteractiveToolWindow window)
+            {
+                this.window = window;
+            }
 
             public override Unit Invoke(int fShow)
             {

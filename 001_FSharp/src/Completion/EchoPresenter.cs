@@ -20,9 +20,9 @@ namespace Completion
     {
         internal static Tuple<FSharpOption<ImageMoniker>, string, Brush, string> CreateResultItem(Cell cell, ExecuteResult r, Unit unitVar)
         {
-            ValueInfo[] values = r.Values == null
+            ValueInfo[] values = r.values == null
                 ? Array.Empty<ValueInfo>()
-                : ArrayModule.Filter(global::InlineResultsEditor.InlineResultsHandlers.NonUnitValueFilter.Instance, r.Values);
+                : ArrayModule.Filter(global::InlineResultsEditor.InlineResultsHandlers.NonUnitValueFilter.Instance, r.values);
 
             string printed = cell.terminalOutput.PlainText.Trim();
 
@@ -32,8 +32,8 @@ namespace Completion
                 ValueInfo last = values[values.Length - 1];
                 // A value named "it" is shown without its name, so x of type int holding 42 reads
                 // "x: int = 42", while a bare expression reads "int = 42".
-                string prefix = string.Equals(last.Name, "it") ? "" : last.Name + ": ";
-                headline = prefix + last.TypeName + " = " + last.Value;
+                string prefix = string.Equals(last.name, "it") ? "" : last.name + ": ";
+                headline = prefix + last.typeName + " = " + last.text;
             }
             else if (printed.Length > 0)
             {
@@ -41,17 +41,17 @@ namespace Completion
             }
             else
             {
-                FSharpList<Echo.EchoItem> items = Echo.split(r.Output);
+                FSharpList<Echo.EchoItem> items = Echo.split(r.echo);
                 headline = items.IsEmpty
-                    ? Echo.elapsed(r.Elapsed)
-                    : items.Head.Display;
+                    ? Echo.elapsed(r.elapsedMilliseconds)
+                    : items.Head.TextBody;
             }
 
             // Blank strings are dropped, so the details may be empty, one block, or raw output and
             // printed text joined by a blank line.
             FSharpList<string> parts = ListModule.Filter(
                 global::InlineResultsEditor.InlineResultsHandlers.NonBlankStringFilter.Instance,
-                FSharpList<string>.Cons(r.Output, FSharpList<string>.Cons(printed, FSharpList<string>.Empty)));
+                FSharpList<string>.Cons(r.echo, FSharpList<string>.Cons(printed, FSharpList<string>.Empty)));
             string details = string.Join(Environment.NewLine + Environment.NewLine, parts);
 
             return new Tuple<FSharpOption<ImageMoniker>, string, Brush, string>(

@@ -12,7 +12,7 @@
 using FSharp.Interactive;
 using FSharp.Interactive.Editor;
 using FSharp.Interactive.Protocol;
-using FSharp.Interactive.Settings;
+using static FSharp.Interactive.Settings;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
@@ -60,7 +60,7 @@ namespace InlineResultsEditor
         {
             // Assigned before initStage is raised, so any reader that sees stage 4 also sees a
             // non-null handler.
-            FSharp.Interactive.Editor.InlineResults.onClick = InlineResultsHandlers.CellClickHandler.Instance;
+            FSharp.Interactive.Editor.InlineResults.OnClick = InlineResultsHandlers.CellClickHandler.Instance;
             // CellClickInvoker calls FailStaticInit whenever initStage is below 4, so this value
             // must stay in step with that check.
             FSharp.Interactive.Editor.InlineResults.initStage = 4;
@@ -93,7 +93,7 @@ namespace InlineResultsEditor
 
 
         /// <summary>
-        /// Predicate over protocol diagnostics that keeps those whose rs field equals "error".
+        /// Predicate over protocol diagnostics that keeps those whose severity field equals "error".
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Closure)]
         [Serializable]
@@ -106,9 +106,9 @@ namespace InlineResultsEditor
 
             public override bool Invoke(FSharp.Interactive.Protocol.Diagnostic d)
             {
-                // string.Equals is ordinal and case-sensitive here; an rs of "Error" or null gives
+                // string.Equals is ordinal and case-sensitive here; a severity of "Error" or null gives
                 // false, and a null d would throw.
-                return string.Equals(d.rs, "error");
+                return string.Equals(d.severity, "error");
             }
 
             internal static readonly InlineResultsHandlers.ErrorDiagnosticFilter Instance = new InlineResultsHandlers.ErrorDiagnosticFilter();
@@ -116,8 +116,8 @@ namespace InlineResultsEditor
 
 
         /// <summary>
-        /// Predicate over protocol values that drops any value whose ss field is exactly "unit" and
-        /// keeps every other value, including one whose ss is null.
+        /// Predicate over protocol values that drops any value whose typeName field is exactly "unit" and
+        /// keeps every other value, including one whose typeName is null.
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Closure)]
         [Serializable]
@@ -131,7 +131,7 @@ namespace InlineResultsEditor
             public override bool Invoke(FSharp.Interactive.Protocol.ValueInfo v)
             {
                 // Ordinal comparison, so only the exact lowercase text "unit" is filtered out.
-                return !string.Equals(v.ss, "unit");
+                return !string.Equals(v.typeName, "unit");
             }
 
             internal static readonly InlineResultsHandlers.NonUnitValueFilter Instance = new InlineResultsHandlers.NonUnitValueFilter();
@@ -301,7 +301,7 @@ namespace InlineResultsEditor
 
                 // onClick is read at click time, so whichever function is stored there when the
                 // button is released receives the cell.
-                return FSharp.Interactive.Editor.InlineResults.onClick.Invoke(this.cell);
+                return FSharp.Interactive.Editor.InlineResults.OnClick.Invoke(this.cell);
             }
         }
 

@@ -11,7 +11,7 @@ using System;
 using System.Threading.Tasks;
 using Microsoft.FSharp.Core;
 using FSharp.Interactive;
-using FSharp.Interactive.HostConnection;
+using static FSharp.Interactive.HostConnection;
 
 namespace InlineResultsEditor {
   internal static partial class SessionBootstrap {
@@ -63,11 +63,11 @@ namespace InlineResultsEditor {
         }
         // Math.Max keeps lastSequence from moving backwards when notifications arrive out of
         // order: with 7 stored and a notification of 5, it stays 7.
-        session.lastSequence = Math.Max(session.lastSequence, Notification.Sequence);
+        session.lastSequence = Math.Max(session.lastSequence, Notification.sequence);
         Cell cell = session.outputTarget();
         // The error flag is true only when Stream is exactly "err", compared ordinally and
         // case-sensitively.
-        cell.terminalOutput.Write(Notification.Text, string.Equals(Notification.Stream, "err"));
+        cell.terminalOutput.Write(Notification.text, string.Equals(Notification.stream, "err"));
         cell.outputArrived.Trigger(null);
         var waiting = session.waitingFor;
         // Releases a waiter once output up to its sequence has been seen: waiting for 10, a
@@ -132,6 +132,13 @@ namespace InlineResultsEditor {
       public int gen;
       public Connection conn;
       public Task<int> ExitTask;
+
+      internal ExitedNotifier(SessionManager session, int gen, Connection conn, Task<int> exitTask) {
+        this.session = session;
+        this.gen = gen;
+        this.conn = conn;
+        ExitTask = exitTask;
+      }
 
       public override Unit Invoke(Unit unitVar0) {
         session.OnExited(gen, ExitTask.Result, conn.StandardError);

@@ -96,7 +96,7 @@ namespace InlineResultsEditor {
             internal InputClassifier Invoke() {
                 // provider.standard is read at each call, so a later change on the provider
                 // reaches the classifiers created after it.
-                return new InputClassifier(buffer, provider.standard);
+                return new InputClassifier(provider.standard, buffer);
             }
         }
     }

@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using FSharp.Interactive.Protocol;
@@ -25,6 +26,72 @@ internal static partial class ConsoleCapture
         internal Timer timer;
         internal long sequence;
         internal int eagerSize;
+
+        internal OutputChannel(Action<OutputNotification> sender, int eagerSize)
+        {
+            this.sender = sender;
+            this.eagerSize = eagerSize;
+            timer = new Timer(_ => Flush(), null, Timeout.Infinite, Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// Joins text onto the pending piece of the same stream; the timer sends it after interval
+        /// ms, or it goes at once when the pending text reaches eagerSize characters.
+        /// </summary>
+        internal void Write(string stream, string text)
+        {
+            bool eager;
+            lock (gate)
+            {
+                if (pending.Count == 0)
+                {
+                    timer.Change(interval, Timeout.Infinite);
+                }
+                if (pending.Count > 0 && pending[pending.Count - 1].stream == stream)
+                {
+                    pending[pending.Count - 1].text.Append(text);
+                }
+                else
+                {
+                    pending.Add((stream, new StringBuilder(text)));
+                }
+                eager = pending.Sum(p => p.text.Length) >= eagerSize;
+            }
+            if (eager)
+            {
+                Flush();
+            }
+        }
+
+        /// <summary>
+        /// Sends every pending piece as a numbered notification, in order, and returns the number
+        /// of the last one sent.
+        /// </summary>
+        internal long Flush()
+        {
+            lock (sendGate)
+            {
+                List<(string stream, StringBuilder text)> taken;
+                lock (gate)
+                {
+                    taken = pending;
+                    pending = new List<(string stream, StringBuilder text)>();
+                }
+                foreach (var (stream, text) in taken)
+                {
+                    sequence = sequence + 1;
+                    try
+                    {
+                        sender(new OutputNotification(stream, text.ToString(), sequence));
+                    }
+                    catch (Exception e)
+                    {
+                        Log.exn("output", e);
+                    }
+                }
+                return sequence;
+            }
+        }
     }
 
     internal sealed partial class CapturingWriter : TextWriter
@@ -37,6 +104,8 @@ internal static partial class ConsoleCapture
             this.stream = stream;
             this.channel = channel;
         }
+
+        public override Encoding Encoding => Encoding.UTF8;
 
         /// <summary>
         /// Each overload forwards to the channel with this writer's stream name. WriteLine also
@@ -84,11 +153,72 @@ internal static partial class ConsoleCapture
                 }
             }
         }
+
+        public override int Peek()
+        {
+            lock (gate)
+            {
+                fill();
+                return ended ? -1 : line[position];
+            }
+        }
+
+        public override int Read()
+        {
+            lock (gate)
+            {
+                fill();
+                return ended ? -1 : line[position++];
+            }
+        }
+
+        /// <summary>
+        /// The rest of the fetched line without its \n.
+        /// </summary>
+        public override string ReadLine()
+        {
+            lock (gate)
+            {
+                fill();
+                if (ended)
+                {
+                    return null;
+                }
+                var rest = line.Substring(position, line.Length - 1 - position);
+                position = line.Length;
+                return rest;
+            }
+        }
     }
 
     internal sealed partial class EchoWriter : TextWriter
     {
         internal object gate = new object();
         internal StringBuilder text = new StringBuilder();
+
+        public override Encoding Encoding => Encoding.UTF8;
+
+        public override void Write(char value)
+        {
+            lock (gate) text.Append(value);
+        }
+
+        public override void Write(string value)
+        {
+            lock (gate) text.Append(value);
+        }
+
+        /// <summary>
+        /// Returns what was written since the last Take and starts over.
+        /// </summary>
+        internal string Take()
+        {
+            lock (gate)
+            {
+                var written = text.ToString();
+                text.Clear();
+                return written;
+            }
+        }
     }
 }

@@ -32,4 +32,24 @@ internal static class Log
         gate = new();
         pid = Process.GetCurrentProcess().Id;
     }
+
+    /// <summary>
+    /// Appends one time-stamped line with the process id; a log that can't be written is skipped.
+    /// </summary>
+    internal static void write(string message)
+    {
+        try
+        {
+            lock (gate)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.AppendAllText(path, $"{DateTime.Now:yyyy-MM-dd HH:mm:ss.fff} [{pid}] {message}{Environment.NewLine}");
+            }
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    internal static void exn(string context, Exception e) => write(context + ": " + e);
 }

@@ -41,6 +41,35 @@ public static partial class Program
         }
     }
 
+    public static int Main(string[] argv) => main(argv);
+
+    internal static FSharpOption<string> tryGetArg(FSharpRef<string[]> args, string prefix) => findArgValue(prefix, args.contents, 0);
+
+    internal static int parsePid(string text) => int.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+
+    /// <summary>
+    /// Ends the host once the parent process has ended, or at once when it is already gone.
+    /// </summary>
+    internal static void watchParent(int pid)
+    {
+        var thread = new System.Threading.Thread(() =>
+        {
+            try
+            {
+                using var parent = System.Diagnostics.Process.GetProcessById(pid);
+                parent.WaitForExit();
+            }
+            catch (ArgumentException)
+            {
+            }
+            Log.write($"parent {pid} ended");
+            Environment.Exit(0);
+        });
+        thread.IsBackground = true;
+        thread.Name = "Parent watch";
+        thread.Start();
+    }
+
     [EntryPoint]
     public static int main(string[] argv)
     {

@@ -13,9 +13,12 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
@@ -25,17 +28,21 @@ using Microsoft.FSharp.Core;
 using FSharp.Compiler.CodeAnalysis;
 using FSharp.Compiler.Diagnostics;
 using FSharp.Compiler.EditorServices;
-using FSharp.Compiler.Interactive.Shell;
+using static FSharp.Compiler.Interactive.Shell;
 using FSharp.Compiler.Symbols;
 using FSharp.Compiler.Text;
 using FSharp.Compiler.Tokenization;
 using FSharp.Interactive.Protocol;
+using c.l.Interactive.Host;
 
 namespace FSharp.Interactive.Host
 {
     internal static partial class Session
     {
         internal const string InputFileName = "stdin.fsx";
+
+        /// <summary>The value timeout in seconds.</summary>
+        internal const int ly = 5;
 
         /// <summary>
         /// Builds an F# verbatim string literal by doubling every quote, so a"b becomes @"a""b".
@@ -92,13 +99,18 @@ namespace FSharp.Interactive.Host
             return new Diagnostic(severity(d.Severity), d.Message, d.ErrorNumber, d.FileName, d.StartLine, d.StartColumn, d.EndLine, d.EndColumn);
         }
 
+        internal static Diagnostic[] diagnostics(IEnumerable<FSharpDiagnostic> ds)
+        {
+            return ds.Select(toDiagnostic).ToArray();
+        }
+
         /// <summary>
         /// Produces the exception's full type name, its message and its full text, all taken after
-        /// stripReflection has run.
+        /// unwrapException has run.
         /// </summary>
         internal static ErrorInfo errorInfo(Exception e)
         {
-            var stripped = stripReflection(e);
+            var stripped = unwrapException(e);
             var k = stripped.GetType().FullName;
             var m = stripped.Message;
             string f;
@@ -110,6 +122,20 @@ namespace FSharp.Interactive.Host
         }
 
         // ---------- Hover rendering ----------
+        /// <summary>
+        /// Summary and returns text of a symbol's XML documentation, from its source comments or
+        /// from the .xml file beside its assembly.
+        /// </summary>
+        internal static string documentation(FSharpXmlDoc doc)
+        {
+            switch (doc)
+            {
+                case FSharpXmlDoc.FromXmlText text: return XmlDocs.ofText(text.Item.UnprocessedLines);
+                case FSharpXmlDoc.FromXmlFile file: return XmlDocs.ofFile(file.dllName, file.xmlSig);
+                default: return "";
+            }
+        }
+
         internal static Tuple<string, string> renderTip(ToolTipText tip)
         {
             var lines = new List<string>();
@@ -201,6 +227,37 @@ namespace FSharp.Interactive.Host
             return completion.Task;
         }
 
+        /// <summary>
+        /// Runs f on the calling thread and settles completion with its result or exception. When
+        /// f takes longer than timeoutMs, the watchdog settles it with onTimeout instead and f's
+        /// late result is dropped; a null watchdog gets a new timer.
+        /// </summary>
+        internal static void superviseUserCode<T>(int timeoutMs, FSharpFunc<Unit, T> onTimeout, FSharpFunc<Unit, T> f, TaskCompletionSource<T> completion, Timer watchdog)
+        {
+            watchdog ??= new Timer(_ =>
+            {
+                try { completion.TrySetResult(onTimeout.Invoke(null)); }
+                catch (Exception e) { completion.TrySetException(unwrapException(e)); }
+            }, null, timeoutMs, Timeout.Infinite);
+            try
+            {
+                completion.TrySetResult(f.Invoke(null));
+            }
+            catch (Exception e)
+            {
+                completion.TrySetException(unwrapException(e));
+            }
+            finally
+            {
+                watchdog.Dispose();
+            }
+        }
+
+        internal static bool isTimedOut(ValueInfo row)
+        {
+            return timedOutRow.Equals(row);
+        }
+
         internal static ValueInfo timedOutRow
         {
             get { return SessionStartup.timedOutRow; }
@@ -214,6 +271,15 @@ namespace FSharp.Interactive.Host
         internal static int secondLimit
         {
             get { return SessionStartup.secondLimit; }
+        }
+
+        /// <summary>
+        /// --load:file and --use:file, in any case, name startup files.
+        /// </summary>
+        internal static bool isStartupFileArg(string arg)
+        {
+            return arg.StartsWith("--load:", StringComparison.OrdinalIgnoreCase)
+                || arg.StartsWith("--use:", StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -287,9 +353,28 @@ namespace FSharp.Interactive.Host
         {
             internal ConcurrentQueue<FSharpFunc<Unit, Unit>> jobs;
             internal AutoResetEvent added;
+            internal Thread thread;
 
             /// <summary>
-            /// Wraps f so that its result or its exception, after stripReflection, settles the
+            /// Starts the background thread that pumps the queue; STA is asked for only on
+            /// Windows.
+            /// </summary>
+            internal Worker(string name, ApartmentState apartment)
+            {
+                jobs = new ConcurrentQueue<FSharpFunc<Unit, Unit>>();
+                added = new AutoResetEvent(false);
+                thread = new Thread(() => pump(name, apartment), 16777216);
+                thread.Name = name;
+                thread.IsBackground = true;
+                if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
+                {
+                    thread.SetApartmentState(apartment);
+                }
+                thread.Start();
+            }
+
+            /// <summary>
+            /// Wraps f so that its result or its exception, after unwrapException, settles the
             /// returned task. The job is enqueued before added is set, so a pump that finds the
             /// queue empty and then waits still wakes up. Several Sets can merge into one wake-up,
             /// but pump drains the queue before it waits again, so no job is left behind.
@@ -305,7 +390,7 @@ namespace FSharp.Interactive.Host
                     }
                     catch (Exception e)
                     {
-                        completion.TrySetException(Session.stripReflection(e));
+                        completion.TrySetException(Session.unwrapException(e));
                     }
                 }));
                 added.Set();
@@ -378,6 +463,138 @@ namespace FSharp.Interactive.Host
             internal Task<Tuple<double, string, Diagnostic[]>> ready;
             internal Task<Tuple<double, string, Diagnostic[]>> Ready { get { return ready; } }
 
+            /// <summary>
+            /// Sends the console to the output channel and reads stdin through readLine. The first
+            /// evaluation job creates the session, collects the values each evaluation binds and
+            /// loads the startup files; ready gives its time, output and diagnostics.
+            /// </summary>
+            internal HostSession(string[] args, ConsoleCapture.OutputChannel output, Func<string> readLine)
+            {
+                this.output = output;
+                evaluation = new Worker("FSI evaluation", ApartmentState.STA);
+                service = new Worker("FSI service", ApartmentState.MTA);
+                registry = new Values.Registry(10000);
+                echo = new ConsoleCapture.EchoWriter();
+                echoErrors = new ConsoleCapture.EchoWriter();
+                collected = new List<ValueInfo>();
+                interruptGate = new object();
+                var split = Session.splitStartupFiles(args);
+                startupFiles = split.Item1;
+                sessionArguments = split.Item2;
+                var input = new ConsoleCapture.WindowReader(readLine);
+                Console.SetOut(new ConsoleCapture.CapturingWriter("stdout", output));
+                Console.SetError(new ConsoleCapture.CapturingWriter("stderr", output));
+                Console.SetIn(input);
+                ready = evaluation.Run(FuncConvert.FromFunc(() =>
+                {
+                    var watch = Stopwatch.StartNew();
+                    var config = FsiEvaluationSession.GetDefaultConfiguration(Settings.fsi, false);
+                    config.OnEvaluation.AddHandler((sender, e) =>
+                    {
+                        if (e.FsiValue != null && isUserBinding(e))
+                        {
+                            var v = e.FsiValue.Value;
+                            collected.Add(Values.describe(registry, e.Name, v.ReflectionValue, v.ReflectionType,
+                                formatType(v.FSharpType, e.SymbolUse.DisplayContext, v.ReflectionType)));
+                        }
+                    });
+                    var argv = new[] { "fsi.exe", "--noninteractive", "--nologo" }.Concat(sessionArguments).ToArray();
+                    session = FsiEvaluationSession.Create(config, argv, input, echo, echoErrors, null, null);
+                    var found = new List<Diagnostic>();
+                    foreach (var file in startupFiles)
+                    {
+                        var result = file.Item1 == "use"
+                            ? session.EvalInteractionNonThrowing(File.ReadAllText(file.Item2), file.Item2, null)
+                            : session.EvalInteractionNonThrowing("#load " + Session.verbatim(file.Item2), null);
+                        found.AddRange(Session.diagnostics(result.Item2));
+                        if (result.Item1 is FSharpChoice<FSharpOption<FsiValue>, Exception>.Choice2Of2 failed && !result.Item2.Any())
+                        {
+                            echoErrors.WriteLine(Session.errorInfo(failed.Item).text);
+                        }
+                    }
+                    collected.Clear();
+                    return Tuple.Create(watch.Elapsed.TotalMilliseconds, echo.Take() + StartupErrors, found.ToArray());
+                }));
+                _ = warmUp();
+            }
+
+            /// <summary>
+            /// Runs one request on the evaluation thread. Relative #i sources resolve against the
+            /// request's directory, and a source path starts the code with a line directive so
+            /// diagnostics point into that file. A compile error leaves error null: the diagnostics
+            /// say it.
+            /// </summary>
+            internal ExecuteResult execute(ExecuteRequest request)
+            {
+                var watch = Stopwatch.StartNew();
+                var code = request.directory == null ? request.code : Session.absolutePackageSources(request.directory, request.code);
+                if (request.sourcePath != null)
+                {
+                    code = "# " + request.startLine.ToString(CultureInfo.InvariantCulture) + " " + Session.verbatim(request.sourcePath) + "\n" + code;
+                }
+                if (request.debugBreak)
+                {
+                    code = "if System.Diagnostics.Debugger.IsAttached then System.Diagnostics.Debugger.Break()\n" + code;
+                }
+                var scriptFile = request.sourcePath ?? Path.Combine(request.directory ?? Directory.GetCurrentDirectory(), InputFileName);
+                collected.Clear();
+                var cancel = new CancellationTokenSource();
+                lock (interruptGate) current = cancel;
+                Tuple<FSharpChoice<FSharpOption<FsiValue>, Exception>, FSharpDiagnostic[]> result;
+                try
+                {
+                    result = session.EvalInteractionNonThrowing(code, scriptFile, FSharpOption<CancellationToken>.Some(cancel.Token));
+                }
+                finally
+                {
+                    lock (interruptGate) current = null;
+                    // Clears an interrupt that came after the code ended.
+                    try { Thread.Sleep(0); } catch (ThreadInterruptedException) { }
+                }
+                var diagnostics = Session.diagnostics(result.Item2);
+                var failed = result.Item1 as FSharpChoice<FSharpOption<FsiValue>, Exception>.Choice2Of2;
+                var error = failed == null || diagnostics.Any(d => d.severity == "error") ? null : Session.errorInfo(failed.Item);
+                return new ExecuteResult(failed == null, cancel.IsCancellationRequested, diagnostics, error,
+                    echo.Take() + echoErrors.Take(), collected.ToArray(), watch.Elapsed.TotalMilliseconds,
+                    Directory.GetCurrentDirectory(), output.Flush());
+            }
+
+            internal async Task<InitializeResult> Initialize()
+            {
+                var started = await ready;
+                var langVersion = sessionArguments.LastOrDefault(a => a.StartsWith("--langversion:", StringComparison.OrdinalIgnoreCase));
+                return new InitializeResult(Environment.ProcessId, RuntimeInformation.FrameworkDescription,
+                    RuntimeInformation.ProcessArchitecture.ToString().ToLowerInvariant(),
+                    typeof(FsiEvaluationSession).Assembly.GetName().Version.ToString(),
+                    langVersion == null ? "default" : langVersion.Substring("--langversion:".Length),
+                    Directory.GetCurrentDirectory(), started.Item1, started.Item2, started.Item3,
+                    typeof(FSharpList<>).Assembly.GetName().Version.ToString());
+            }
+
+            /// <summary>
+            /// Cancels the running evaluation and interrupts its thread, so code that sleeps or
+            /// waits stops too; with nothing running it reports false.
+            /// </summary>
+            internal InterruptResult Interrupt()
+            {
+                lock (interruptGate)
+                {
+                    if (current == null)
+                    {
+                        return new InterruptResult(false);
+                    }
+                    current.Cancel();
+                    session.Interrupt();
+                    evaluation.thread.Interrupt();
+                    return new InterruptResult(true);
+                }
+            }
+
+            internal void SetPrintWidth(int width)
+            {
+                Settings.fsi.PrintWidth = width;
+            }
+
             // Runs one throwaway completion once the session is ready, so the first
             // real request finds a warm checker.
             internal async Task warmUp()
@@ -418,7 +635,7 @@ namespace FSharp.Interactive.Host
                 }
                 return evaluation.Run(FuncConvert.FromFunc<ExecuteResult>(() =>
                     {
-                        if (ready.IsFaulted) { throw Session.stripReflection(ready.Exception); }
+                        if (ready.IsFaulted) { throw Session.unwrapException(ready.Exception); }
                         return execute(request);
                     }));
             }
@@ -437,13 +654,13 @@ namespace FSharp.Interactive.Host
                 return onService(FuncConvert.FromFunc<CompletionList>(() =>
                 {
                     var line =
-                      lineAt(position.text, position.line);
+                      lineAt(position.code, position.line);
                     // Clamps the cursor to the line length, so a column past the end uses the
                     // whole line.
                     var prefix =
                       line.Substring(
                         0,
-                        Math.Min(position.col,
+                        Math.Min(position.column,
                                  line.Length));
 
                     // The space test lets an argument such as #load "x fall through to ordinary
@@ -466,18 +683,18 @@ namespace FSharp.Interactive.Host
                     var pair =
                       session
                         .ParseAndCheckInteraction(
-                          position.text
+                          position.code
                             .Replace("\r\n", "\n")
                             .Replace('\r', '\n'),
                           null);
                     FSharpParseFileResults parsed = pair.Item1;
                     FSharpCheckFileResults checked_ = pair.Item2;
-                    // position.col - 1 points at the last character before the cursor, which is
+                    // position.column - 1 points at the last character before the cursor, which is
                     // where the partial name ends.
                     var partial =
                       QuickParse.GetPartialLongNameEx(
                         line,
-                        position.col - 1);
+                        position.column - 1);
                     var declarations =
                       checked_.GetDeclarationListInfo(
                         FSharpOption<FSharpParseFileResults>.Some(parsed),
@@ -588,7 +805,7 @@ namespace FSharp.Interactive.Host
                       (int listId,
                        DeclarationListItem[] items) =
                         lastCompletions;
-                      if (listId == request.list
+                      if (listId == request.listId
                           && i < items.Length)
                       {
                           Tuple<string, string> tip =
@@ -624,14 +841,14 @@ namespace FSharp.Interactive.Host
                   onService(FuncConvert.FromFunc<QuickInfoResult>(() =>
                   {
                       var line =
-                        lineAt(position.text,
+                        lineAt(position.code,
                                position.line);
                       var island =
                         QuickParse
                           .GetCompleteIdentifierIsland(
                             false,
                             line,
-                            position.col);
+                            position.column);
                       if (island == null)
                       {
                           return null;
@@ -644,7 +861,7 @@ namespace FSharp.Interactive.Host
                       FSharpCheckFileResults data =
                         session
                           .ParseAndCheckInteraction(
-                            position.text
+                            position.code
                               .Replace("\r\n", "\n")
                               .Replace('\r', '\n'),
                             null)
@@ -724,23 +941,22 @@ namespace FSharp.Interactive.Host
             }
 
             /// <summary>
-            /// Parse and type-check diagnostics are combined in that order, after line endings are
+            /// The type-check diagnostics already hold the parse diagnostics, after line endings are
             /// normalized the same way Complete and QuickInfo do it.
             /// </summary>
-            internal Task<Diagnostic[]> Check(string code)
+            internal Task<Diagnostic[]> Check(TextPosition position)
             {
                 return onService(FuncConvert.FromFunc<Diagnostic[]>(() =>
                 {
                     var pair =
                       session
                         .ParseAndCheckInteraction(
-                          code.Replace("\r\n", "\n")
+                          position.code.Replace("\r\n", "\n")
                               .Replace('\r', '\n'),
                           null);
                     return
                       Session.diagnostics(
-                        pair.Item1.Diagnostics
-                          .Concat(pair.Item2.Diagnostics));
+                        pair.Item2.Diagnostics);
                 }));
             }
 
@@ -771,7 +987,7 @@ namespace FSharp.Interactive.Host
             {
                 return Session.runUserCode(5000,
                     FuncConvert.FromFunc<TableResult>(() =>
-                        new TableResult(new[] { "Value" }, new[] { new[] { Session.timedOutRow.valueText } }, -1)),
+                        new TableResult(new[] { "Value" }, new[] { new[] { Session.timedOutRow.text } }, -1)),
                     FuncConvert.FromFunc<TableResult>(() =>
                     {
                         var found = registry.TryGet(handle);
@@ -828,7 +1044,7 @@ namespace FSharp.Interactive.Host
                 var result = await Session.runUserCode(5000,
                     FuncConvert.FromFunc<ValueInfo[]>(() =>
                     {
-                        var kept = described.Where(d => !Session.isTimedOut(d));
+                        var kept = described.Where(d => d != null && !Session.isTimedOut(d));
                         return Session.sortInteractiveRowsFirst(kept.Append(Session.timedOutRow));
                     }),
                     FuncConvert.FromFunc<ValueInfo[]>(() =>
@@ -887,7 +1103,7 @@ namespace FSharp.Interactive.Host
             /// <summary>
             /// Runs f on the single service thread after blocking that thread on ready. Requests
             /// that arrive during startup queue up in order. If startup faults, Wait throws an
-            /// AggregateException, which becomes that job's failure after stripReflection.
+            /// AggregateException, which becomes that job's failure after unwrapException.
             /// </summary>
             internal Task<T> onService<T>(FSharpFunc<Unit, T> f)
             {
@@ -937,6 +1153,53 @@ namespace FSharp.Interactive.Host
             internal static ConcurrentDictionary<string, Dictionary<string, string>> files
             {
                 get { return SessionStartup.xmlDocFiles; }
+            }
+
+            /// <summary>
+            /// The member elements of a documentation file by name, read once per path; a missing
+            /// or broken file gives an empty map.
+            /// </summary>
+            internal static Dictionary<string, string> load(string path)
+            {
+                return files.GetOrAdd(path, p =>
+                {
+                    var members = new Dictionary<string, string>();
+                    try
+                    {
+                        if (File.Exists(p))
+                        {
+                            foreach (var member in XDocument.Load(p).Descendants(XName.Get("member")))
+                            {
+                                var name = firstAttribute(member, FSharpList<string>.Cons("name", FSharpList<string>.Empty));
+                                if (name != null) members[name.Value] = member.ToString();
+                            }
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        Log.exn("xml doc " + p, e);
+                    }
+                    return members;
+                });
+            }
+
+            /// <summary>
+            /// The text of a child element with whitespace runs collapsed; a see, paramref or
+            /// typeparamref tag gives the last part of its name. A missing child gives "".
+            /// </summary>
+            internal static string elementText(XElement element, string name)
+            {
+                var child = element.Element(XName.Get(name));
+                if (child == null) return "";
+                var parts = child.DescendantNodes().Select(n =>
+                {
+                    if (n is XText text) return text.Value;
+                    var reference = n is XElement e && e.IsEmpty
+                        ? firstAttribute(e, ListModule.OfArray(new[] { "cref", "name", "langword" }))
+                        : null;
+                    return reference == null ? "" : reference.Value.Split(':', '.').Last();
+                });
+                return Regex.Replace(string.Concat(parts), @"\s+", " ").Trim();
             }
 
             /// <summary>

@@ -1,6 +1,6 @@
 /*
- * Holds shared read-only type sets and the invariant culture, so a runtime type can be classed as
- * a scalar or as a number.
+ * Holds the shared read-only set of scalar types, so a runtime type can be classed as a scalar;
+ * numericTypes and the invariant culture are in Values.cs.
  */
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ using Microsoft.FSharp.Core;
 
 namespace FSharp.Interactive.Host;
 
-internal static class Values
+internal static partial class Values
 {
     /// <summary>
     /// Membership is by exact Type, with no base or generic matching. decimal and BigInteger appear
@@ -35,26 +35,5 @@ internal static class Values
         typeof(Half),
         typeof(Int128),
         typeof(UInt128)
-    };
-
-    internal static readonly CultureInfo invariant = CultureInfo.InvariantCulture;
-
-    /// <summary>
-    /// bool and char are absent from this set, so they do not count as numeric here.
-    /// </summary>
-    internal static readonly HashSet<Type> numericTypes = new HashSet<Type>
-    {
-        typeof(int),
-        typeof(long),
-        typeof(short),
-        typeof(sbyte),
-        typeof(byte),
-        typeof(ushort),
-        typeof(uint),
-        typeof(ulong),
-        typeof(double),
-        typeof(float),
-        typeof(decimal),
-        typeof(BigInteger)
     };
 }

@@ -375,6 +375,33 @@ namespace FSharp.Interactive.Host
             return s.IndexOfAny(new[] { '.', 'E', 'e' }) >= 0 ? s : s + ".0";
         }
 
+        /// F# literal text of a simple value, in the invariant culture: 42L, 3.0, 'a', true.
+        internal static string simpleText(object value)
+        {
+            switch (value)
+            {
+                case bool b: return b ? "true" : "false";
+                case char c: return c == '\'' ? "'\\''" : "'" + escapeString(c.ToString(), 1).Trim('"') + "'";
+                case double d: return floatText(d);
+                case float f: return floatText(double.Parse(f.ToString("R", invariant), invariant)) + "f";
+                case sbyte n: return n.ToString(invariant) + "y";
+                case byte n: return n.ToString(invariant) + "uy";
+                case short n: return n.ToString(invariant) + "s";
+                case ushort n: return n.ToString(invariant) + "us";
+                case uint n: return n.ToString(invariant) + "u";
+                case long n: return n.ToString(invariant) + "L";
+                case ulong n: return n.ToString(invariant) + "UL";
+                case IntPtr n: return n.ToString() + "n";
+                case UIntPtr n: return n.ToString() + "un";
+                case decimal m: return m.ToString(invariant) + "M";
+                case BigInteger big: return big.ToString(invariant) + "I";
+                case Type type: return TypeNames.format(type);
+                case Delegate f: return "<" + TypeNames.format(f.GetType()) + ">";
+                case IFormattable formattable: return formattable.ToString(null, invariant);
+                default: return singleLine(value.ToString());
+            }
+        }
+
         /// Whether a type has its own parameterless ToString beyond object and ValueType.
         internal static bool overridesToString(Type t)
         {
@@ -691,6 +718,28 @@ namespace FSharp.Interactive.Host
         }
 
         /// <summary>
+        /// Up to n items of a collection, and whether any item came after them.
+        /// </summary>
+        internal static Tuple<List<object>, bool> firstItems(IEnumerable collection, int n)
+        {
+            var items = new List<object>();
+            var en = collection.GetEnumerator();
+            try
+            {
+                while (en.MoveNext())
+                {
+                    if (items.Count == n) return Tuple.Create(items, true);
+                    items.Add(en.Current);
+                }
+                return Tuple.Create(items, false);
+            }
+            finally
+            {
+                (en as IDisposable)?.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Top-level preview starting at depth 0. Anything write throws, such as a failing Key or
         /// Value read, is appended after the text already built rather than propagated.
         /// </summary>
@@ -722,7 +771,7 @@ namespace FSharp.Interactive.Host
         {
             typeof(sbyte), typeof(byte), typeof(short), typeof(ushort), typeof(int), typeof(uint),
             typeof(long), typeof(ulong), typeof(BigInteger), typeof(double), typeof(float),
-            typeof(decimal), typeof(IntPtr), typeof(UIntPtr)
+            typeof(decimal)
         });
 
         /// <summary>
@@ -768,6 +817,21 @@ namespace FSharp.Interactive.Host
             if (value is Image) return true;
             if (value is byte[] bytes) return imageSignature(bytes);
             return false;
+        }
+
+        /// <summary>
+        /// Image bytes as they are, or an Image saved as PNG; anything else gives null.
+        /// </summary>
+        internal static ImageResult image(object value)
+        {
+            if (value is byte[] bytes && imageSignature(bytes)) return new ImageResult(bytes);
+            if (value is Image picture)
+            {
+                using var stream = new System.IO.MemoryStream();
+                picture.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                return new ImageResult(stream.ToArray());
+            }
+            return null;
         }
 
         /// `declared` is the declared type of the binding. `typeName`, when given, replaces
@@ -997,6 +1061,26 @@ namespace FSharp.Interactive.Host
             }
         }
 
+        /// <summary>
+        /// One page of element rows from index start on. When more items follow, a last row
+        /// holds a handle to a Remaining that expands into the next page.
+        /// </summary>
+        internal static ValueInfo[] itemRows(Registry registry, IEnumerable items, int start, Type elementType, Func<int, object, Tuple<string, object, Type>> label)
+        {
+            var page = firstItems(items, pageSize);
+            var rows = page.Item1.Select((item, i) =>
+            {
+                var labelled = label(start + i, item);
+                return describe(registry, labelled.Item1, labelled.Item2, labelled.Item3, null);
+            }).ToList();
+            if (page.Item2)
+            {
+                var rest = new Remaining(items.Cast<object>().Skip(pageSize), start + pageSize, elementType);
+                rows.Add(new ValueInfo("…", "", "more from [" + rest.Start.ToString(CultureInfo.InvariantCulture) + "]", registry.Add(rest, typeof(Remaining)), "seq", -1, false, false, false));
+            }
+            return rows.ToArray();
+        }
+
         /// Indices of the n-th element of a multi-dimensional array in row-major order.
         private static int[] arrayIndices(Array array, int[] lengths, int n)
         {
@@ -1034,6 +1118,71 @@ namespace FSharp.Interactive.Host
         {
             if (value is byte[] b) return hexTable(b, maxRows);
             return tabulate(value, t, maxRows);
+        }
+
+        /// <summary>
+        /// Sixteen bytes a row: offset, hex bytes and printable ASCII, with the total row count.
+        /// </summary>
+        internal static TableResult hexTable(byte[] bytes, int maxRows)
+        {
+            var total = (bytes.Length + 15) / 16;
+            var rows = Enumerable.Range(0, Math.Min(total, maxRows)).Select(r =>
+            {
+                var line = bytes.Skip(r * 16).Take(16).ToArray();
+                var hex = string.Join(" ", line.Select(x => x.ToString("X2", invariant)));
+                var text = new string(line.Select(x => x >= 32 && x < 127 ? (char)x : '.').ToArray());
+                return new[] { (r * 16).ToString("X8", invariant), hex, text };
+            }).ToArray();
+            return new TableResult(new[] { "Offset", "Bytes", "Text" }, rows, total);
+        }
+
+        /// <summary>
+        /// Columns come from the element type: record fields, tuple items, Key and Value, or
+        /// readable properties. Rows are the first maxRows items; total is knownCount.
+        /// </summary>
+        internal static TableResult tabulate(object value, Type t, int maxRows)
+        {
+            t = effectiveType(value, t);
+            var element = t.IsArray ? t.GetElementType() : elementType(t);
+            string[] columns;
+            Type[] types;
+            Func<object, object[]> cells;
+            if (FSharpType.IsRecord(element, privateAccess))
+            {
+                var fields = FSharpType.GetRecordFields(element, privateAccess);
+                columns = fields.Select(f => f.Name).ToArray();
+                types = fields.Select(f => f.PropertyType).ToArray();
+                cells = item => FSharpValue.GetRecordFields(item, privateAccess);
+            }
+            else if (FSharpType.IsTuple(element))
+            {
+                types = FSharpType.GetTupleElements(element);
+                columns = types.Select((_, i) => "Item" + (i + 1).ToString(CultureInfo.InvariantCulture)).ToArray();
+                cells = item => FSharpValue.GetTupleFields(item);
+            }
+            else if (isKeyValuePair(element))
+            {
+                columns = new[] { "Key", "Value" };
+                types = element.GetGenericArguments();
+                cells = item => new[] { element.GetProperty("Key").GetValue(item), element.GetProperty("Value").GetValue(item) };
+            }
+            else
+            {
+                var properties = readableProperties(element);
+                columns = properties.Select(p => p.Name).ToArray();
+                types = properties.Select(p => p.PropertyType).ToArray();
+                cells = item => properties.Select(p =>
+                {
+                    var read = safeGet(() => p.GetValue(item));
+                    return read.IsOk ? read.ResultValue : read.ErrorValue;
+                }).ToArray();
+            }
+            var rows = firstItems((IEnumerable)value, maxRows).Item1
+                .Select(item => item == null
+                    ? columns.Select(_ => "null").ToArray()
+                    : cells(item).Select((cell, i) => cellText(cell, types[i])).ToArray())
+                .ToArray();
+            return new TableResult(columns, rows, knownCount(value, shapeOf(value, t)));
         }
 
         internal static double toFloat(object value)
@@ -1305,6 +1454,49 @@ namespace FSharp.Interactive.Host
             internal Dictionary<object, int> handles;
             internal int next;
             internal int capacity;
+
+            internal Registry(int capacity)
+            {
+                gate = new object();
+                items = new Dictionary<int, (object, Type)>();
+                order = new Queue<int>();
+                handles = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
+                this.capacity = capacity;
+            }
+
+            /// <summary>
+            /// The handle of a value already held, else a new one from 1 up; past capacity the
+            /// oldest handles are dropped.
+            /// </summary>
+            internal int Add(object value, Type t)
+            {
+                lock (gate)
+                {
+                    if (value != null && handles.TryGetValue(value, out var known)) return known;
+                    next = next + 1;
+                    items[next] = (value, t);
+                    order.Enqueue(next);
+                    if (value != null) handles[value] = next;
+                    while (order.Count > capacity)
+                    {
+                        var old = order.Dequeue();
+                        var dropped = items[old].Item1;
+                        items.Remove(old);
+                        if (dropped != null) handles.Remove(dropped);
+                    }
+                    return next;
+                }
+            }
+
+            internal FSharpValueOption<(object, Type)> TryGet(int handle)
+            {
+                lock (gate)
+                {
+                    return items.TryGetValue(handle, out var found)
+                        ? FSharpValueOption<(object, Type)>.NewValueSome(found)
+                        : FSharpValueOption<(object, Type)>.ValueNone;
+                }
+            }
         }
     }
 }

@@ -15,7 +15,7 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using FSharp.Interactive;
-using FSharp.Interactive.Logic.Terminal;
+using static FSharp.Interactive.Logic.Terminal;
 using FSharp.Interactive.Protocol;
 
 [Serializable()]
@@ -23,6 +23,13 @@ using FSharp.Interactive.Protocol;
 [CompilationMapping(SourceConstructFlags.ObjectType)]
 public class Origin
 {
+
+  public Origin(string path, int firstLine, int lastLine)
+  {
+    this.path = path;
+    this.firstLine = firstLine;
+    this.lastLine = lastLine;
+  }
 
   internal string path;
   public string Path { get { return this.path; } }
@@ -50,6 +57,18 @@ public class Origin
 [CompilationMapping(SourceConstructFlags.ObjectType)]
 public class Cell
 {
+
+  public Cell(int number, string code, Origin origin, bool debug, int maxOutputLines)
+  {
+    this.number = number;
+    this.code = code;
+    this.origin = origin;
+    this.debug = debug;
+    this.changed = new FSharpEvent<Unit>();
+    this.outputArrived = new FSharpEvent<Unit>();
+    this.currentState = CellState.Queued;
+    this.terminalOutput = new FSharp.Interactive.Logic.Terminal.TerminalText(maxOutputLines);
+  }
 
   internal Origin origin;
   public Origin Origin { get { return this.origin; } }
@@ -133,7 +152,7 @@ public class Cell
       if (matchValue != null)
       {
         var result = matchValue.Value;
-        return result.ElapsedMilliseconds;
+        return result.elapsedMilliseconds;
       }
       else
       {
@@ -165,5 +184,16 @@ public class Cell
   /// A plain flag; setting it raises no event and does nothing else by itself.
   /// </summary>
   public bool InterruptRequested { [DebuggerNonUserCode] get { return this.interruptPending; } [DebuggerNonUserCode] set { this.interruptPending = value; } }
+
+  /// <summary>
+  /// Set on cells brought back from a saved transcript; their value handles no longer reach a host.
+  /// </summary>
+  internal bool restored;
+
+  // Values, tables, charts and images fetched for this cell, by handle; saved with the transcript.
+  public System.Collections.Generic.Dictionary<int, ValueInfo[]> ValuesView { get; } = new System.Collections.Generic.Dictionary<int, ValueInfo[]>();
+  public System.Collections.Generic.Dictionary<int, TableResult> Tables { get; } = new System.Collections.Generic.Dictionary<int, TableResult>();
+  public System.Collections.Generic.Dictionary<int, ChartResult> Charts { get; } = new System.Collections.Generic.Dictionary<int, ChartResult>();
+  public System.Collections.Generic.Dictionary<int, ImageResult> Images { get; } = new System.Collections.Generic.Dictionary<int, ImageResult>();
 }
 }

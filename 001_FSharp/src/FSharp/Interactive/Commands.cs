@@ -44,7 +44,7 @@ namespace FSharp.Interactive
 		/// throws.
 		/// </summary>
 		internal static AsyncPackage package
-		{ get; set; }
+		{ get { return global::g.u.Interactive.Commands.Package; } set { global::g.u.Interactive.Commands.Package = value; } }
 
 		/// <summary>
 		/// Looks up the MEF component model through the global service provider on every call;
@@ -155,14 +155,14 @@ namespace FSharp.Interactive
 
 		// When the debugged processes were last read, and their process ids.
 		internal static DateTime attachedCheck
-		{ get; set; }
+		{ get { return global::g.u.Interactive.Commands.lastScan; } set { global::g.u.Interactive.Commands.lastScan = value; } }
 
 		/// <summary>
-		/// Process ids of debugged processes as last read by isDebuggerAttached; stays null until
+		/// Process ids of debugged processes as last read by isDebuggerAttached; stays empty until
 		/// that method first runs.
 		/// </summary>
 		internal static FSharpSet<int> debuggedCache
-		{ get; set; }
+		{ get { return global::g.u.Interactive.Commands.windowIds; } set { global::g.u.Interactive.Commands.windowIds = value; } }
 
 		/// <summary>
 		/// The debugger's process list is re-read at most once per 900 ms; between reads the cached
@@ -282,7 +282,7 @@ namespace FSharp.Interactive
 
 		// The debugger events source, kept so the event is not collected.
 		internal static DebuggerEvents debuggerEvents
-		{ get; set; }
+		{ get { return global::g.u.Interactive.Commands.debuggerEvents; } set { global::g.u.Interactive.Commands.debuggerEvents = value; } }
 
 		// True when an enabled breakpoint in the file lies between the first
 		// and last lines.
@@ -319,7 +319,7 @@ namespace FSharp.Interactive
 				// after deletion end up in DeleteBreakpoints' per-item catch.
 				return FuncConvert.FromAction<Cell>(cell =>
 				{
-					if (cell.status.IsFinished)
+					if (cell.currentState.IsFinished)
 					{
 						DeleteBreakpoints(ids, null);
 					}
@@ -327,7 +327,7 @@ namespace FSharp.Interactive
 					{
 						CommonExtensions.AddToObservable(cell.changed.Publish, FuncConvert.FromAction<Unit>(_arg1 =>
 						{
-							if (cell.status.IsFinished)
+							if (cell.currentState.IsFinished)
 							{
 								DeleteBreakpoints(ids, null);
 							}
@@ -373,6 +373,42 @@ namespace FSharp.Interactive
 			return cell;
 		}
 
+		// The span a send in this mode takes, and whether the caret may move past it: the
+		// selection when there is one, else the line or the block under the caret as the
+		// setting says, or the whole file. A block is found only on a line with code.
+		internal static FSharpOption<Tuple<SnapshotSpan, bool>> sendSpan(IWpfTextView view, SendMode mode)
+		{
+			var snapshot = view.TextSnapshot;
+			if (mode.IsFile)
+				return FSharpOption<Tuple<SnapshotSpan, bool>>.Some(new Tuple<SnapshotSpan, bool>(new SnapshotSpan(snapshot, 0, snapshot.Length), false));
+			if (mode.IsSelection && !view.Selection.IsEmpty)
+			{
+				// A box selection is sent from its first line's start to its last line's end.
+				var spans = view.Selection.SelectedSpans;
+				return FSharpOption<Tuple<SnapshotSpan, bool>>.Some(new Tuple<SnapshotSpan, bool>(new SnapshotSpan(spans[0].Start, spans[spans.Count - 1].End), false));
+			}
+			var line = view.Caret.Position.BufferPosition.GetContainingLine();
+			if (mode.IsLine || Settings.current.SendWithoutSelection.IsLine)
+				return FSharpOption<Tuple<SnapshotSpan, bool>>.Some(new Tuple<SnapshotSpan, bool>(line.Extent, true));
+			var block = FSharp.Interactive.Logic.Blocks.find(snapshot.Lines.Select(l => l.GetText()).ToArray(), line.LineNumber);
+			if (block == null)
+				return null;
+			var span = new SnapshotSpan(snapshot.GetLineFromLineNumber(block.Value.Item1).Start, snapshot.GetLineFromLineNumber(block.Value.Item2).End);
+			return FSharpOption<Tuple<SnapshotSpan, bool>>.Some(new Tuple<SnapshotSpan, bool>(span, true));
+		}
+
+		// Move the caret to the start of the next line with code after the span, or to the
+		// span's end when no line follows it.
+		internal static void moveCaretPast(IWpfTextView view, SnapshotSpan span)
+		{
+			var snapshot = span.Snapshot;
+			var end = span.Length > 0 ? span.End.Position - 1 : span.End.Position;
+			var last = snapshot.GetLineNumberFromPosition(Math.Max(span.Start.Position, end));
+			var next = FSharp.Interactive.Logic.Blocks.nextCodeLine(snapshot.Lines.Select(l => l.GetText()).ToArray(), last);
+			_ = view.Caret.MoveTo(next > last ? snapshot.GetLineFromLineNumber(next).Start : span.End);
+			view.Caret.EnsureVisible();
+		}
+
 		/// <summary>
 		/// sendSpan decides the span for the mode and whether the caret may advance.
 		/// Whitespace-only spans are dropped, so sending a blank line does nothing, and the caret
@@ -400,11 +436,50 @@ namespace FSharp.Interactive
 						var span = send_matchValue.Value.Item1;
 						var advance = send_matchValue.Value.Item2;
 						var cell = run(view, path, span, false);
-						if (advance && Settings.current.moveCaretAfterSend)
+						if (advance && Settings.current.MoveCaretAfterSend)
 							moveCaretPast(view, span);
 					}
 				}
 			}
+		}
+
+		// Debug what a send in this mode would send.
+		internal static void debug(SendMode mode)
+		{
+			var view_matchValue = activeFSharpView();
+			if (view_matchValue == null)
+				return;
+			var view = view_matchValue.Value.Item1;
+			var send_matchValue = sendSpan(view, mode);
+			if (send_matchValue != null && !string.IsNullOrWhiteSpace(send_matchValue.Value.Item1.GetText()))
+				debugSpan(view, view_matchValue.Value.Item2, send_matchValue.Value.Item1);
+		}
+
+		// Run a span of a script under the debugger. A session that is stopped or was started
+		// without debugging starts again with it; once it is ready the debugger attaches, and a
+		// breakpoint on the span's first line, removed when the cell ends, stops the run there
+		// unless the span already has one.
+		internal static void debugSpan(IWpfTextView view, string path, SnapshotSpan span)
+		{
+			var session = Sessions.forScript(path);
+			if (!session.debuggable || session.state.Equals(SessionState.Stopped, LanguagePrimitives.GenericEqualityComparer))
+				session.Reset(FSharpOption<bool>.Some(true));
+			var snapshot = span.Snapshot;
+			var first = snapshot.GetLineNumberFromPosition(span.Start.Position) + 1;
+			var end = span.Length > 0 ? span.End.Position - 1 : span.End.Position;
+			var last = snapshot.GetLineNumberFromPosition(Math.Max(span.Start.Position, end)) + 1;
+			var jtf = package.JoinableTaskFactory;
+			_ = jtf.RunAsync(async () =>
+			{
+				var ready = await whenReady(session);
+				await jtf.SwitchToMainThreadAsync();
+				if (ready && attachDebugger(session))
+				{
+					var removeBreakpoint = hasBreakpoint(path, first, last) ? null : temporaryBreakpoint(path, first);
+					var cell = run(view, path, span, true);
+					removeBreakpoint?.Invoke(cell);
+				}
+			});
 		}
 
 		// Run the cells of a script that the kind picks, from the given cell or
@@ -457,6 +532,14 @@ namespace FSharp.Interactive
 			}
 		}
 
+		// Run cells of the active script with cells, from the cell under the caret.
+		internal static void runActiveCells(FSharp.Interactive.Editor.CellRun kind)
+		{
+			var script_matchValue = activeScriptWithCells();
+			if (script_matchValue != null)
+				runCells(script_matchValue.Value.Item1, script_matchValue.Value.Item2, kind, null);
+		}
+
 		// The current F# script when cell bar commands apply.
 		internal static FSharpOption<Tuple<IWpfTextView, string>> activeScriptWithCells()
 		{
@@ -465,9 +548,9 @@ namespace FSharp.Interactive
 			{
 				var view_value = view_matchValue.Value;
 				var path = view_value.Item2;
-				// Cell commands apply only with the cellCommands setting on and to files whose
+				// Cell commands apply only with the ScriptCells setting on and to files whose
 				// extension is .fsx in any case.
-				if (Settings.current.cellCommands && path.EndsWith(".fsx", StringComparison.OrdinalIgnoreCase))
+				if (Settings.current.ScriptCells && path.EndsWith(".fsx", StringComparison.OrdinalIgnoreCase))
 				{
 					var view = view_value.Item1;
 					path = view_value.Item2;
@@ -542,8 +625,8 @@ namespace FSharp.Interactive
 		internal static FSharpOption<FSharp.Interactive.Editor.CellRun> cellKey(System.Guid group, uint id)
 		{
 			// Only commands from the standard text editor group are considered, and only while the
-			// cellKeys setting is on.
-			if (!LanguagePrimitives.HashCompare.GenericEqualityIntrinsic(group, Microsoft.VisualStudio.VSConstants.VSStd2K) || !Settings.current.cellKeys)
+			// ScriptCellKeys setting is on.
+			if (!LanguagePrimitives.HashCompare.GenericEqualityIntrinsic(group, Microsoft.VisualStudio.VSConstants.VSStd2K) || !Settings.current.ScriptCellKeys)
 			{
 				return null;
 			}
@@ -580,6 +663,61 @@ namespace FSharp.Interactive
 			}
 		}
 
+		// Run the active script in a new session, which the script keeps from then on.
+		internal static void runScriptInNewSession()
+		{
+			var path_matchValue = ActiveFsxPath(null);
+			if (path_matchValue != null)
+			{
+				Sessions.assign(path_matchValue.Value, Sessions.GetOrCreate(Sessions.nextId()));
+				send(SendMode.File);
+			}
+		}
+
+		// Attach the debugger to the session's process; true when it is attached.
+		internal static bool attachDebugger(SessionManager session)
+		{
+			if (isDebuggerAttached(session))
+				return true;
+			var pid_matchValue = session == null ? null : session.ProcessId;
+			if (pid_matchValue == null)
+				return false;
+			try
+			{
+				var process = SeqModule.TryFind(new ProcessIdMatcher(pid_matchValue.Value), SeqModule.Cast<EnvDTE80.Process2>(dte().Debugger.LocalProcesses));
+				if (process == null)
+					return false;
+				process.Value.Attach();
+				// The cached process list is stale now, so the next check reads it again.
+				attachedCheck = DateTime.MinValue;
+				return true;
+			}
+			catch (Exception error)
+			{
+				Log.exn("attach debugger", error);
+				return false;
+			}
+		}
+
+		// Detach the debugger from the session's process, which runs on.
+		internal static void detachDebugger(SessionManager session)
+		{
+			var pid_matchValue = session == null ? null : session.ProcessId;
+			if (pid_matchValue == null)
+				return;
+			try
+			{
+				var process = SeqModule.TryFind(new ProcessIdMatcher(pid_matchValue.Value), SeqModule.Cast<EnvDTE80.Process2>(dte().Debugger.DebuggedProcesses));
+				if (process != null)
+					process.Value.Detach(false);
+				attachedCheck = DateTime.MinValue;
+			}
+			catch (Exception error)
+			{
+				Log.exn("detach debugger", error);
+			}
+		}
+
 		public static void evaluate(string code)
 		{
 			// Blank code only brings the active session's window forward with focus, so a bare
@@ -612,7 +750,7 @@ namespace FSharp.Interactive
 		// The loaded projects by session and path: what was loaded, and the
 		// session generation it was loaded in.
 		internal static Dictionary<string, (string, int)> loadedProjects
-		{ get; } = new Dictionary<string, (string, int)>();
+		{ get { return global::g.u.Interactive.Commands.windowsByName; } }
 
 		/// <summary>
 		/// Builds the key used by loadedProjects: session id, a bar, and the path. Example: session
@@ -626,21 +764,21 @@ namespace FSharp.Interactive
 
 		// What the user has been told about, to say each thing once
 		internal static HashSet<(string, int)> toldRebuilt
-		{ get; } = new HashSet<(string, int)>();
+		{ get { return global::g.u.Interactive.Commands.knownWindows; } }
 
 		// Whether a build for a project load is running, and its outcome
 		internal static bool loadBuilding
-		{ get; set; }
+		{ get { return global::g.u.Interactive.Commands.handlersAttached; } set { global::g.u.Interactive.Commands.handlersAttached = value; } }
 		/// <summary>
 		/// Pending outcome of a load build: BuildProjectForLoad creates it, BuildDoneHandler
 		/// completes it with the build result and clears it, and a leftover one found with no build
 		/// running is completed with false.
 		/// </summary>
 		internal static TaskCompletionSource<bool> loadBuildDone
-		{ get; set; }
+		{ get { return global::g.u.Interactive.Commands.readySignal; } set { global::g.u.Interactive.Commands.readySignal = value; } }
 
 		internal static BuildEvents buildEvents
-		{ get; set; }
+		{ get { return global::g.u.Interactive.Commands.buildEvents; } set { global::g.u.Interactive.Commands.buildEvents = value; } }
 
 		/// <summary>
 		/// Calls f once with the session's initialize result: at once when the session already has
@@ -675,6 +813,21 @@ namespace FSharp.Interactive
 							subscription.contents.Dispose();
 						}
 					}));
+			}
+		}
+
+		// A project or configuration property as text; null when it is missing or unreadable.
+		internal static string property(EnvDTE.Properties properties, string name)
+		{
+			try
+			{
+				var value = properties.Item(name).Value;
+				return value == null ? null : value.ToString();
+			}
+			catch (Exception error)
+			{
+				_ = error;
+				return null;
 			}
 		}
 
@@ -799,7 +952,27 @@ namespace FSharp.Interactive
 
 		// The file that lists the ids of the session windows left open.
 		internal static string openWindowsFile
-		{ get; }
+		{ get { return global::g.u.Interactive.Commands.windowsListPath; } }
+
+		// Write the ids of the sessions whose windows are open, for restoreOpenWindows at the
+		// next start; any error is only logged.
+		public static void saveOpenWindows()
+		{
+			try
+			{
+				var ids = ListModule.Choose(FuncConvert.FromFunc<SessionManager, FSharpOption<int>>(s =>
+					package.FindToolWindow(typeof(FSharp.Interactive.Ui.InteractiveToolWindow), s.id, false) is FSharp.Interactive.Ui.InteractiveToolWindow window && window.isOpen
+						? FSharpOption<int>.Some(s.id)
+						: null), Sessions.ListAll());
+				System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(openWindowsFile));
+				System.IO.File.WriteAllText(openWindowsFile, string.Join(",", ids));
+				Log.write("saved windows: " + string.Join(",", ids));
+			}
+			catch (Exception error)
+			{
+				Log.exn("save open windows", error);
+			}
+		}
 
 		/// <summary>
 		/// The file holds comma-separated session ids. Entries are trimmed, non-numbers and
@@ -955,6 +1128,46 @@ namespace FSharp.Interactive
 			service.AddCommand(command);
 		}
 
+		/// <summary>
+		/// Sets package, then registers every command, the session menu with its list of
+		/// sessions, and the target that takes the cell keys and, with ReplaceBuiltIn on, the
+		/// IDE's own F# Interactive commands.
+		/// </summary>
+		internal static void register(AsyncPackage owner, OleMenuCommandService service, IVsRegisterPriorityCommandTarget priority)
+		{
+			package = owner;
+			var repl = FSharpOption<FSharpFunc<OleMenuCommand, Unit>>.Some(ReplCommandStatus.Instance);
+			var script = FSharpOption<FSharpFunc<OleMenuCommand, Unit>>.Some(FsxViewStatusUpdater.Instance);
+			var cells = FSharpOption<FSharpFunc<OleMenuCommand, Unit>>.Some(ActiveCellsStatusUpdater.Instance);
+			addCommand(service, Ids.OpenWindow, ShowSessionRunner.Instance, null);
+			addCommand(service, Ids.SendToInteractive, SendSelectionRunner.Instance, repl);
+			addCommand(service, Ids.SendLine, SendLineRunner.Instance, repl);
+			addCommand(service, Ids.RunScript, SendFileRunner.Instance, script);
+			addCommand(service, Ids.DebugInInteractive, DebugSelectionRunner.Instance, repl);
+			addCommand(service, Ids.Reset, ResetSessionRunner.Instance, null);
+			addCommand(service, Ids.Interrupt, InterruptSessionRunner.Instance, null);
+			addCommand(service, Ids.Clear, ClearSessionRunner.Instance, null);
+			// Evaluate and LoadProject take an argument, which their handlers read from the
+			// event arguments.
+			service.AddCommand(new OleMenuCommand(EvaluateHandler.Invoke, new CommandID(Ids.CmdSet, Ids.Evaluate)) { ParametersDescription = "$" });
+			service.AddCommand(new OleMenuCommand(LoadProjectHandler.Invoke, new CommandID(Ids.CmdSet, Ids.LoadProject)) { ParametersDescription = "$" });
+			addCommand(service, Ids.RunCell, RunOneCellRunner.Instance, cells);
+			addCommand(service, Ids.RunCellAndNext, RunOneAndNextRunner.Instance, cells);
+			addCommand(service, Ids.RunCellsToHere, RunToHereRunner.Instance, cells);
+			addCommand(service, Ids.RunAllCells, RunAllCellsRunner.Instance, cells);
+			addCommand(service, Ids.AddCellMarker, AddCellMarkerRunner.Instance, script);
+			addCommand(service, Ids.DebugCell, DebugCellRunner.Instance, cells);
+			addCommand(service, Ids.NewSession, NewSessionRunner.Instance, null);
+			addCommand(service, Ids.RunScriptInNewSession, RunScriptInNewSessionRunner.Instance, script);
+			addCommand(service, Ids.OpenSettings, OpenSettingsRunner.Instance, null);
+			// The session menu shows only over an .fsx file.
+			var menu = new OleMenuCommand(NoOpEventHandler.Invoke, new CommandID(Ids.CmdSet, Ids.SessionMenu));
+			CommonExtensions.AddToObservable(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<EventHandler, EventArgs>(new BeforeQueryStatusSubscriber(menu), new BeforeQueryStatusUnsubscriber(menu), EventHandlerFactory.Instance), new FsxMenuVisibilityUpdater(menu));
+			service.AddCommand(menu);
+			service.AddCommand(new SessionListCommand(new CommandID(Ids.CmdSet, Ids.SessionList)));
+			_ = priority.RegisterPriorityCommandTarget(0u, new PriorityTarget(), out var cookie);
+		}
+
 		// Complete the wait for a session that is stopped (false) or running
 		// (true); otherwise keep waiting.
 		internal static void CompleteReadyWait(SessionManager session, TaskCompletionSource<bool> ready, Unit unitVar0)
@@ -1028,6 +1241,23 @@ namespace FSharp.Interactive
 				view.Selection.Clear();
 				view.Caret.EnsureVisible();
 			}
+		}
+
+		// Send the chosen cells in order, each as a run of its own.
+		internal static void SendCells(IWpfTextView view, string path, FSharpList<FSharp.Interactive.Logic.ScriptCells.ScriptCell> cells, FSharpList<int> selection, FSharp.Interactive.Editor.CellBar bar, Unit unitVar)
+		{
+			foreach (var k in selection)
+			{
+				var cell = run(view, path, bar.SpanOf(cells[k]), false);
+			}
+		}
+
+		// A project was built: the sessions that loaded it hear that they have the build from
+		// before. A build run for a load is that load, so it is not reported.
+		internal static void projectBuilt(string project, bool success)
+		{
+			if (success && !loadBuilding)
+				NotifyRebuiltProjects(project, null);
 		}
 
 		internal static void NotifyRebuiltProjects(string uniqueName, Unit unitVar)
@@ -1158,6 +1388,18 @@ namespace FSharp.Interactive
 				}
 				return;
 			}
+		}
+
+		/// <summary>
+		/// The place in the sessions list of the item the shell asks about: the matched id's
+		/// distance from the list's first item, or 0 for the first item itself. The match is
+		/// cleared once read, so a later query of the first item is not taken for another.
+		/// </summary>
+		internal static int MenuSessionIndex(OleMenuCommand command)
+		{
+			var matched = command.MatchedCommandId;
+			command.MatchedCommandId = 0;
+			return matched == 0 ? 0 : matched - command.CommandID.ID;
 		}
 
 		// The path of the active F# view when it is a script (.fsx)
@@ -1370,16 +1612,16 @@ namespace FSharp.Interactive
 		public static partial class Ids
 		{
 			public static Guid CmdSet
-			{ get; }
+			{ get { return global::g.u.Interactive.Commands.CommandSet; } }
 
 			public static Guid VsStd11
-			{ get; }
+			{ get { return global::g.u.Interactive.Commands.PromotedOutputPanefGuid; } }
 
 			public static Guid FsiPackageCmdSet
-			{ get; }
+			{ get { return global::g.u.Interactive.Commands.FSharpInteractiveOutputPanefGuid; } }
 
 			public static Guid InteractiveCmdSet
-			{ get; }
+			{ get { return global::g.u.Interactive.Commands.OutputWindowPanefGuid; } }
 
 			/// <summary>
 			/// Command ids that run consecutively from 256 to 271; addCommand pairs each one with
@@ -1401,6 +1643,15 @@ namespace FSharp.Interactive
 			public const int RunAllCells = 269;
 			public const int AddCellMarker = 270;
 			public const int DebugCell = 271;
+			public const int NewSession = 272;
+			public const int RunScriptInNewSession = 273;
+			public const int OpenSettings = 274;
+			/// <summary>
+			/// The session submenu, and the first item of its list, whose later items take the
+			/// ids after it, one per session.
+			/// </summary>
+			public const int SessionMenu = 0x0200;
+			public const int SessionList = 0x0300;
 		}
 
 		// A command target ahead of the others: the cell keys over scripts with
@@ -1497,14 +1748,20 @@ namespace FSharp.Interactive
 				}
 			}
 
+			// The groups of the IDE's own F# Interactive commands.
+			internal bool isOurs(Guid group)
+			{
+				return group == Ids.VsStd11 || group == Ids.FsiPackageCmdSet || group == Ids.InteractiveCmdSet;
+			}
+
 			/// <summary>
-			/// Everything is refused unless takeOverFsiCommands is on. With it on, 24 and 25 are
+			/// Everything is refused unless ReplaceBuiltIn is on. With it on, 24 and 25 are
 			/// claimed only while an F# view is active, and 26 and 27 always. Example: with a C#
 			/// file active, id 24 is refused, so the IDE's own command handles it.
 			/// </summary>
 			internal bool handles(Guid group, uint id)
 			{
-				if (Settings.current.takeOverFsiCommands)
+				if (Settings.current.ReplaceBuiltIn)
 				{
 					bool _matchValue_0027;
 					if (LanguagePrimitives.HashCompare.GenericEqualityIntrinsic(group, Ids.VsStd11))
@@ -1644,6 +1901,68 @@ namespace FSharp.Interactive
 				this.Project = project;
 				this.built = built;
 				this.JoinableFactory = joinableFactory;
+			}
+
+			/// <summary>
+			/// Waits for the build, then on the main thread loads a copy of the project's output
+			/// with its package references into the session, which is reset first when its
+			/// generation has the project already. Once the session is ready, it is warned about
+			/// assemblies of the copy built with a newer FSharp.Core than its own.
+			/// </summary>
+			internal async System.Threading.Tasks.Task Invoke()
+			{
+				var succeeded = await built.Task;
+				await JoinableFactory.SwitchToMainThreadAsync();
+				if (!succeeded)
+				{
+					ShowLoadError(session, "The build of " + Project.Name + " failed. See the Error List.");
+					return;
+				}
+				try
+				{
+					var output = outputAssembly(Project);
+					if (output == null || !System.IO.File.Exists(output.Value))
+					{
+						ShowLoadError(session, output == null ? "Cannot find the output of " + Project.Name + "." : "The build of " + Project.Name + " has no " + output.Value + ".");
+						return;
+					}
+					var project = new Tuple<string, string>(Project.FullName, SafeFileReader.Instance.Invoke(Project.FullName));
+					if (new LoadedProjectChecker(session).Invoke(project))
+					{
+						session.Reset(null);
+						session.notice(NoticeKind.Info, "The session was reset to load the new build of " + Project.Name + ".", "");
+					}
+					var copy = FSharp.Interactive.Logic.Projects.shadowCopy(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "FSharpInteractive", "projects"), Project.Name, System.IO.Path.GetDirectoryName(output.Value));
+					// A project file that cannot be read gives no package references.
+					var references = project.Item2 == null
+						? FSharpList<FSharp.Interactive.Logic.Projects.PackageReference>.Empty
+						: ListModule.DistinctBy(PackageNameLowercaser.Instance, ProjectPackageReader.Instance.Invoke(project));
+					var code = FSharp.Interactive.Logic.Projects.loadCode(Project.Name, references, System.IO.Path.Combine(copy, System.IO.Path.GetFileName(output.Value)));
+					if (window != null && window.Value.Control != null)
+						window.Value.Control.Run(code);
+					else
+						_ = session.Execute(code, null, false);
+					loadedProjects[projectKey(session, Project.FullName)] = (Project.Name, session.generation);
+					// The FSharp.Core version each assembly of the copy was built with.
+					var needed = ListModule.OfSeq(System.IO.Directory.GetFiles(copy, "*.dll").SelectMany(file =>
+					{
+						using (var reader = new System.Reflection.PortableExecutable.PEReader(System.IO.File.OpenRead(file)))
+						{
+							if (!reader.HasMetadata)
+								return Enumerable.Empty<Tuple<string, Version>>();
+							var metadata = System.Reflection.Metadata.PEReaderExtensions.GetMetadataReader(reader);
+							return metadata.AssemblyReferences.Select(h => metadata.GetAssemblyReference(h))
+								.Where(r => metadata.GetString(r.Name) == "FSharp.Core")
+								.Select(r => new Tuple<string, Version>(file, r.Version)).ToArray();
+						}
+					}));
+					whenSessionReady(session, new FSharpCoreVersionChecker(session, Project.Name, needed));
+				}
+				catch (Exception error)
+				{
+					Log.exn("load project", error);
+					ShowLoadError(session, "Cannot load " + Project.Name + ": " + error.Message);
+				}
 			}
 		}
 
@@ -1787,6 +2106,26 @@ namespace FSharp.Interactive
 				{
 					Log.exn("session list", error);
 				}
+			}
+		}
+
+		/// <summary>
+		/// The first item of the sessions list. The items after it match through
+		/// DynamicItemMatch while a session stands at their place, and MenuSessionIndex reads
+		/// which one the shell asks about.
+		/// </summary>
+		internal sealed class SessionListCommand : OleMenuCommand
+		{
+			internal SessionListCommand(CommandID id)
+				: base(SessionMenuSelector.Invoke, null, SessionMenuUpdater.Invoke, id)
+			{
+			}
+
+			public override bool DynamicItemMatch(int cmdId)
+			{
+				var index = cmdId - CommandID.ID;
+				MatchedCommandId = index >= 0 && index < Sessions.ListAll().Length ? cmdId : 0;
+				return MatchedCommandId != 0;
 			}
 		}
 
@@ -1948,8 +2287,8 @@ namespace FSharp.Interactive
 			public override Unit Invoke(OleMenuCommand command)
 			{
 				// These commands appear only with an F# view active and only while
-				// takeOverFsiCommands is off.
-				var visible = activeFSharpView() != null && !Settings.current.takeOverFsiCommands;
+				// ReplaceBuiltIn is off.
+				var visible = activeFSharpView() != null && !Settings.current.ReplaceBuiltIn;
 				command.Visible = visible;
 				command.Enabled = visible;
 				return null;

@@ -162,6 +162,70 @@ namespace FSharp.Interactive
             proc.Dispose();
         }
 
+        /// <summary>
+        /// Starts `dotnet <host> --pipe:<name> --parent:<pid> -- <args>` in directory and connects
+        /// to it; output and read-line requests from the host go to the two callbacks. A host that
+        /// exits before it connects fails the task with its stderr.
+        /// </summary>
+        public static async Task<Connection> start(string[] args, string directory, FSharpFunc<OutputNotification, Unit> onOutput, FSharpFunc<Unit, Task<string>> onReadLine)
+        {
+            FSharpOption<string> dotnet = findDotnet();
+            if (dotnet == null)
+            {
+                throw new FileNotFoundException("dotnet.exe was not found in DOTNET_ROOT, Program Files or PATH.");
+            }
+
+            string pipeName = "fsi-" + Guid.NewGuid().ToString("N");
+            var arguments = new List<string> { hostPath(), "--pipe:" + pipeName, "--parent:" + Process.GetCurrentProcess().Id.ToString(System.Globalization.CultureInfo.InvariantCulture), "--" };
+            arguments.AddRange(args);
+            var info = new ProcessStartInfo(dotnet.Value, string.Join(" ", arguments.ConvertAll(quote)))
+            {
+                WorkingDirectory = directory,
+                UseShellExecute = false,
+                CreateNoWindow = true,
+                RedirectStandardError = true
+            };
+            var proc = new Process { StartInfo = info, EnableRaisingEvents = true };
+            var stderr = new StringBuilder();
+            var exited = new TaskCompletionSource<int>();
+            proc.ErrorDataReceived += (sender, e) =>
+            {
+                if (e.Data != null)
+                {
+                    lock (stderr) stderr.AppendLine(e.Data);
+                }
+            };
+            // WaitForExit also waits for the end of stderr, so it is complete when exited is.
+            proc.Exited += (sender, e) => Task.Run(() =>
+            {
+                proc.WaitForExit();
+                exited.TrySetResult(proc.ExitCode);
+            });
+            proc.Start();
+            proc.BeginErrorReadLine();
+            var pipe = new NamedPipeClientStream(".", pipeName, PipeDirection.InOut, PipeOptions.Asynchronous);
+            try
+            {
+                Task connected = pipe.ConnectAsync();
+                if (await Task.WhenAny(connected, exited.Task) != connected)
+                {
+                    string text;
+                    lock (stderr) text = stderr.ToString();
+                    throw new InvalidOperationException("The F# Interactive host exited with code " + exited.Task.Result.ToString(System.Globalization.CultureInfo.InvariantCulture) + " before it connected. " + text.Trim());
+                }
+                await connected;
+                var target = new WindowTarget { onOutput = onOutput, onReadLine = onReadLine };
+                JsonRpc rpc = JsonRpc.Attach(pipe, target);
+                Log.write("host " + proc.Id.ToString(System.Globalization.CultureInfo.InvariantCulture) + " started: " + info.FileName + " " + info.Arguments);
+                return new Connection { stderr = stderr, rpc = rpc, proc = proc, exited = exited.Task, processId = proc.Id };
+            }
+            catch (Exception)
+            {
+                KillHostProcess(proc, pipe);
+                throw;
+            }
+        }
+
         public sealed class WindowTarget
         {
             /// <summary>
@@ -170,6 +234,18 @@ namespace FSharp.Interactive
             /// </summary>
             internal FSharpFunc<Unit, Task<string>> onReadLine;
             internal FSharpFunc<OutputNotification, Unit> onOutput;
+
+            [JsonRpcMethod("fsi/output", UseSingleObjectParameterDeserialization = true)]
+            public void Output(OutputNotification notification)
+            {
+                onOutput.Invoke(notification);
+            }
+
+            [JsonRpcMethod("fsi/readLine")]
+            public Task<string> ReadLine()
+            {
+                return onReadLine.Invoke(null);
+            }
         }
 
         public sealed class Connection : IDisposable
@@ -188,6 +264,17 @@ namespace FSharp.Interactive
             public int ProcessId => processId;
 
             public Task<int> Exited => exited;
+
+            /// <summary>
+            /// What the host has written to stderr so far.
+            /// </summary>
+            public string StandardError
+            {
+                get
+                {
+                    lock (stderr) return stderr.ToString();
+                }
+            }
 
             public Task<InitializeResult> Initialize()
             {

@@ -17,6 +17,16 @@ using Microsoft.VisualStudio.Shell.Interop;
 using FSharp.Interactive.Ui;
 using FSharp.Interactive.Editor;
 using Microsoft.VisualStudio;
+using System.ComponentModel.Design;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.FSharp.Control;
+using Microsoft.FSharp.Core.CompilerServices;
+using Microsoft.VisualStudio.ComponentModelHost;
+using Microsoft.VisualStudio.Shell.Events;
+using Microsoft.VisualStudio.Text.Classification;
+using Microsoft.VisualStudio.Utilities.UnifiedSettings;
+using CellBarEvents;
 
 namespace FSharp.Interactive
 {
@@ -32,7 +42,7 @@ namespace FSharp.Interactive
         Style = VsDockStyle.Tabbed,
         Window = "34E76E81-EE4A-11D0-AE2E-00A0C90FFFC3", // Output window GUID (adjacent tab)
         Orientation = ToolWindowOrientation.Bottom)]
-    [ProvideSettingsManifest]
+    [ProvideSettingsManifest(PackageRelativeManifestFile = @"UnifiedSettings\registration.json")]
     [ProvideAutoLoad("{E80EF1CB-6D64-4609-8FAA-FEACFD3BC89F}",
         PackageAutoLoadFlags.BackgroundLoad)]
     [Serializable]
@@ -43,7 +53,7 @@ namespace FSharp.Interactive
         /// </summary>
         internal IDisposable settings;
 
-        public override int QueryClose(out bool canClose)
+        protected override int QueryClose(out bool canClose)
         {
             // Set before anything is saved, so the flag is already true while open windows are
             // recorded and then torn down.
@@ -53,6 +63,102 @@ namespace FSharp.Interactive
             // Closing is never vetoed; the result is always S_OK with canClose set to true.
             canClose = true;
             return VSConstants.S_OK;
+        }
+
+        /// <summary>
+        /// Runs once the package auto-loads, then on the main thread: reads the settings and
+        /// follows their changes, makes sessions through the session factory, registers the
+        /// commands, hooks the build and debugger events, hands the tool windows, inline results
+        /// and cell bars their callbacks, follows the editor's colours and the solution, and
+        /// reopens the windows that were open at the last close.
+        /// </summary>
+        protected override async Task InitializeAsync(CancellationToken cancellationToken, IProgress<ServiceProgressData> progress)
+        {
+            await JoinableTaskFactory.SwitchToMainThreadAsync(cancellationToken);
+            // The unified settings service is registered under an interop type that no public
+            // package carries; it is looked up by name in the interop assembly the shell uses.
+            var interop = Array.Find(typeof(AsyncPackage).Assembly.GetReferencedAssemblies(), a => a.Name == "Microsoft.Internal.VisualStudio.Interop");
+            var settingsService = interop == null ? null : Type.GetType("Microsoft.Internal.VisualStudio.Shell.Interop.SVsUnifiedSettingsManager, " + interop.FullName);
+            if (settingsService != null && await GetServiceAsync(settingsService) is ISettingsManager manager)
+            {
+                var reader = manager.GetReader();
+                Settings.current = Settings.read(reader);
+                settings = reader.SubscribeToChanges(_ => JoinableTaskFactory.RunAsync(async () =>
+                {
+                    await JoinableTaskFactory.SwitchToMainThreadAsync(DisposalToken);
+                    Settings.current = Settings.read(reader);
+                    Settings.changed.Trigger(Settings.current);
+                }), Array.ConvertAll(Settings.names, Settings.key));
+            }
+
+            Sessions.factory = new SessionEventBindings.SessionManagerFactory { package = this, uiContext = SynchronizationContext.Current };
+            CommonExtensions.AddToObservable(Sessions.Changed, SessionEventBindings.SessionsChangedFunc.Instance);
+
+            var commands = await GetServiceAsync(typeof(IMenuCommandService)) as OleMenuCommandService;
+            var priority = await GetServiceAsync(typeof(SVsRegisterPriorityCommandTarget)) as IVsRegisterPriorityCommandTarget;
+            Commands.register(this, commands, priority);
+
+            var dte = Commands.dte();
+            Commands.buildEvents = dte.Events.BuildEvents;
+            Commands.buildEvents.OnBuildProjConfigDone += Commands.ProjectBuiltHandler.Invoke;
+            Commands.buildEvents.OnBuildDone += Commands.BuildDoneHandler.Invoke;
+            Commands.debuggerEvents = dte.Events.DebuggerEvents;
+            Commands.debuggerEvents.OnEnterBreakMode += Commands.skipMovedBinding;
+
+            ToolWindowIds.host = new InteractiveControl.Host(
+                Commands.AttachDebuggerRunner.Instance,
+                Commands.DetachDebuggerRunner.Instance,
+                Commands.DebuggerAttachedPredicate.Instance,
+                Commands.DebuggerInDebugModePredicate.Instance,
+                Commands.OpenSettingsRunner.Instance,
+                Commands.LoadProjectFunction.Instance,
+                Commands.NewSessionAndShowRunner.Instance,
+                Commands.EditSessionRunner.Instance,
+                Commands.CloseSessionRunner.Instance);
+            ToolWindowIds.closed = Commands.EndSessionRunner.Instance;
+            InlineResults.OnClick = Commands.CellRevealer.Instance;
+            CellBar.onRun = Commands.CellBarRunner.Instance;
+
+            // The palette follows the editor's text colours and font.
+            var model = await GetServiceAsync(typeof(SComponentModel)) as IComponentModel;
+            var formatMap = model.GetService<IClassificationFormatMapService>().GetClassificationFormatMap("text");
+            var editorFormatMap = model.GetService<IEditorFormatMapService>().GetEditorFormatMap("text");
+            var registry = model.GetService<IClassificationTypeRegistryService>();
+            Palette.update(formatMap, editorFormatMap, registry);
+            CommonExtensions.AddToObservable(
+                RuntimeHelpers.CreateEvent<EventHandler<EventArgs>, EventArgs>(
+                    new SessionEventBindings.SubscribeFormatMapChangedFunc(formatMap),
+                    new SessionEventBindings.UnsubscribeFormatMapChangedFunc(formatMap),
+                    SessionEventBindings.EventArgsHandlerFactory.Instance),
+                new SessionEventBindings.RefreshPaletteFunc(formatMap, editorFormatMap, registry));
+            CommonExtensions.AddToObservable(
+                RuntimeHelpers.CreateEvent<EventHandler<FormatItemsEventArgs>, FormatItemsEventArgs>(
+                    new SessionEventBindings.SubscribeFormatItemsChangedFunc(editorFormatMap),
+                    new SessionEventBindings.UnsubscribeFormatItemsChangedFunc(editorFormatMap),
+                    SessionEventBindings.FormatItemsHandlerFactory.Instance),
+                new SessionEventBindings.RefreshPaletteOnFormatItemsFunc(formatMap, editorFormatMap, registry));
+
+            // Transcripts are saved before a solution closes and follow the solution that opens.
+            CommonExtensions.AddToObservable(
+                RuntimeHelpers.CreateEvent<EventHandler, EventArgs>(
+                    SessionEventBindings.SubscribeBeforeCloseSolutionFunc.Instance,
+                    SessionEventBindings.UnsubscribeBeforeCloseSolutionFunc.Instance,
+                    SessionEventBindings.SolutionEventHandlerFactory.Instance),
+                SessionEventBindings.SaveAllTranscriptsFunc.Instance);
+            CommonExtensions.AddToObservable(
+                RuntimeHelpers.CreateEvent<EventHandler, EventArgs>(
+                    SessionEventBindings.SubscribeAfterCloseSolutionFunc.Instance,
+                    SessionEventBindings.UnsubscribeAfterCloseSolutionFunc.Instance,
+                    SessionEventBindings.SolutionEventHandlerFactoryAfterClose.Instance),
+                SessionEventBindings.SolutionChangedFunc.Instance);
+            CommonExtensions.AddToObservable(
+                RuntimeHelpers.CreateEvent<EventHandler<OpenSolutionEventArgs>, OpenSolutionEventArgs>(
+                    SessionEventBindings.SubscribeAfterOpenSolutionFunc.Instance,
+                    SessionEventBindings.UnsubscribeAfterOpenSolutionFunc.Instance,
+                    SessionEventBindings.OpenSolutionHandlerFactory.Instance),
+                SessionEventBindings.SolutionOpenedFunc.Instance);
+
+            Commands.restoreOpenWindows();
         }
 
         protected override void Dispose(bool disposing)

@@ -16,7 +16,7 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using FSharp.Interactive;
-using FSharp.Interactive.Logic.Terminal;
+using static FSharp.Interactive.Logic.Terminal;
 using FSharp.Interactive.Protocol;
 
 [Serializable()]

@@ -13,7 +13,8 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Control;
 using System.Threading;
 using System.Threading.Tasks;
-using HostConnection;
+using static FSharp.Interactive.HostConnection;
+using CellBarEvents;
 using FSharp.Interactive.Logic;
 using FSharp.Interactive.Protocol;
 
@@ -61,6 +62,42 @@ public sealed partial class SessionManager
     internal FSharpEvent<Notice> noticeAdded;
     internal Func<string> initialDirectory;
     internal int printWidth;
+    internal int id;
+    internal string name, options;
+    internal bool notebook;
+    internal FSharpEvent<Unit> nameChanged, notebookChanged, transcriptChanged;
+    /// <summary>
+    /// Raised with (old, new) when a cell is run again in its place.
+    /// </summary>
+    internal FSharpEvent<System.Tuple<Cell, Cell>> cellReplaced;
+    /// <summary>
+    /// Marks how far the type's statics are set up; SessionRegistry's static constructor steps it.
+    /// </summary>
+    internal static int initState;
+    /// <summary>
+    /// A host started ahead for the next start with the same folder and arguments (the key), and
+    /// the ref its output is routed through; null when there is none.
+    /// </summary>
+    internal static System.Tuple<string, Task<Connection>, FSharpRef<System.Tuple<SessionManager, int>>> spare;
+
+    public SessionManager(System.Threading.SynchronizationContext uiContext, int id) {
+        this.uiContext = uiContext;
+        this.id = id;
+        cells = new List<Cell>();
+        queue = new Queue<Cell>();
+        state = SessionState.Stopped;
+        stateChanged = new FSharpEvent<SessionState>();
+        cellAdded = new FSharpEvent<Cell>();
+        cellCompleted = new FSharpEvent<Cell>();
+        cleared = new FSharpEvent<Unit>();
+        noticeAdded = new FSharpEvent<Notice>();
+        nameChanged = new FSharpEvent<Unit>();
+        notebookChanged = new FSharpEvent<Unit>();
+        transcriptChanged = new FSharpEvent<Unit>();
+        cellReplaced = new FSharpEvent<System.Tuple<Cell, Cell>>();
+        name = DefaultName;
+        options = "";
+    }
 
     public Func<string> InitialDirectory { get => initialDirectory; set => initialDirectory = value; }
 
@@ -89,6 +126,14 @@ public sealed partial class SessionManager
     public event FSharpHandler<Cell> CellCompleted { add => cellCompleted.Publish.AddHandler(value); remove => cellCompleted.Publish.RemoveHandler(value); }
     public event FSharpHandler<Unit> Cleared { add => cleared.Publish.AddHandler(value); remove => cleared.Publish.RemoveHandler(value); }
     public event FSharpHandler<Notice> NoticeAdded { add => noticeAdded.Publish.AddHandler(value); remove => noticeAdded.Publish.RemoveHandler(value); }
+    public event FSharpHandler<Unit> TranscriptChanged { add => transcriptChanged.Publish.AddHandler(value); remove => transcriptChanged.Publish.RemoveHandler(value); }
+
+    public string DefaultName => id == 0 ? "F# Interactive" : "F# Interactive " + (id + 1).ToString(System.Globalization.CultureInfo.InvariantCulture);
+    public string Name { get => name; set { if (!string.Equals(name, value)) { name = value; nameChanged.Trigger(null); } } }
+    // More host options for this session; they apply from the next start.
+    public string Options { get => options; set => options = value; }
+    // Notebook mode: a cell runs again in its place instead of as a new cell.
+    public bool Notebook { get => notebook; set { if (notebook != value) { notebook = value; notebookChanged.Trigger(null); transcriptChanged.Trigger(null); } } }
 
     // A note about this session.
     public void Notify(NoticeKind kind, string text, string detail) => notice(kind, text, detail);
@@ -102,13 +147,13 @@ public sealed partial class SessionManager
     /// already posted by a host that Reset has since killed is dropped.
     /// </summary>
     internal void OnOutput(int gen, OutputNotification n) =>
-        post(FuncConvert.FromAction(delegate { if (gen == generation) OutputReceived(n); }));
+        post(new SessionRegistry.OutputArrivedHandler { @this = this, gen = gen, Notification = n });
 
     internal Task<string> OnReadLine(int gen, Unit _) {
         // Continuations run asynchronously, so completing this from ProvideInput or finish on the
         // UI thread doesn't run the host's waiting code inline there.
         var tcs = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
-        post(FuncConvert.FromAction(delegate { if (gen == generation) ReadRequested(tcs); }));
+        post(new SessionRegistry.SetReadLineAnswer { @this = this, gen = gen, answer = tcs });
         return tcs.Task;
     }
 
@@ -149,7 +194,7 @@ public sealed partial class SessionManager
     // started here if it isn't started yet.
     public Cell Execute(string code, Origin origin, bool debug) {
         number += 1;
-        var cell = new Cell(number, code, origin, debug, Settings.current.maxOutputLines);
+        var cell = new Cell(number, code, origin, debug, Settings.current.MaxOutputLines);
         cells.Add(cell);
         queue.Enqueue(cell);
         // Listeners see the cell before any start or run, so output can never arrive for a cell
@@ -177,7 +222,7 @@ public sealed partial class SessionManager
         info = null;
         if (running != null) {
             var cell = running; running = null;
-            cell.terminalOutput.Write("The session was reset.", true);
+            ownLine(cell, "The session was reset.");
             finish(cell, CellState.Cancelled);
         }
         cancelQueued("The session was reset before this code ran.");
@@ -211,10 +256,14 @@ public sealed partial class SessionManager
     // A background notification enters here, on the UI context; the cells and
     // the state are only ever touched there.
     internal void post(FSharpFunc<Unit, Unit> f) =>
-        uiContext.Post(new SendOrPostCallback(_ => f.Invoke(null)), null);
+        uiContext.Post(new SendOrPostCallback(new SessionRegistry.GuardedAction(f).Invoke), null);
 
     internal void notice(NoticeKind kind, string text, string detail) =>
         noticeAdded.Trigger(new Notice(kind, text, detail));
+
+    // A message goes on a line of its own, after any unfinished line of output.
+    internal static void ownLine(Cell cell, string text) =>
+        cell.terminalOutput.Write((cell.terminalOutput.current.Count > 0 ? "\n" : "") + text, true);
 
     internal void finish(Cell cell, CellState cellState) {
         // Output is flushed before the state changes, so anyone watching for completion sees the
@@ -226,6 +275,7 @@ public sealed partial class SessionManager
         if (cell.pendingInput != null) { cell.pendingInput.TrySetResult(null); cell.pendingInput = null; }
         cell.changed.Trigger(null);
         cellCompleted.Trigger(cell);
+        transcriptChanged.Trigger(null);
     }
 
     internal void failCell(Cell cell, string typeName, string message, string text) {
@@ -243,7 +293,7 @@ public sealed partial class SessionManager
         // before it is cancelled.
         while (queue.Count > 0) {
             var cell = queue.Dequeue();
-            cell.terminalOutput.Write(reason, true);
+            ownLine(cell, reason);
             finish(cell, CellState.Cancelled);
         }
     }
@@ -253,16 +303,18 @@ public sealed partial class SessionManager
     /// </summary>
     internal string[] arguments() {
         var s = Settings.current;
-        debuggable = s.scriptDebugging || forceDebug;
+        debuggable = s.ScriptDebugging || forceDebug;
         var list = new Microsoft.FSharp.Core.CompilerServices.ArrayCollector<string>();
         if (debuggable) { list.Add("--debug+"); list.Add("--optimize-"); }
         // Whitespace around the path and surrounding quotes are stripped before environment
         // variables expand, so "%APPDATA%\init.fsx" in quotes becomes --use: followed by the
         // expanded path.
-        if (!string.IsNullOrWhiteSpace(s.startupScript))
-            list.Add("--use:" + Environment.ExpandEnvironmentVariables(s.startupScript.Trim().Trim('"')));
-        // The user's session arguments come last, after the debug flags and the startup script.
-        return list.AddManyAndClose(Settings.splitArguments(s.sessionArguments));
+        if (!string.IsNullOrWhiteSpace(s.StartupScript))
+            list.Add("--use:" + Environment.ExpandEnvironmentVariables(s.StartupScript.Trim().Trim('"')));
+        // The user's session arguments come last, after the debug flags and the startup script,
+        // followed by this session's own options.
+        list.AddMany(Settings.splitArguments(s.SessionArguments));
+        return list.AddManyAndClose(Settings.splitArguments(options));
     }
 
     // Where output with no run behind it goes: the running cell, else the
@@ -273,11 +325,193 @@ public sealed partial class SessionManager
         // With no cells at all, output gets a new empty cell that is already Succeeded and has no
         // origin.
         number += 1;
-        var cell = new Cell(number, "", null, false, Settings.current.maxOutputLines);
+        var cell = new Cell(number, "", null, false, Settings.current.MaxOutputLines);
         cell.currentState = CellState.Succeeded;
         cells.Add(cell);
         cellAdded.Trigger(cell);
         return cell;
+    }
+
+    internal void setState(SessionState newState) {
+        if (!state.Equals(newState)) { state = newState; stateChanged.Trigger(newState); }
+    }
+
+    // Start a host for the current generation: the spare one when it was started with the same
+    // folder and arguments, else a new one. The queue runs once the host has initialized.
+    internal void StartCore() {
+        var gen = generation;
+        lastSequence = 0L;
+        waitingFor = null;
+        setState(SessionState.Starting);
+        var args = arguments();
+        var directory = initialDirectory != null ? initialDirectory() : SessionRegistry.FolderPathProvider.Invoke();
+        workingDirectory = directory;
+        var key = directory + "|" + string.Join(" ", args);
+        var ready = spare; spare = null;
+        Task<Connection> starting;
+        if (ready != null && string.Equals(ready.Item1, key)) {
+            ready.Item3.contents = System.Tuple.Create(this, gen);
+            starting = ready.Item2;
+        } else {
+            if (ready != null) ready.Item2.ContinueWith(SessionRegistry.CanceledConnectionKiller.Invoke);
+            starting = global::Interactive.Startup.SessionConnector.StartConnection(this, gen, directory, args, null);
+        }
+        starting.ContinueWith(t => post(FuncConvert.FromAction(delegate {
+            connected(gen, t);
+            if (Settings.current.FastReset && spare == null) {
+                var owner = new FSharpRef<System.Tuple<SessionManager, int>>(System.Tuple.Create<SessionManager, int>(null, 0));
+                spare = System.Tuple.Create(key, HostConnection.start(args, directory, new SessionRegistry.OwnedOutputForwarder(owner), new SessionRegistry.OwnedReadLineForwarder(owner)), owner);
+            }
+        })));
+    }
+
+    internal void connected(int gen, Task<Connection> t) {
+        // A host that connects after a Reset or Shutdown is no longer wanted.
+        if (gen != generation) { SessionRegistry.CanceledConnectionKiller.Invoke(t); return; }
+        if (t.Status != TaskStatus.RanToCompletion) { startFailed(t.Exception); return; }
+        var conn = t.Result;
+        connection = FSharpOption<Connection>.Some(conn);
+        conn.Exited.ContinueWith(new SessionRegistry.ExitHandler { @this = this, gen = gen, conn = conn }.Invoke);
+        conn.Initialize().ContinueWith(ti => post(FuncConvert.FromAction(delegate {
+            if (gen != generation) return;
+            if (ti.Status != TaskStatus.RanToCompletion) { startFailed(ti.Exception); return; }
+            info = FSharpOption<InitializeResult>.Some(ti.Result);
+            workingDirectory = ti.Result.workingDirectory ?? workingDirectory;
+            SendPrintWidth();
+            RunNext();
+        })));
+    }
+
+    // The host could not be started or initialized: it is dropped, queued cells are cancelled and
+    // the next Execute tries again.
+    internal void startFailed(Exception e) {
+        generation += 1;
+        if (connection != null) connection.Value.Kill();
+        connection = null;
+        cancelQueued("The session could not start.");
+        notice(NoticeKind.Error, "F# Interactive could not start.", e == null ? "" : e.GetBaseException().Message);
+        setState(SessionState.Stopped);
+    }
+
+    // Send the next queued cell to the host; with none left the session is Ready.
+    internal void RunNext() {
+        if (running != null || connection == null) return;
+        if (queue.Count == 0) { setState(SessionState.Ready); return; }
+        var gen = generation;
+        var cell = queue.Dequeue();
+        running = cell;
+        cell.startedAt = DateTime.Now;
+        cell.currentState = CellState.Running;
+        cell.changed.Trigger(null);
+        setState(SessionState.Busy);
+        var o = cell.origin;
+        var request = new ExecuteRequest(cell.code, o == null ? null : o.path, o == null ? 0 : o.firstLine, (o == null ? null : o.Directory) ?? workingDirectory, cell.debug);
+        connection.Value.Execute(request).ContinueWith(t => post(FuncConvert.FromAction(delegate { executed(gen, cell, t); })));
+    }
+
+    internal void executed(int gen, Cell cell, Task<ExecuteResult> t) {
+        if (gen != generation || !ReferenceEquals(running, cell)) return;
+        if (t.Status == TaskStatus.RanToCompletion) {
+            var result = t.Result;
+            // The result can overtake the cell's last output, so the cell ends once output up to
+            // the result's sequence has arrived (or after a second, should it never come).
+            if (lastSequence >= result.outputSequence) { completed(cell, result); return; }
+            var arrived = new TaskCompletionSource<Unit>();
+            waitingFor = FSharpOption<System.Tuple<long, TaskCompletionSource<Unit>>>.Some(System.Tuple.Create(result.outputSequence, arrived));
+            Task.WhenAny(arrived.Task, Task.Delay(1000)).ContinueWith(_ => post(FuncConvert.FromAction(delegate {
+                if (gen == generation && ReferenceEquals(running, cell)) completed(cell, result);
+            })));
+            return;
+        }
+        var e = t.Exception == null ? new TaskCanceledException(t) : t.Exception.GetBaseException();
+        // A lost connection means the host ended; OnExited fails the cell with the host's stderr.
+        if (e is StreamJsonRpc.ConnectionLostException) return;
+        running = null;
+        failCell(cell, e.GetType().Name, e.Message, e.ToString());
+        RunNext();
+    }
+
+    internal void completed(Cell cell, ExecuteResult result) {
+        waitingFor = null;
+        running = null;
+        cell.executeResult = FSharpOption<ExecuteResult>.Some(result);
+        workingDirectory = result.workingDirectory ?? workingDirectory;
+        finish(cell, result.success ? CellState.Succeeded : result.cancelled ? CellState.Cancelled : CellState.Failed);
+        RunNext();
+    }
+
+    // Ask the host to stop the running cell; the cell ends when the host gives up on it.
+    public void Interrupt() {
+        if (running == null || connection == null) return;
+        running.interruptPending = true;
+        running.changed.Trigger(null);
+        connection.Value.Interrupt().ContinueWith(SessionRegistry.InterruptFaultLogger.Invoke);
+    }
+
+    // Tell the host the width to lay output out to.
+    public void SendPrintWidth() {
+        if (connection != null && printWidth > 0)
+            connection.Value.SetPrintWidth(printWidth).ContinueWith(SessionRegistry.FaultedPrintLogger.Invoke);
+    }
+
+    // Remove the finished cells; running and queued ones stay.
+    public void Clear() {
+        cells.RemoveAll(SessionRegistry.FinishedCellTest.Invoke);
+        cleared.Trigger(null);
+        transcriptChanged.Trigger(null);
+    }
+
+    // Run a finished cell again in its place as a new cell; null when the cell isn't in the
+    // session or hasn't finished.
+    public Cell RunInPlace(Cell cell, string code, Origin origin) {
+        var index = cells.IndexOf(cell);
+        if (index < 0 || !cell.currentState.IsFinished) return null;
+        number += 1;
+        var fresh = new Cell(number, code, origin, false, Settings.current.MaxOutputLines);
+        cells[index] = fresh;
+        queue.Enqueue(fresh);
+        cellReplaced.Trigger(System.Tuple.Create(cell, fresh));
+        if (state.IsStopped) StartCore(); else if (state.IsReady) RunNext();
+        return fresh;
+    }
+
+    // Run the cells from the first one to this one again, in order; restart resets first.
+    public void RunToHere(Cell cell, bool restart, FSharpFunc<Cell, Origin> originOf) {
+        var index = cells.IndexOf(cell);
+        if (index < 0) return;
+        if (restart) Reset(null);
+        foreach (var c in cells.GetRange(0, index + 1)) RunInPlace(c, c.code, originOf.Invoke(c));
+    }
+
+    // Run the cells restored from the transcript again, each in its place.
+    public void RunRestoredAgain(FSharpFunc<Cell, Origin> originOf) {
+        foreach (var c in cells.FindAll(x => x.restored)) RunInPlace(c, c.code, originOf.Invoke(c));
+    }
+
+    public void RemoveRestored() {
+        if (cells.RemoveAll(x => x.restored) > 0) { cleared.Trigger(null); transcriptChanged.Trigger(null); }
+    }
+
+    // Move a cell up (negative) or down the list.
+    public void Move(Cell cell, int delta) {
+        var index = cells.IndexOf(cell);
+        var target = index + delta;
+        if (index < 0 || target < 0 || target >= cells.Count) return;
+        cells.RemoveAt(index);
+        cells.Insert(target, cell);
+        cleared.Trigger(null);
+        transcriptChanged.Trigger(null);
+    }
+
+    // Delete a finished cell.
+    public void Delete(Cell cell) {
+        if (cell.currentState.IsFinished && cells.Remove(cell)) { cleared.Trigger(null); transcriptChanged.Trigger(null); }
+    }
+
+    // Kill the spare host, if any.
+    public static void killSpare() {
+        var s = spare; spare = null;
+        if (s != null) s.Item2.ContinueWith(SessionRegistry.CanceledConnectionKiller.Invoke);
     }
 }
 }

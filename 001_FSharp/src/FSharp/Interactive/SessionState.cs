@@ -125,6 +125,16 @@ public sealed class SessionState
     public bool IsBusy => Tag == 3;
 
     /// <summary>
+    /// The case numbers as constants, for switch labels over Tag.
+    /// </summary>
+    public static class Tags {
+        public const int Stopped = 0;
+        public const int Starting = 1;
+        public const int Ready = 2;
+        public const int Busy = 3;
+    }
+
+    /// <summary>
     /// Exposes the raw case number, for example 2 for Ready, for use in switches.
     /// </summary>
     [DebuggerNonUserCode]

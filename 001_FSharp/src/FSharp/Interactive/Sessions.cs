@@ -97,6 +97,24 @@ namespace FSharp.Interactive
             changed.Trigger(null);
         }
 
+        /// <summary>The session a script runs in: its own, else the active one (made if there is none).</summary>
+        public static SessionManager forScript(string path)
+        {
+            var own = ofScript(path);
+            return own != null ? own.Value : (active() ?? GetOrCreate(0));
+        }
+
+        /// <summary>Unregisters a session, with the scripts pointing at it, and stops its host.</summary>
+        public static void remove(SessionManager session)
+        {
+            if (!All.Remove(session)) return;
+            foreach (var path in new List<string>(scripts.Keys)) if (scripts[path] == session.id) scripts.Remove(path);
+            session.Shutdown();
+            changed.Trigger(null);
+        }
+
+        public static int count() { return All.Count; }
+
         /// <summary>Startup restore: replaces the whole script→session map with the persisted one.</summary>
         public static void setScriptSessions(FSharpList<System.Tuple<string, int>> pairs)
         {

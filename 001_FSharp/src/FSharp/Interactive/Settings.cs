@@ -515,7 +515,7 @@ namespace FSharp.Interactive
 
             /// <summary>
             /// Uses the same field order as CompareTo(Values), but hands the caller's comp to the
-            /// send mode comparison and leaves the remaining fields to Settings.compareRestWith.
+            /// send mode comparison and leaves the remaining fields to Settings.compareRest.
             /// </summary>
             public int CompareTo(object obj, System.Collections.IComparer comp)
             {
@@ -551,7 +551,7 @@ namespace FSharp.Interactive
                 num4 = this.sendMode.CompareTo(objTyped.sendMode, comp);
                 if (num4 < 0) return num4;
                 if (num4 > 0) return num4;
-                return Settings.compareRestWith(this, objTyped, null);
+                return Settings.compareRest(this, objTyped, null);
             }
 
             /// <summary>
@@ -739,6 +739,28 @@ namespace FSharp.Interactive
                 Values objTyped = obj as Values;
                 return this.Equals(objTyped);
             }
+        }
+
+        /// <summary>
+        /// Orders the fields after the send mode, in declaration order; false sorts before true.
+        /// </summary>
+        internal static int compareRest(Values a, Values b, Microsoft.FSharp.Core.Unit unitVar)
+        {
+            int c = a.moveCaretFlag.CompareTo(b.moveCaretFlag);
+            if (c == 0) c = a.inlineResultsFlag.CompareTo(b.inlineResultsFlag);
+            if (c == 0) c = a.enterRunsFlag.CompareTo(b.enterRunsFlag);
+            if (c == 0) c = a.showTimingsFlag.CompareTo(b.showTimingsFlag);
+            if (c == 0) c = a.maxOutputCount.CompareTo(b.maxOutputCount);
+            if (c == 0) c = a.keepTranscriptFlag.CompareTo(b.keepTranscriptFlag);
+            if (c == 0) c = a.fastResetFlag.CompareTo(b.fastResetFlag);
+            if (c == 0) c = a.scriptCellsFlag.CompareTo(b.scriptCellsFlag);
+            if (c == 0) c = a.scriptCellKeysFlag.CompareTo(b.scriptCellKeysFlag);
+            return c;
+        }
+
+        internal static bool equalsRest(Values a, Values b, Microsoft.FSharp.Core.Unit unitVar)
+        {
+            return compareRest(a, b, unitVar) == 0;
         }
 
         // Tokenize a line of text into a command-line: split on whitespace, but

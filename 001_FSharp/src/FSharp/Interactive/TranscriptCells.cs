@@ -38,7 +38,7 @@ namespace FSharp.Interactive
         {
             // Empty saved code becomes "", and an empty path means the cell has no origin.
             var cell = new Cell(saved.cellNumber, string.IsNullOrEmpty(saved.cellCode) ? "" : saved.cellCode,
-                        string.IsNullOrEmpty(saved.cellPath) ? null : new Origin(saved.cellPath, saved.cellFirstLine, saved.cellLastLine), false, Settings.current.EnableValuesByDefault);
+                        string.IsNullOrEmpty(saved.cellPath) ? null : new Origin(saved.cellPath, saved.cellFirstLine, saved.cellLastLine), false, Settings.current.MaxOutputLines);
             // Output is replayed in saved order with each error flag kept, then flushed once at
             // the end.
             if (saved.cellOutput != null) foreach (var item in saved.cellOutput) cell.Output.Write(item.outputText, item.isError);

@@ -7,6 +7,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading.Tasks;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
@@ -32,9 +33,85 @@ public sealed partial class TranscriptStore
 
     public DateTime RestoredFrom => restoredFrom;
 
+    internal TranscriptStore(SessionManager session, FSharpFunc<Unit, string> solutionFile)
+    {
+        this.session = session;
+        this.solutionFile = solutionFile;
+        this.path = fileNow();
+    }
+
+    /// <summary>
+    /// The session's finished cells, name, options, notebook flag and scripts, as JSON.
+    /// </summary>
+    internal string snapshot()
+    {
+        var cells = new List<Transcript.SavedCell>();
+        foreach (var cell in session.cells)
+        {
+            var saved = TranscriptCells.toSaved(cell);
+            if (saved != null) cells.Add(saved.Value);
+        }
+        var scripts = new List<string>();
+        foreach (var pair in Sessions.scripts) if (pair.Value == session.id) scripts.Add(pair.Key);
+        return Transcript.serialize(new Transcript.SavedTranscript(1, DateTime.Now, cells.ToArray(), session.notebook, session.name, session.options, scripts.ToArray()));
+    }
+
+    internal void write(string file, string json)
+    {
+        try
+        {
+            lock (writeLock)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, json);
+            }
+        }
+        catch (Exception e)
+        {
+            Log.exn("transcript save", e);
+        }
+    }
+
+    /// <summary>
+    /// Brings the saved transcript back into the session; its cells are marked restored.
+    /// </summary>
+    public void Load()
+    {
+        if (!enabled() || path == null || !File.Exists(path)) return;
+        FSharpOption<Transcript.SavedTranscript> loaded;
+        try { loaded = Transcript.deserialize(File.ReadAllText(path)); }
+        catch (Exception e) { Log.exn("transcript load", e); return; }
+        if (loaded == null) return;
+        var transcript = loaded.Value;
+        restoredFrom = transcript.saved;
+        if (!string.IsNullOrEmpty(transcript.name)) session.Name = transcript.name;
+        if (transcript.options != null) session.options = transcript.options;
+        session.Notebook = transcript.notebook;
+        foreach (var saved in transcript.cells)
+        {
+            var cell = TranscriptCells.ofSaved(saved);
+            cell.restored = true;
+            session.number = Math.Max(session.number, cell.number);
+            session.cells.Add(cell);
+            session.cellAdded.Trigger(cell);
+        }
+        if (transcript.scripts != null) foreach (var script in transcript.scripts) Sessions.assign(script, session);
+    }
+
+    /// <summary>
+    /// The session has ended: its transcript file is deleted and nothing is saved for it again.
+    /// </summary>
+    public void Forget()
+    {
+        forgotten = true;
+        stores.Remove(this);
+        try { if (path != null && File.Exists(path)) File.Delete(path); }
+        catch (Exception e) { Log.exn("transcript forget", e); }
+    }
+
     internal bool enabled()
     {
-        return Settings.current.SaveTranscripts;
+        return Settings.current.KeepTranscript;
     }
 
     internal string fileNow()

@@ -11,9 +11,9 @@ namespace Interactive.Startup
     {
         internal static void RaiseRunSent(FSharp.Interactive.Editor.CellBar @this, FSharp.Interactive.SessionManager session, FSharp.Interactive.Editor.CellRunRecord @record, Microsoft.FSharp.Core.Unit unitVar0)
         {
-            // A record is stamped only while generationNumber is negative and its cell's alw
+            // A record is stamped only while generationNumber is negative and its cell's state
             // reports IsFinished, so a non-negative stamp is never overwritten here.
-            if (@record.generationNumber < 0 && @record.currentCell.alw.IsFinished)
+            if (@record.generationNumber < 0 && @record.currentCell.currentState.IsFinished)
                 @record.generationNumber = session.generation;
             // BeginInvoke returns at once; Render runs later on the view's UI thread, so callers
             // may be on any thread.

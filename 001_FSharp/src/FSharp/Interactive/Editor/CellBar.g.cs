@@ -14,11 +14,45 @@ namespace FSharp.Interactive.Editor {
     
     internal static global::Microsoft.FSharp.Core.FSharpFunc<global::Microsoft.VisualStudio.Text.Editor.IWpfTextView, global::Microsoft.FSharp.Core.FSharpFunc<global::System.Int32, global::Microsoft.FSharp.Core.FSharpFunc<global::FSharp.Interactive.Editor.CellRun, global::Microsoft.FSharp.Core.Unit>>> onRun;
     
-    internal static global::Microsoft.FSharp.Control.FSharpEvent<global::System.Tuple<global::FSharp.Interactive.Editor.Cell, global::FSharp.Interactive.Editor.Cell>> replaced;
+    internal static global::Microsoft.FSharp.Control.FSharpEvent<global::System.Tuple<global::FSharp.Interactive.Cell, global::FSharp.Interactive.Cell>> replaced;
     
     internal static global::Microsoft.FSharp.Control.FSharpEvent<global::Microsoft.FSharp.Core.Unit> sessionChanged;
 
     internal static int initLevel;
+    
+    public CellBar(global::Microsoft.VisualStudio.Text.Editor.IWpfTextView view) {
+      this.view = view;
+      this.layer = view.GetAdornmentLayer(global::FSharp.Interactive.Editor.CellBarLayer.Name);
+      this.runs = new global::System.Collections.Generic.List<global::FSharp.Interactive.Editor.CellRunRecord>();
+    }
+    
+    // The script's lines and its cells, worked out once per snapshot; a script without cell
+    // markers has no cells.
+    public global::System.Tuple<global::System.String[], global::Microsoft.FSharp.Collections.FSharpList<global::FSharp.Interactive.Logic.ScriptCells.ScriptCell>> Current {
+      get {
+        global::Microsoft.VisualStudio.Text.ITextSnapshot snap = ((global::Microsoft.VisualStudio.Text.Editor.ITextView)(this.view)).TextSnapshot;
+        if ((object)this.cached == null || !object.ReferenceEquals(this.cached.Value.Item1, snap)) {
+          global::System.String[] lines = global::System.Linq.Enumerable.ToArray(global::System.Linq.Enumerable.Select(snap.Lines, l => l.GetText()));
+          global::Microsoft.FSharp.Collections.FSharpList<global::FSharp.Interactive.Logic.ScriptCells.ScriptCell> cells = global::FSharp.Interactive.Logic.ScriptCells.hasMarkers(lines) ? global::FSharp.Interactive.Logic.ScriptCells.split(lines) : global::Microsoft.FSharp.Collections.FSharpList<global::FSharp.Interactive.Logic.ScriptCells.ScriptCell>.Empty;
+          this.cached = global::Microsoft.FSharp.Core.FSharpOption<global::System.Tuple<global::Microsoft.VisualStudio.Text.ITextSnapshot, global::System.String[], global::Microsoft.FSharp.Collections.FSharpList<global::FSharp.Interactive.Logic.ScriptCells.ScriptCell>>>.Some(global::System.Tuple.Create(snap, lines, cells));
+        }
+        return global::System.Tuple.Create(this.cached.Value.Item2, this.cached.Value.Item3);
+      }
+    }
+    
+    // A session's cell was replaced by a rerun: the bar follows it on the view's thread.
+    public void OnCellReplaced(global::FSharp.Interactive.Cell old, global::FSharp.Interactive.Cell fresh) {
+      new global::CellBarEvents.CellBarWiring.ReplacedCellDispatcher(this.view, this).Invoke(global::System.Tuple.Create(old, fresh));
+    }
+    
+    public void OnAppearanceChanged() {
+      global::Interactive.Startup.CellBarOps.ScheduleRender(this.view, this, null);
+    }
+    
+    // A session changed or went: runs in sessions that are gone are dropped before the redraw.
+    public void OnSessionChanged() {
+      new global::CellBarEvents.CellBarWiring.PruneAndRenderDispatcher(this.view, this).Invoke(null);
+    }
     
     public global::FSharp.Interactive.Editor.CellRunRecord[] LastRuns() {
       global::System.Tuple<global::System.String[], global::Microsoft.FSharp.Collections.FSharpList<global::FSharp.Interactive.Logic.ScriptCells.ScriptCell>> patternInput = this.Current;
@@ -36,7 +70,7 @@ namespace FSharp.Interactive.Editor {
       return result;
     }
     
-    public global::FSharp.Interactive.Editor.Cell Previous(int index) {
+    public global::FSharp.Interactive.Cell Previous(int index) {
       global::Microsoft.FSharp.Core.FSharpOption<global::FSharp.Interactive.Editor.CellRunRecord> matchValue = global::Microsoft.FSharp.Collections.ArrayModule.TryItem<global::FSharp.Interactive.Editor.CellRunRecord>(index, this.LastRuns());
       if ((object)matchValue != null) {
         global::FSharp.Interactive.Editor.CellRunRecord v = matchValue.Value;
@@ -54,7 +88,7 @@ namespace FSharp.Interactive.Editor {
     
     public void Render() {
       this.layer.RemoveAllAdornments();
-      if (global::FSharp.Interactive.Editor.Settings.current.cells && !((global::Microsoft.VisualStudio.Text.Editor.ITextView)(this.view)).IsClosed && (!object.ReferenceEquals(this.view.TextViewLines, null)) && this.isScript()) {
+      if (global::FSharp.Interactive.Settings.current.ScriptCells && !((global::Microsoft.VisualStudio.Text.Editor.ITextView)(this.view)).IsClosed && (!object.ReferenceEquals(this.view.TextViewLines, null)) && this.isScript()) {
         global::System.Tuple<global::System.String[], global::Microsoft.FSharp.Collections.FSharpList<global::FSharp.Interactive.Logic.ScriptCells.ScriptCell>> patternInput = this.Current;
         global::System.String[] lines = patternInput.Item1;
         global::Microsoft.FSharp.Collections.FSharpList<global::FSharp.Interactive.Logic.ScriptCells.ScriptCell> cells = patternInput.Item2;
@@ -65,8 +99,8 @@ namespace FSharp.Interactive.Editor {
           for (int idx = 0; idx < numbers.Length; idx++) {
             global::FSharp.Interactive.Editor.CellRunRecord record = last[idx];
             if (record != null && this.isLive(record)
-                && (record.currentCell.state.Equals(global::FSharp.Interactive.Editor.CellState.Succeeded, global::Microsoft.FSharp.Core.LanguagePrimitives.GenericEqualityComparer)
-                    || record.currentCell.state.Equals(global::FSharp.Interactive.Editor.CellState.Failed, global::Microsoft.FSharp.Core.LanguagePrimitives.GenericEqualityComparer))) {
+                && (record.currentCell.currentState.Equals(global::FSharp.Interactive.CellState.Succeeded, global::Microsoft.FSharp.Core.LanguagePrimitives.GenericEqualityComparer)
+                    || record.currentCell.currentState.Equals(global::FSharp.Interactive.CellState.Failed, global::Microsoft.FSharp.Core.LanguagePrimitives.GenericEqualityComparer))) {
               numbers[idx] = record.currentCell.number;
             }
             else {
@@ -88,7 +122,7 @@ namespace FSharp.Interactive.Editor {
                 global::System.Windows.Documents.TextElement.SetFontSize(panel, global::System.Math.Max(9d, global::FSharp.Interactive.Ui.Palette.CodeSize - 2d));
                 bool haveCode = global::FSharp.Interactive.Logic.ScriptCells.hasCode(lines, cell);
                 if (haveCode) {
-                  global::System.String sfx = global::FSharp.Interactive.Editor.Settings.current.cellShortcuts ? " (Ctrl+Enter)" : "";
+                  global::System.String sfx = global::FSharp.Interactive.Settings.current.ScriptCellKeys ? " (Ctrl+Enter)" : "";
                   panel.Children.Add(this.link("Run", ("Run the cell" + sfx), global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>.Some(global::Microsoft.VisualStudio.Imaging.KnownMonikers.Run), new global::CellBarEvents.CellBarWiring.RunCellOneAction(this, index)));
                   if (index > 0) {
                     panel.Children.Add(this.link("Run to here", "Run the cells from the first one to this one, in order", null, new global::CellBarEvents.CellBarWiring.RunCellToHereAction(this, index)));
@@ -130,10 +164,10 @@ namespace FSharp.Interactive.Editor {
                   label.VerticalAlignment = global::System.Windows.VerticalAlignment.Center;
                   status.Children.Add(label);
                   panel.Children.Add(status);
-                  if (((r.currentCell.state.IsFinished) && r.generationNumber >= 0) && !object.ReferenceEquals(r.session, session)) {
+                  if (((r.currentCell.currentState.IsFinished) && r.generationNumber >= 0) && !object.ReferenceEquals(r.session, session)) {
                     panel.Children.Add(this.badge("other session", global::FSharp.Interactive.Ui.Palette.Dim, "It ran in " + r.session.name + ". The script runs in another session now: run it again there."));
                   }
-                  else if (((r.currentCell.state.IsFinished) && r.generationNumber >= 0) && !this.isLive(r)) {
+                  else if (((r.currentCell.currentState.IsFinished) && r.generationNumber >= 0) && !this.isLive(r)) {
                     panel.Children.Add(this.badge("earlier session", global::FSharp.Interactive.Ui.Palette.Dim, "It ran in an earlier session: its values are not in this session. Run it again."));
                   }
                   else if (stale[index]) {
@@ -159,7 +193,7 @@ namespace FSharp.Interactive.Editor {
         }
       }
     }
-    public void Sent(global::FSharp.Interactive.SessionManager session, global::FSharp.Interactive.Editor.Cell cell, global::Microsoft.VisualStudio.Text.SnapshotSpan span) {
+    public void Sent(global::FSharp.Interactive.SessionManager session, global::FSharp.Interactive.Cell cell, global::Microsoft.VisualStudio.Text.SnapshotSpan span) {
       global::System.Tuple<global::System.String[], global::Microsoft.FSharp.Collections.FSharpList<global::FSharp.Interactive.Logic.ScriptCells.ScriptCell>> patternInput = this.Current;
       global::Microsoft.FSharp.Collections.FSharpList<global::FSharp.Interactive.Logic.ScriptCells.ScriptCell> cells = patternInput.Item2;
       global::Microsoft.VisualStudio.Text.ITextSnapshot snap = span.Snapshot;
@@ -178,7 +212,7 @@ namespace FSharp.Interactive.Editor {
         }
       }
     }
-    public void Replaced(global::FSharp.Interactive.Editor.Cell old, global::FSharp.Interactive.Editor.Cell fresh) {
+    public void Replaced(global::FSharp.Interactive.Cell old, global::FSharp.Interactive.Cell fresh) {
       bool changed = false;
       bool pattern = global::Microsoft.FSharp.Collections.SeqModule.Exists<global::FSharp.Interactive.Editor.CellRunRecord>(new global::CellBarEvents.CellBarWiring.RecordMatchesCell(fresh), this.runs);
       if (!pattern) {
@@ -215,13 +249,13 @@ namespace FSharp.Interactive.Editor {
       }
       this.runs.Clear();
     }
-    public static void NotifyReplaced(global::FSharp.Interactive.Editor.Cell old, global::FSharp.Interactive.Editor.Cell fresh) {
+    public static void NotifyReplaced(global::FSharp.Interactive.Cell old, global::FSharp.Interactive.Cell fresh) {
       if (global::FSharp.Interactive.Editor.CellBar.initLevel < 5) {
         global::Microsoft.FSharp.Core.LanguagePrimitives.IntrinsicFunctions.FailStaticInit();
       }
-      global::FSharp.Interactive.Editor.CellBar.replaced.Trigger(new global::System.Tuple<global::FSharp.Interactive.Editor.Cell, global::FSharp.Interactive.Editor.Cell>(old, fresh));
+      global::FSharp.Interactive.Editor.CellBar.replaced.Trigger(new global::System.Tuple<global::FSharp.Interactive.Cell, global::FSharp.Interactive.Cell>(old, fresh));
     }
-    public static global::Microsoft.FSharp.Control.IEvent<global::Microsoft.FSharp.Control.FSharpHandler<global::System.Tuple<global::FSharp.Interactive.Editor.Cell, global::FSharp.Interactive.Editor.Cell>>, global::System.Tuple<global::FSharp.Interactive.Editor.Cell, global::FSharp.Interactive.Editor.Cell>> ReplacedEvent {
+    public static global::Microsoft.FSharp.Control.IEvent<global::Microsoft.FSharp.Control.FSharpHandler<global::System.Tuple<global::FSharp.Interactive.Cell, global::FSharp.Interactive.Cell>>, global::System.Tuple<global::FSharp.Interactive.Cell, global::FSharp.Interactive.Cell>> ReplacedEvent {
       get {
         if (global::FSharp.Interactive.Editor.CellBar.initLevel < 5) {
           global::Microsoft.FSharp.Core.LanguagePrimitives.IntrinsicFunctions.FailStaticInit();
@@ -361,17 +395,17 @@ namespace FSharp.Interactive.Editor {
     }
     
     internal global::System.Tuple<global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>, global::System.String, global::System.Windows.Media.Brush> status(global::FSharp.Interactive.Editor.CellRunRecord r) {
-      global::FSharp.Interactive.Editor.Cell cell = r.currentCell;
-      global::System.String suffix = ((cell.state.IsFinished && (object)cell.result != null) ? " · " + global::FSharp.Interactive.Logic.Echo.elapsed(cell.result.Value.Timings) : "");
+      global::FSharp.Interactive.Cell cell = r.currentCell;
+      global::System.String suffix = ((cell.currentState.IsFinished && (object)cell.executeResult != null) ? " · " + global::FSharp.Interactive.Logic.Echo.elapsed(cell.executeResult.Value.elapsedMilliseconds) : "");
       global::System.String number = cell.number.ToString(null, global::System.Globalization.CultureInfo.InvariantCulture);
-      switch (cell.state.Tag) {
-        case global::FSharp.Interactive.Editor.CellState.Tags.Running:
+      switch (cell.currentState.Tag) {
+        case global::FSharp.Interactive.CellState.Tags.Running:
           return new global::System.Tuple<global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>, global::System.String, global::System.Windows.Media.Brush>(null, "[" + number + "] running…", global::FSharp.Interactive.Ui.Palette.Dim);
-        case global::FSharp.Interactive.Editor.CellState.Tags.Succeeded:
+        case global::FSharp.Interactive.CellState.Tags.Succeeded:
           return new global::System.Tuple<global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>, global::System.String, global::System.Windows.Media.Brush>(global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>.Some(global::Microsoft.VisualStudio.Imaging.KnownMonikers.StatusOK), "[" + number + "]" + suffix, global::FSharp.Interactive.Ui.Palette.Dim);
-        case global::FSharp.Interactive.Editor.CellState.Tags.Failed:
+        case global::FSharp.Interactive.CellState.Tags.Failed:
           return new global::System.Tuple<global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>, global::System.String, global::System.Windows.Media.Brush>(global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>.Some(global::Microsoft.VisualStudio.Imaging.KnownMonikers.StatusError), "[" + number + "] failed" + suffix, global::FSharp.Interactive.Ui.Palette.Error);
-        case global::FSharp.Interactive.Editor.CellState.Tags.NotRun:
+        case global::FSharp.Interactive.CellState.Tags.Cancelled:
           return new global::System.Tuple<global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>, global::System.String, global::System.Windows.Media.Brush>(global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>.Some(global::Microsoft.VisualStudio.Imaging.KnownMonikers.StatusWarning), "[" + number + "] not run", global::FSharp.Interactive.Ui.Palette.Warning);
         default:
           return new global::System.Tuple<global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>, global::System.String, global::System.Windows.Media.Brush>(null, "[" + number + "] queued", global::FSharp.Interactive.Ui.Palette.Dim);

@@ -1,8 +1,11 @@
 /*
  * Supplies one string constant, marked as an F# literal so F# code can use it in attributes and
- * patterns.
+ * patterns, and defines the adornment layer of that name.
  */
+using System.ComponentModel.Composition;
 using Microsoft.FSharp.Core;
+using Microsoft.VisualStudio.Text.Editor;
+using Microsoft.VisualStudio.Utilities;
 
 namespace FSharp.Interactive.Editor
 {
@@ -10,5 +13,8 @@ namespace FSharp.Interactive.Editor
     internal static class CellBarLayer
     {
         [LiteralAttribute] internal const string Name = "FSharpInteractiveCellBar";
+
+        [Export(typeof(AdornmentLayerDefinition)), Name(Name), Order(After = PredefinedAdornmentLayers.Text)]
+        internal static AdornmentLayerDefinition layer;
     }
 }

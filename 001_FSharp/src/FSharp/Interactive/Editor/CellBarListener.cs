@@ -36,8 +36,8 @@ namespace FSharp.Interactive.Editor
             var bar = view.Properties.GetOrCreateSingletonProperty(
                 typeof(CellBar), () => new CellBar(view));
 
-            // Reposition the floating Select button when the view scrolls/relayouts
-            view.LayoutChanged += (sender, args) => bar.Rows.Reposition();
+            // Redraw the bars when the view scrolls/relayouts
+            view.LayoutChanged += (sender, args) => bar.Render();
 
             // Subscribe to cell replacement events
             var replacedSub = CommonExtensions.SubscribeToObservable(

@@ -231,6 +231,18 @@ namespace FSharp.Interactive.Editor
     public class CellRunRecord
     {
         /// <summary>
+        /// A new run has no generation yet (-1): it gets its session's when its cell finishes.
+        /// </summary>
+        public CellRunRecord(ITrackingSpan span, SessionManager session, Cell cell, string code)
+        {
+            this.span = span;
+            this.session = session;
+            this.currentCell = cell;
+            this.code = code;
+            this.generationNumber = -1;
+        }
+
+        /// <summary>
         /// Tracking span over the code that was run, so its position follows later edits to the
         /// text buffer.
         /// </summary>

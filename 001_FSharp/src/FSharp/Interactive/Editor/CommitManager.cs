@@ -1,15 +1,18 @@
 /*
- * Supplies the completion commit rules for the script input. A period is the only character
- * offered as a potential commit trigger, and every typed trigger is accepted as a commit. The
- * commit itself is left to the editor's default behavior.
+ * Supplies the completion commit rules for the script input. '(', '.', '[' and '<' are the
+ * characters offered as potential commit triggers (CompletionBootstrap sets them), and every typed
+ * trigger is accepted as a commit. The commit itself is left to the editor's default behavior.
  */
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.Composition;
 using System.Threading;
 using Microsoft.FSharp.Core;
 using Microsoft.VisualStudio.Language.Intellisense.AsyncCompletion;
 using Microsoft.VisualStudio.Language.Intellisense.AsyncCompletion.Data;
 using Microsoft.VisualStudio.Text;
+using Microsoft.VisualStudio.Text.Editor;
+using Microsoft.VisualStudio.Utilities;
 
 namespace FSharp.Interactive.Editor
 {
@@ -20,8 +23,10 @@ namespace FSharp.Interactive.Editor
         /// This shared array is returned directly by PotentialCommitCharacters, so its contents are
         /// exactly what the completion session sees.
         /// </summary>
-        internal static char[] characters = "."
-            .ToCharArray();
+        internal static char[] characters;
+        internal static int commitManagerInitState; // 1 once CompletionBootstrap has set characters
+
+        static CommitManager() { InlineResultsEditor.CompletionBootstrap.InitCount = 0; }
 
         IEnumerable<char> IAsyncCompletionCommitManager.PotentialCommitCharacters
         {
@@ -51,5 +56,15 @@ namespace FSharp.Interactive.Editor
             // commit.
             return CommitResult.Unhandled;
         }
+    }
+
+    [Export(typeof(IAsyncCompletionCommitManagerProvider))]
+    [Name("FSharpInteractive commit manager")]
+    [ContentType("FSharpInteractive")]
+    internal class CommitManagerProvider : IAsyncCompletionCommitManagerProvider
+    {
+        // One commit manager per view.
+        IAsyncCompletionCommitManager IAsyncCompletionCommitManagerProvider.GetOrCreate(ITextView textView) =>
+            textView.Properties.GetOrCreateSingletonProperty(InlineResultsEditor.CompletionBootstrap.CommitManagerFactory.Invoke);
     }
 }

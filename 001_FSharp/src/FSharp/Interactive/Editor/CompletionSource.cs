@@ -6,11 +6,15 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Collections.Immutable;
+using System.ComponentModel.Composition;
 using System.Threading;
+using System.Threading.Tasks;
 using Microsoft.VisualStudio.Language.Intellisense.AsyncCompletion;
 using Microsoft.VisualStudio.Language.Intellisense.AsyncCompletion.Data;
 using Microsoft.VisualStudio.Text;
 using Microsoft.VisualStudio.Text.Adornments;
+using Microsoft.VisualStudio.Text.Editor;
 using Microsoft.VisualStudio.Utilities;
 using FSharp.Interactive.Logic;
 using FSharp.Interactive.Protocol;
@@ -23,6 +27,9 @@ namespace FSharp.Interactive.Editor {
 partial class CompletionSource : IAsyncCompletionSource {
 
     internal static Dictionary<string, ImageElement> icons; // the glyph of every kind of candidate
+    internal static int iconInitStage; // 2 once CompletionBootstrap has made icons
+
+    static CompletionSource() { InlineResultsEditor.CompletionBootstrap.InitCount = 0; }
 
     // Does this start open a list: an invocation, or a letter, underscore, dot or
     // '#' typed, in code, with a session to answer.
@@ -40,13 +47,35 @@ partial class CompletionSource : IAsyncCompletionSource {
             default:
                 typed = false; break;
         }
-        if (!typed || !inCode(triggerLocation) || Connection.current() == null)
+        if (!typed || !inCode(triggerLocation) || Connection.current(triggerLocation.Snapshot.TextBuffer) == null)
             return CompletionStartData.DoesNotParticipateInCompletion;
         // Typing "#lo" gives a start at the '#', so the span is "#lo" with length 3.
         var start = wordStart(triggerLocation.Snapshot, triggerLocation.Position);
         return new CompletionStartData(
             CompletionParticipation.ProvidesItems, new Microsoft.VisualStudio.Text.SnapshotSpan(
                 triggerLocation.Snapshot, start, triggerLocation.Position - start));
+    }
+
+    // The host's candidates at the point, each with its kind's icon; the list id and index
+    // are kept on the item for its description.
+    async Task<CompletionContext> IAsyncCompletionSource.GetCompletionContextAsync(IAsyncCompletionSession session, CompletionTrigger trigger, SnapshotPoint triggerLocation, Microsoft.VisualStudio.Text.SnapshotSpan applicableToSpan, CancellationToken token) {
+        var connection = Connection.current(triggerLocation.Snapshot.TextBuffer);
+        if (connection == null) return CompletionContext.Empty;
+        var list = await connection.Value.Complete(Connection.position(triggerLocation), token);
+        var items = ImmutableArray.CreateBuilder<CompletionItem>();
+        foreach (var candidate in list.items) {
+            var item = new CompletionItem(candidate.label, this, icon(candidate.kind), ImmutableArray<CompletionFilter>.Empty, "", candidate.insertText, candidate.label, candidate.label, ImmutableArray<ImageElement>.Empty);
+            item.Properties.AddProperty(typeof(CompletionDetailRequest), new CompletionDetailRequest(list.listId, candidate.index));
+            items.Add(item);
+        }
+        return new CompletionContext(items.ToImmutable());
+    }
+
+    // The item's signature and documentation, from the host.
+    async Task<object> IAsyncCompletionSource.GetDescriptionAsync(IAsyncCompletionSession session, CompletionItem item, CancellationToken token) {
+        var connection = Connection.current(session.TextView.TextBuffer);
+        if (connection == null || !item.Properties.TryGetProperty(typeof(CompletionDetailRequest), out CompletionDetailRequest request)) return null;
+        return Rich.BuildTip(await connection.Value.CompletionDetail(request, token));
     }
 
     /// <summary>
@@ -71,7 +100,7 @@ partial class CompletionSource : IAsyncCompletionSource {
         var text = point.Snapshot.GetText(0, point.Position);
         var (tokens, state) = Lexer.tokenizeWithState(text);
         // An unclosed string or comment at the point means the point is inside it.
-        if (state != Lexer.Unclosed.None) return false;
+        if (state != Lexer.Unclosed.Nothing) return false;
         if (tokens.Length > 0) {
             var last = tokens[tokens.Length - 1];
             // A comment or string that ends exactly at the point counts as not code, except a
@@ -86,5 +115,14 @@ partial class CompletionSource : IAsyncCompletionSource {
         }
         return true;
     }
+}
+
+[Export(typeof(IAsyncCompletionSourceProvider))]
+[Name("FSharpInteractive completion")]
+[ContentType("FSharpInteractive")]
+internal class CompletionSourceProvider : IAsyncCompletionSourceProvider {
+    // One source per view.
+    IAsyncCompletionSource IAsyncCompletionSourceProvider.GetOrCreate(ITextView textView) =>
+        textView.Properties.GetOrCreateSingletonProperty(InlineResultsEditor.CompletionBootstrap.CompletionSourceFactory.Invoke);
 }
 }

@@ -259,7 +259,7 @@ namespace FSharp.Interactive.Editor
 
             // With the setting off, the view closed, or no layout yet, the layer is simply left
             // empty.
-            if (!Settings.current.inlineResults || view.IsClosed || view.TextViewLines == null)
+            if (!Settings.current.InlineResults || view.IsClosed || view.TextViewLines == null)
                 return;
 
             var snapshot = view.TextSnapshot;

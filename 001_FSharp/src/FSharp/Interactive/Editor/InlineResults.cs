@@ -17,6 +17,7 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
+using Microsoft.FSharp.Core.CompilerServices;
 using Microsoft.VisualStudio.Imaging;
 using Microsoft.VisualStudio.Text;
 using Microsoft.VisualStudio.Text.Editor;
@@ -46,6 +47,27 @@ public partial class InlineResults {
     /// Shared by every view; a badge click passes its cell here.
     /// </summary>
     public static FSharpFunc<Cell, Unit> OnClick { get; set; } = null!;
+    /// <summary>
+    /// 4 once InlineResultsHandlers has put its default handler in OnClick.
+    /// </summary>
+    internal static int initStage;
+
+    static InlineResults() { InlineResultsEditor.InlineResultsHandlers.StaticInitMarker = 0; }
+
+    /// <summary>
+    /// Redraws when the view lays out again or the settings change, and drops the results whose
+    /// code is edited.
+    /// </summary>
+    public InlineResults(IWpfTextView view) {
+        this.view = view;
+        layer = view.GetAdornmentLayer(InlineLayers.Results);
+        flashLayer = view.GetAdornmentLayer(InlineLayers.Flash);
+        entries = new List<Entry>();
+        CommonExtensions.AddToObservable(RuntimeHelpers.CreateEvent<EventHandler<TextViewLayoutChangedEventArgs>, TextViewLayoutChangedEventArgs>(new InlineResultsEditor.InlineResultsHandlers.LayoutChangedSubscriber(view), new InlineResultsEditor.InlineResultsHandlers.LayoutChangedUnsubscriber(view), InlineResultsEditor.InlineResultsHandlers.LayoutChangedHandlerFactory.Instance), new InlineResultsEditor.InlineResultsHandlers.LayoutChangedRenderer { @this = this });
+        CommonExtensions.AddToObservable(RuntimeHelpers.CreateEvent<EventHandler<TextContentChangedEventArgs>, TextContentChangedEventArgs>(new InlineResultsEditor.InlineResultsHandlers.TextChangedSubscriber(view.TextBuffer), new InlineResultsEditor.InlineResultsHandlers.TextChangedUnsubscriber(view.TextBuffer), InlineResultsEditor.InlineResultsHandlers.TextChangedHandlerFactory.Instance), new InlineResultsEditor.InlineResultsHandlers.TextChangedEntryPruner { @this = this });
+        var settings = CommonExtensions.SubscribeToObservable(Settings.Changed, new InlineResultsEditor.InlineResultsHandlers.SettingsChangedRenderer { @this = this });
+        view.Closed += (_, __) => settings.Dispose();
+    }
 
     /// <summary>
     /// Returns null when no instance was stored on this view, which holds for views other than F#
@@ -63,7 +85,7 @@ public partial class InlineResults {
         removeWhere(FSharpFunc<Entry, bool>.FromConverter(e => e.trackingSpan.GetSpan(span.Snapshot).OverlapsWith(span)));   // latest wins per range
         // The handle is kept so removeWhere can stop the redraws; each Changed tick redraws every
         // badge, not just this one.
-        entries.Add(new Entry(track, cell, cell.Changed.SubscribeToObservable(FSharpFunc<Unit, Unit>.FromConverter(_ => { render(); return null!; })))); // re-echo as the cell advances
+        entries.Add(new Entry(track, cell, CommonExtensions.SubscribeToObservable(cell.changed.Publish, new InlineResultsEditor.InlineResultsHandlers.RenderTrigger(this)))); // re-echo as the cell advances
         flash(span);                                                            // pulse the sent code once (re-runs pulse again)
         render();
     }
@@ -84,10 +106,10 @@ public partial class InlineResults {
         var er = cell.Result;
         // Queued, Running and Stopped return before the result is read, so a re-run cell never
         // shows a stale result; a null option means no glyph.
-        switch (cell.Status.Tag) {
+        switch (cell.State.Tag) {
             case CellState.Tags.Queued:  return Tuple.Create((FSharpOption<Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>)null!, "queued", (Brush)Palette.Dim, (string?)null);
             case CellState.Tags.Running: return Tuple.Create((FSharpOption<Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>)null!, "running…", (Brush)Palette.Dim, (string?)null);
-            case CellState.Tags.Stopped: return Tuple.Create(FSharpOption<Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>.Some(KnownMonikers.StatusWarning), "stopped", (Brush)Palette.Warning, (string?)null);
+            case CellState.Tags.Cancelled: return Tuple.Create(FSharpOption<Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>.Some(KnownMonikers.StatusWarning), "stopped", (Brush)Palette.Warning, (string?)null);
         }
         if (er != null) {
             var es = er.Value.error;
@@ -95,18 +117,18 @@ public partial class InlineResults {
                 // Only the text after the last dot is kept, so "System.DivideByZeroException"
                 // gives "DivideByZeroException"; with no dot, LastIndexOf gives -1 and the whole
                 // message stays.
-                var msg = es.message; var i = msg.LastIndexOf('.');
-                return Tuple.Create(FSharpOption<Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>.Some(KnownMonikers.StatusError), msg.Substring(i + 1) + ": " + Logic.Echo.summary(90, es.text), (Brush)Palette.Error, es.stackTrace);
+                var msg = es.typeName; var i = msg.LastIndexOf('.');
+                return Tuple.Create(FSharpOption<Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>.Some(KnownMonikers.StatusError), msg.Substring(i + 1) + ": " + Logic.Echo.summary(90, es.message), (Brush)Palette.Error, es.text);
             }
             var ds = er.Value.diagnostics;
             if (ds != null && ds.Any(d => d.severity == "error")) {            // syntax/type errors
                 // The first error gives the badge text; code 39 becomes "FS0039" through the D4
                 // format.
                 var f = Array.Find(ds, d => d.severity == "error");
-                var body = string.Join(Environment.NewLine, ds.Select(d => "(" + d.line + "," + (d.column + 1) + ") " + "FS" + string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:D4}", d.code) + ": " + d.message));
+                var body = string.Join(Environment.NewLine, ds.Select(d => "(" + d.startLine + "," + (d.startColumn + 1) + ") " + "FS" + string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:D4}", d.code) + ": " + d.message));
                 return Tuple.Create(FSharpOption<Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>.Some(KnownMonikers.StatusError), "FS" + string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:D4}", f.code) + ": " + Logic.Echo.summary(90, f.message), (Brush)Palette.Error, body);
             }
-            return global::Interactive.Startup.PlainSummary.fromResult(cell, er.Value, null);
+            return global::Completion.EchoPresenter.CreateResultItem(cell, er.Value, null);
         }
         // No result yet: an empty, dim badge with no glyph or tooltip.
         return Tuple.Create((FSharpOption<Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>)null!, "", (Brush)Palette.Dim, (string?)null);
@@ -118,7 +140,7 @@ public partial class InlineResults {
         // Clearing first means a redraw with the setting off or the view closed leaves no badges
         // behind.
         layer.RemoveAllAdornments();
-        if (!Settings.current.inlineResults || view.IsClosed) return;      // nothing to show, or the frame is gone
+        if (!Settings.current.InlineResults || view.IsClosed) return;      // nothing to show, or the frame is gone
         Microsoft.VisualStudio.Text.Editor.IWpfTextViewLineCollection? lines = view.TextViewLines;
         if (lines == null) return;                                         // not yet laid out this pass — next pass retries
         var snap = view.TextSnapshot;

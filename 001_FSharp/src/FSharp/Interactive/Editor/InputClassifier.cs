@@ -29,6 +29,19 @@ internal partial class InputClassifier : IClassifier {
     /// </summary>
     internal FSharpOption<Tuple<ITextSnapshot, Lexer.Token[]>> cache; // the tokens of the last snapshot lexed
 
+    // Each edit reclassifies the whole buffer, since a string or comment opened above changes
+    // the lines below.
+    internal InputClassifier(IStandardClassificationService standard, ITextBuffer buffer) {
+        this.standard = standard;
+        changed = new FSharpEvent<EventHandler<ClassificationChangedEventArgs>, ClassificationChangedEventArgs>();
+        CommonExtensions.AddToObservable(
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<EventHandler<TextContentChangedEventArgs>, TextContentChangedEventArgs>(
+                new InlineResultsEditor.TextBufferHandlers.BufferChangedSubscriber(buffer),
+                new InlineResultsEditor.TextBufferHandlers.BufferChangedUnsubscriber(buffer),
+                InlineResultsEditor.TextBufferHandlers.EventHandlerFactory.Instance),
+            new InlineResultsEditor.TextBufferHandlers.ClassificationChangedNotifier { classifier = this });
+    }
+
     event EventHandler<ClassificationChangedEventArgs> IClassifier.ClassificationChanged {
         add => changed.Publish.AddHandler(value);
         remove => changed.Publish.RemoveHandler(value);
@@ -58,8 +71,8 @@ internal partial class InputClassifier : IClassifier {
             case Lexer.TokenKind.Operator: return standard.Operator;
             // Punctuation takes the same colour as operators.
             case Lexer.TokenKind.Punctuation: return standard.Operator;
-            case Lexer.TokenKind.Directive: return standard.PreprocessorKeyword;
-            case Lexer.TokenKind.Symbol: return standard.SymbolReference;
+            case Lexer.TokenKind.Preprocessor: return standard.PreprocessorKeyword;
+            case Lexer.TokenKind.TypeVariable: return standard.SymbolReference;
             // Identifiers and any kind not listed above get the identifier colour.
             default: return standard.Identifier;
         }
@@ -82,6 +95,7 @@ internal class InputClassifierProvider : IClassifierProvider {
     /// <summary>
     /// Handed to every classifier this provider creates.
     /// </summary>
+    [Import]
     internal IStandardClassificationService standard;
 
     // One classifier per buffer.

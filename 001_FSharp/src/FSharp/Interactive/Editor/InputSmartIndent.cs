@@ -3,8 +3,10 @@
  * above.
  */
 using System;
+using System.ComponentModel.Composition;
 using Microsoft.VisualStudio.Text;
 using Microsoft.VisualStudio.Text.Editor;
+using Microsoft.VisualStudio.Utilities;
 using FSharp.Interactive.Logic;
 
 namespace FSharp.Interactive.Editor;
@@ -25,4 +27,11 @@ internal class InputSmartIndent : ISmartIndent
     void IDisposable.Dispose()
     {
     }
+}
+
+[Export(typeof(ISmartIndentProvider))]
+[ContentType("FSharpInteractive")]
+internal class InputSmartIndentProvider : ISmartIndentProvider
+{
+    ISmartIndent ISmartIndentProvider.CreateSmartIndent(ITextView textView) => new InputSmartIndent();
 }

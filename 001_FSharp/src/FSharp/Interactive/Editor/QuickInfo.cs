@@ -25,11 +25,11 @@ namespace FSharp.Interactive.Editor {
     static class Connection {
 
         /// <summary>
-        /// Yields null, which is the F# None value, when no session manager instance exists;
-        /// otherwise it yields whatever connection option that instance holds.
+        /// The connection of the session that the buffer's input box belongs to: null, which is
+        /// the F# None value, for a buffer with no session or a session with no connection.
         /// </summary>
-        internal static FSharpOption<HostConnection.Connection> current() =>
-            SessionManager.Instance?.connection;
+        internal static FSharpOption<HostConnection.Connection> current(ITextBuffer buffer) =>
+            buffer.Properties.TryGetProperty(typeof(SessionManager), out SessionManager session) ? session.connection : null;
 
         /// <summary>
         /// The column is the offset from the start of the line. A point at position 12 on a line
@@ -59,7 +59,7 @@ namespace FSharp.Interactive.Editor {
                 case Logic.Lexer.TokenKind.Number:         return "number";
                 case Logic.Lexer.TokenKind.Operator:
                 case Logic.Lexer.TokenKind.Punctuation:    return "operator";
-                case Logic.Lexer.TokenKind.Directive:      return "preprocessor keyword";
+                case Logic.Lexer.TokenKind.Preprocessor:   return "preprocessor keyword";
                 default:                                   return "identifier";
             }
         }
@@ -88,16 +88,16 @@ namespace FSharp.Interactive.Editor {
             var segments = new System.Collections.Generic.List<object>();
             // CRLF is normalised first so that splitting on LF leaves no stray CR. Each line is
             // then lexed separately, so lexer state never carries from one line to the next.
-            var signature = info.tt.Replace("\r\n", "\n").Split('\n');
+            var signature = info.signature.Replace("\r\n", "\n").Split('\n');
             for (var i = 0; i < signature.Length; i++) {
                 var line = signature[i];
                 segments.Add(CodeElement(line));
             }
             // Documentation is added only when it has visible characters, and it is trimmed before
             // display.
-            if (!string.IsNullOrWhiteSpace(info.tu))
+            if (!string.IsNullOrWhiteSpace(info.documentation))
                 segments.Add(new ClassifiedTextElement(
-                    new ClassifiedTextRun("natural language", info.tu.Trim())));
+                    new ClassifiedTextRun("natural language", info.documentation.Trim())));
             return new ContainerElement(ContainerElementStyle.Stacked, segments);
         }
     }

@@ -52,6 +52,32 @@ namespace FSharp.Interactive.Logic
         }
 
         /// <summary>
+        /// A line that can begin a block: it starts at column zero and does not continue the line
+        /// before it.
+        /// </summary>
+        internal static bool isStart(string line)
+        {
+            return startsAtColumnZero(line) && !isContinuation(line);
+        }
+
+        /// <summary>
+        /// An attribute or comment line, which belongs with the declaration below it.
+        /// </summary>
+        internal static bool isPrefix(string line)
+        {
+            return line.StartsWith("[<") || line.StartsWith("//") || line.StartsWith("(*");
+        }
+
+        /// <summary>
+        /// True when line begins with word as a whole word, so "end" matches "end" and "end)" but
+        /// not "ending".
+        /// </summary>
+        internal static bool startsWithWord(string line, string word)
+        {
+            return line.StartsWith(word, StringComparison.Ordinal) && (line.Length == word.Length || !Lexer.isIdentifierChar(line[word.Length]));
+        }
+
+        /// <summary>
         /// Reads line[0] before any other check, so callers must pass a non-empty line.
         /// </summary>
         internal static bool isContinuation(string line)

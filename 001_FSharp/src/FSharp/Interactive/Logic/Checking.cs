@@ -20,10 +20,10 @@ public static partial class Checking {
         if (diagnostics is null || string.IsNullOrWhiteSpace(text) || !Submission.isComplete(text))
             return new FSharp.Interactive.Protocol.Diagnostic[0];
         return diagnostics
-            .Where(d => d.Severity == "error" || d.Severity == "warning")
-            .OrderBy(d => d.Severity == "error" ? 0 : 1)
-            .ThenBy(d => d.StartLine)
-            .ThenBy(d => d.StartColumn)
+            .Where(d => d.severity == "error" || d.severity == "warning")
+            .OrderBy(d => d.severity == "error" ? 0 : 1)
+            .ThenBy(d => d.startLine)
+            .ThenBy(d => d.startColumn)
             .ToArray();
     }
 
@@ -35,7 +35,7 @@ public static partial class Checking {
         for (int i = 0; i < text.Length; i++) if (text[i] == '\n') starts.Add(i + 1);
 
         // Order the ends so the range is never inverted.
-        int start = pos(text, starts, d.StartLine, d.StartColumn), end = Math.Max(start, pos(text, starts, d.EndLine, d.EndColumn));
+        int start = pos(text, starts, d.startLine, d.startColumn), end = Math.Max(start, pos(text, starts, d.endLine, d.endColumn));
         // With text "ab\ncd" (length 5), a zero-width range at offset 1 becomes (1, 2), one at
         // offset 5 becomes (4, 5), and empty text yields (0, 0).
         if (end > start) return (start, end);
@@ -44,16 +44,22 @@ public static partial class Checking {
         return (0, 0);
     }
 
+    /// The offset of a 1-based line and 0-based column, each kept inside the text.
+    internal static int pos(string text, List<int> starts, int line, int column) {
+        int start = starts[Math.Min(Math.Max(line - 1, 0), starts.Count - 1)];
+        return Math.Min(start + Math.Max(column, 0), text.Length);
+    }
+
     /// The "FSnnnn: " prefix of a diagnostic that has an error code, else nothing.
     internal static string code(FSharp.Interactive.Protocol.Diagnostic d) =>
-        d.ErrorCode > 0 ? "FS" + d.ErrorCode.ToString("D4", System.Globalization.CultureInfo.InvariantCulture) + ": " : "";
+        d.code > 0 ? "FS" + d.code.ToString("D4", System.Globalization.CultureInfo.InvariantCulture) + ": " : "";
 
     /// <summary>
     /// Converts CRLF to LF and trims trailing whitespace. A null message yields only the code
     /// prefix.
     /// </summary>
     public static string describe(FSharp.Interactive.Protocol.Diagnostic d) =>
-        code(d) + (d.Message is null ? "" : d.Message.Replace("\r\n", "\n").TrimEnd());
+        code(d) + (d.message is null ? "" : d.message.Replace("\r\n", "\n").TrimEnd());
 
     /// <summary>
     /// Example: "The value 'x' is not defined. Maybe you want one of the following:" becomes "The
@@ -61,7 +67,7 @@ public static partial class Checking {
     /// is 0.
     /// </summary>
     internal static string firstLine(FSharp.Interactive.Protocol.Diagnostic d) {
-        string msg = d.Message is null ? "" : d.Message.Replace("\r\n", "\n");
+        string msg = d.message is null ? "" : d.message.Replace("\r\n", "\n");
         string line = msg.Split('\n')[0].Trim();
         int cut = line.IndexOf(" Maybe you want one of the following:", StringComparison.Ordinal);
         return cut > 0 ? line.Substring(0, cut) : line;

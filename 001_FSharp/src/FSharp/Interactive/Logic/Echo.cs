@@ -46,28 +46,25 @@ namespace FSharp.Interactive.Logic
       /// <summary>
       /// Returns the shared singleton, so two Code values are also the same reference.
       /// </summary>
-      [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
       [DebuggerNonUserCode]
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      public static EchoKind Code => _unique_Code;
+      public static EchoKind Code { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_Code; }
       [DebuggerNonUserCode]
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Boolean IsCode => _tag == 0;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal static readonly EchoKind _unique_Note = new EchoKind(1);
-      [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
       [DebuggerNonUserCode]
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      public static EchoKind Note => _unique_Note;
+      public static EchoKind Note { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_Note; }
       [DebuggerNonUserCode]
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Boolean IsNote => _tag == 1;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal static readonly EchoKind _unique_Prose = new EchoKind(2);
-      [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
       [DebuggerNonUserCode]
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      public static EchoKind Prose => _unique_Prose;
+      public static EchoKind Prose { [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get => _unique_Prose; }
       [DebuggerNonUserCode]
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Boolean IsProse => _tag == 2;
@@ -78,6 +75,15 @@ namespace FSharp.Interactive.Logic
       [DebuggerNonUserCode]
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public int Tag => _tag;
+      /// <summary>
+      /// The case numbers that Tag returns, as constants to switch on.
+      /// </summary>
+      public static class Tags
+      {
+        public const int Code = 0;
+        public const int Note = 1;
+        public const int Prose = 2;
+      }
       /// <summary>
       /// The debugger display uses the FSharp.Core "%+0.8A" structured format, while ToString uses
       /// "%+A" without the width and precision settings.
@@ -178,6 +184,54 @@ namespace FSharp.Interactive.Logic
     /// 1, or Substring throws.
     /// </summary>
     public static string summary(int max, string text) => new Func<string>(delegate () { var text2 = text ?? ""; return string.IsNullOrEmpty(text2) ? "" : new Func<string>(delegate () { var raw = text2.Replace("\r\n", "\n").Trim(); var newLine = raw.IndexOf('\n'); string text21 = newLine >= 0 ? (raw.Substring(0, newLine).TrimEnd() + " …") : raw; return text21;})().Length <= max ? new Func<string>(delegate () { var raw = text2.Replace("\r\n", "\n").Trim(); var newLine = raw.IndexOf('\n'); string text21 = newLine >= 0 ? (raw.Substring(0, newLine).TrimEnd() + " …") : raw; return text21;})() : new Func<string>(delegate () { var raw = text2.Replace("\r\n", "\n").Trim(); var newLine = raw.IndexOf('\n'); string text21 = newLine >= 0 ? (raw.Substring(0, newLine).TrimEnd() + " …") : raw; return text21;})().Substring(0, max - 1) + "…";})();
+
+    /// <summary>
+    /// FSI's echo as items. An item starts at a line that is not indented and takes the indented
+    /// lines after it; blank lines and nugetNoise lines are dropped, and trailing whitespace is
+    /// trimmed. A "val" item whose rest matches valPattern carries that name, so "val x: int = 42"
+    /// gets "x"; any other item has no name (null). A null echo gives no items.
+    /// </summary>
+    public static FSharpList<EchoItem> split(string echo)
+    {
+      var texts = new List<string>();
+      foreach (var line in (echo ?? "").Replace("\r\n", "\n").Split('\n'))
+      {
+        if (string.IsNullOrWhiteSpace(line) || nugetNoise.IsMatch(line)) continue;
+        if (texts.Count > 0 && char.IsWhiteSpace(line[0])) texts[texts.Count - 1] += "\n" + line;
+        else texts.Add(line);
+      }
+      return ListModule.OfSeq(texts.Select(TrailingTrimmer.Instance.Invoke).Select(text =>
+      {
+        var m = text.StartsWith("val ", StringComparison.Ordinal) ? valPattern.Match(text.Substring(4)) : Match.Empty;
+        return new EchoItem(text, m.Success ? m.Groups["name"].Value : null);
+      }));
+    }
+
+    /// <summary>
+    /// Function object that strips trailing whitespace; the empty array means the default
+    /// whitespace set. The single shared Instance avoids allocating one per use, and a null
+    /// argument throws.
+    /// </summary>
+    [Serializable]
+    internal sealed class TrailingTrimmer : FSharpFunc<string, string>
+    {
+      [DebuggerNonUserCode]
+      internal TrailingTrimmer()
+      {
+      }
+
+      public override string Invoke(string _arg1)
+      {
+        return _arg1.TrimEnd(Array.Empty<char>());
+      }
+
+      internal static readonly Echo.TrailingTrimmer Instance;
+
+      static TrailingTrimmer()
+      {
+        Echo.TrailingTrimmer.Instance = new Echo.TrailingTrimmer();
+      }
+    }
 
     /// One frame of a .NET stack trace
     [Serializable]

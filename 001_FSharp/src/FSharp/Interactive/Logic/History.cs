@@ -26,6 +26,39 @@ namespace FSharp.Interactive.Logic
       internal int position;
       internal string draft;
 
+      public HistoryNavigator(int capacity)
+      {
+        this.capacity = capacity;
+        this.entries = new List<string>();
+        this.position = -1;
+        this.draft = "";
+      }
+
+      /// <summary>
+      /// While browsing, only entries that start with the draft typed before browsing are shown.
+      /// </summary>
+      internal bool matches(string entry)
+      {
+        return entry.StartsWith(this.draft, StringComparison.Ordinal);
+      }
+
+      /// <summary>
+      /// Starting to browse keeps current as the draft. Moves to the next earlier entry that
+      /// matches, and returns None when there is none, leaving the position as it was.
+      /// </summary>
+      public FSharpOption<string> Previous(string current)
+      {
+        if (this.position < 0)
+          this.draft = current;
+        int num1 = (this.position < 0 ? this.entries.Count : this.position) - 1;
+        while (num1 >= 0 && !this.matches(this.entries[num1]))
+          --num1;
+        if (num1 < 0)
+          return (FSharpOption<string>)null;
+        this.position = num1;
+        return FSharpOption<string>.Some(this.entries[num1]);
+      }
+
       /// <summary>
       /// Browsing is reset even when the input is blank and ignored. Trailing whitespace is trimmed
       /// before removing any duplicate, so "x " and "x" count as one entry. Past capacity, only the
@@ -93,6 +126,33 @@ namespace FSharp.Interactive.Logic
           return;
         this.entries.RemoveRange(0, this.entries.Count - this.capacity);
       }
+
+      /// <summary>
+      /// Writes the entries oldest first, one escaped entry per line.
+      /// </summary>
+      public void Save(string path)
+      {
+        File.WriteAllLines(path, Microsoft.FSharp.Collections.SeqModule.Map(History.HistoryEscaper.Instance, this.entries));
+      }
+    }
+
+    /// <summary>
+    /// The inverse of HistoryEscaper: backslash-n gives a newline and two backslashes give one.
+    /// </summary>
+    internal static string Decode(string line)
+    {
+      var text = new System.Text.StringBuilder(line.Length);
+      for (int i = 0; i < line.Length; i++)
+      {
+        if (line[i] == '\\' && i + 1 < line.Length && (line[i + 1] == 'n' || line[i + 1] == '\\'))
+        {
+          text.Append(line[i + 1] == 'n' ? '\n' : '\\');
+          i++;
+        }
+        else
+          text.Append(line[i]);
+      }
+      return text.ToString();
     }
 
     [Serializable]

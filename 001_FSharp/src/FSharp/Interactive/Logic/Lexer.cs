@@ -37,10 +37,30 @@ namespace FSharp.Interactive.Logic
         }
 
         /// <summary>
+        /// What the text leaves open at its end: nothing, a string literal or a block comment.
+        /// </summary>
+        [Serializable]
+        public enum Unclosed
+        {
+            Nothing = 0,
+            String = 1,
+            Comment = 2,
+        }
+
+        /// <summary>
+        /// Adds the span from start up to the exclusive end as one token of the given kind.
+        /// </summary>
+        internal static void AddToken(List<Token> tokens, TokenKind kind, int start, int end)
+        {
+            tokens.Add(new Token(kind, start, end - start));
+        }
+
+        /// <summary>
         /// A value-type span of text: Start is an offset into the tokenized string, and End is the
         /// exclusive offset just past the span.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public struct Token : IEquatable<Token>, IStructuralEquatable, IComparable<Token>, IComparable, IStructuralComparable
         {
             /// <summary>
@@ -58,16 +78,19 @@ namespace FSharp.Interactive.Logic
                 LengthValue = length;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public TokenKind Kind
             {
                 get { return KindValue; }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public int Start
             {
                 get { return StartOffset; }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public int Length
             {
                 get { return LengthValue; }
@@ -194,7 +217,8 @@ namespace FSharp.Interactive.Logic
                     "inherit", "and", "or", "lazy", "assert", "yield", "yield!", "return", "return!", "use",
                     "use!", "let", "let!", "do!", "rec", "mutable", "type", "new", "to", "downto",
                     "while", "for", "module", "namespace", "open", "member", "override", "default", "abstract", "static",
-                    "val", "inline", "private", "internal", "public", "exception", "upcast", "downcast", "not", "and!"
+                    "val", "inline", "private", "internal", "public", "exception", "upcast", "downcast", "not", "and!",
+                    "end"
                 },
                 StringComparer.Ordinal);
 

@@ -14,6 +14,30 @@ namespace FSharp.Interactive.Logic;
 
 /// Builds a Jupyter .ipynb from a session.
 public static partial class Notebook {
+    /// Jupyter's multi-line text: one string per line, every line but the last ending in "\n".
+    internal static JArray lines(string text) {
+        var result = new JArray();
+        if (text.Length == 0) return result;
+        string[] parts = text.Replace("\r\n", "\n").Split('\n');
+        for (int i = 0; i < parts.Length; i++)
+            result.Add(i < parts.Length - 1 ? parts[i] + "\n" : parts[i]);
+        return result;
+    }
+
+    /// The .ipynb text of a notebook holding the cells as code cells, in the given order.
+    public static string json(NotebookCell[] cells) {
+        var codeCells = new JArray();
+        foreach (var cell in cells) codeCells.Add(codeCell(cell));
+        return new JObject {
+            ["cells"] = codeCells,
+            ["metadata"] = new JObject {
+                ["kernelspec"] = new JObject { ["display_name"] = ".NET (F#)", ["language"] = "F#", ["name"] = ".net-fsharp" },
+                ["language_info"] = new JObject { ["name"] = "F#" } },
+            ["nbformat"] = 4,
+            ["nbformat_minor"] = 5,
+        }.ToString(Newtonsoft.Json.Formatting.Indented);
+    }
+
     /// <summary>
     /// A present origin label becomes a leading F# line comment. Outputs are added in a fixed order
     /// (stdout stream, execute_result, error), and any whitespace-only output or result is left out
@@ -105,6 +129,7 @@ public static partial class Notebook {
 
     /// One executed cell of a session.
     [System.Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class NotebookCell : System.IEquatable<NotebookCell>, IStructuralEquatable, System.IComparable<NotebookCell>, System.IComparable, IStructuralComparable {
         internal int cellNumber;
         internal string sourceCode;
@@ -122,11 +147,17 @@ public static partial class Notebook {
             errorInfo = error;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public int Number => cellNumber;
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public string Code => sourceCode;
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public string Origin => originLabel;
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public string Output => outputText;
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public string Result => resultText;
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public FSharpOption<System.Tuple<string, string>> Error => errorInfo;
 
         /// <summary>

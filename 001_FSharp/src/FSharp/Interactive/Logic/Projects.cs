@@ -18,16 +18,6 @@ using Microsoft.FSharp.Core;
 namespace FSharp.Interactive.Logic;
     public static partial class Projects
 {
-  /// <summary>
-  /// Matches on LocalName, so elements count whether or not the document declares a namespace, at
-  /// any depth.
-  /// </summary>
-  internal static IEnumerable<XElement> elements(XDocument doc, string name)
-    => from e in doc.Descendants()
-        where string.Equals(e.Name.LocalName, name)
-        select e;
-
-  
     /// <summary>
     /// Returns the first match found going upward from dir, so the nearest props file wins over
     /// ones in higher folders; null means none up to the root.
@@ -49,26 +39,6 @@ namespace FSharp.Interactive.Logic;
         }
     }  
 
-    /// <summary>
-    /// Starts the upward search at the folder that contains projectPath; the project file itself
-    /// need not exist for this step.
-    /// </summary>
-    public static FSharpMap<string, string> centralVersions(string projectPath) {
-      FSharpOption<string> _ = FindCentralPackagesFile(new FileInfo(projectPath).Directory);
-      string d;
-      if (_ != null) {
-        d = _.Value;
-      } else {
-      // With no central props file, every package lookup simply misses instead of failing.
-      return MapModule.Empty<string, string>();
-      }
-      XDocument propsDoc = XDocument.Load(d);
-      // Entries lacking either the Include or the Version value are dropped. Keys are lowercased
-      // with the invariant culture while versions are kept as written, e.g.
-      // Include="Newtonsoft.Json" Version="13.0.1" gives key "newtonsoft.json".
-      return new FSharpMap<string, string>(from e in elements(propsDoc, "PackageVersion") let t = attr(e, "Include") let m = attr(e, "Version") where t != null && m != null select new Tuple<string, string>(t.ToLowerInvariant(), m));
-      
-    }
 /// The project's own assembly name = build output filename (no extension).
 /// MSBuild defaults it to the project filename, so respect an explicit
 /// <c>AssemblyName</c> and fall back to the project path's filename.
@@ -87,17 +57,84 @@ string projectXml) {
       return Path.GetFileNameWithoutExtension(projectPath);
 
     }
+
+  /// <summary>
+  /// The value of the attribute with that exact name, or null when the element has none.
+  /// </summary>
+  internal static string attr(XElement e, string name) {
+    XAttribute a = e.Attribute(name);
+    return a == null ? null : a.Value;
+  }
+
+  /// <summary>
+  /// The project's PackageReference items in document order. One without its own Version takes
+  /// the central version of its lower-cased name, and one with neither keeps a null version.
+  /// Items without Include, such as Update items, are skipped.
+  /// </summary>
+  public static FSharpList<PackageReference> packageReferences(string projectXml, FSharpMap<string, string> central) {
+    XDocument doc = XDocument.Parse(projectXml);
+    return ListModule.OfSeq(from e in elements(doc, "PackageReference")
+                            let name = attr(e, "Include")
+                            where name != null
+                            let version = attr(e, "Version")
+                            let centralVersion = central.TryFind(name.ToLowerInvariant())
+                            select new PackageReference(name, version ?? (centralVersion == null ? null : centralVersion.Value)));
+  }
+
+  /// <summary>
+  /// The code that loads a built project into the session: a comment naming it, a #r "nuget:"
+  /// line for each package (with its version when it has one) and a #r of the assembly.
+  /// FSharp.Core is left out, since the session brings its own.
+  /// </summary>
+  public static string loadCode(string projectName, FSharpList<PackageReference> references, string assemblyPath) {
+    var lines = new List<string> { "// " + projectName };
+    foreach (PackageReference r in references) {
+      if (!string.Equals(PackageNameNormalizer.Instance.Invoke(r), "fsharp.core"))
+        lines.Add("#r \"nuget: " + r.Name + (string.IsNullOrEmpty(r.Version) ? "" : ", " + r.Version) + "\"");
+    }
+    lines.Add("#r " + Drop.literal(assemblyPath));
+    return string.Join("\n", lines);
+  }
+
+  /// <summary>
+  /// Copies the build output folder, subfolders included, to a new folder under
+  /// root\projectName and returns its path, so the build can overwrite its output while the
+  /// session holds the copy; a copy that a running session still holds is never overwritten.
+  /// </summary>
+  public static string shadowCopy(string root, string projectName, string outputDir) {
+    string target = Path.Combine(root, projectName, Guid.NewGuid().ToString("N"));
+    string source = Path.GetFullPath(outputDir).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+    foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories)) {
+      string copy = Path.Combine(target, file.Substring(source.Length + 1));
+      Directory.CreateDirectory(Path.GetDirectoryName(copy));
+      File.Copy(file, copy, true);
+    }
+    Directory.CreateDirectory(target);
+    return target;
+  }
+
+  /// <summary>
+  /// True when an assembly built with FSharp.Core builtWith may call functions that the
+  /// session's FSharp.Core have lacks: its major.minor is newer. Later parts do not count, so
+  /// builtWith 8.0.400 against have 8.0.100 gives false, and 9.0 against 8.0 gives true.
+  /// </summary>
+  public static bool needsNewerFSharpCore(Version have, Version builtWith) {
+    return new Version(builtWith.Major, builtWith.Minor) > new Version(have.Major, have.Minor);
+  }
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class PackageReference : IEquatable<PackageReference>, IStructuralEquatable, IComparable<PackageReference>, IComparable, IStructuralComparable {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal readonly string packageName;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal readonly string packageVersion;
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string Name { 
       get {
         return packageName;
       } 
     }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string Version { 
       get {
         return packageVersion;

@@ -17,6 +17,7 @@ namespace FSharp.Interactive.Logic {
     /// ignored and the same four fields are used throughout.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class ScriptCell : IEquatable<ScriptCell>, System.Collections.IStructuralEquatable, IComparable<ScriptCell>, IComparable, System.Collections.IStructuralComparable {
       public ScriptCell(int marker, int first, int last, string title) {
         this.marker = marker;
@@ -90,9 +91,13 @@ namespace FSharp.Interactive.Logic {
         ScriptCell sc = obj as ScriptCell;
         return (sc != null) && that.Equals(sc, comp);
       }
+      [CompilationMapping(SourceConstructFlags.Field, 0)]
       public int Marker { get { return marker; } }
+      [CompilationMapping(SourceConstructFlags.Field, 1)]
       public int First { get { return first; } }
+      [CompilationMapping(SourceConstructFlags.Field, 2)]
       public int Last { get { return last; } }
+      [CompilationMapping(SourceConstructFlags.Field, 3)]
       public string Title { get { return title; } }
       internal readonly int marker;
       internal readonly int first;
@@ -128,6 +133,37 @@ namespace FSharp.Interactive.Logic {
         ScriptCell sc = obj as ScriptCell;
         return (sc != null) && Equals(sc);
       }
+    }
+    /// <summary>
+    /// The title of a "// %%" marker line, trimmed and possibly empty, or None for any other line.
+    /// </summary>
+    public static FSharpOption<string> markerTitle(string line) {
+      var text = line.TrimStart();
+      return text.StartsWith("// %%", StringComparison.Ordinal) ? FSharpOption<string>.Some(text.Substring(5).Trim()) : null;
+    }
+    /// <summary>
+    /// A line holds code when it is neither blank nor a line comment, marker lines included.
+    /// </summary>
+    public static bool isCode(string line) {
+      return !string.IsNullOrWhiteSpace(line) && !line.TrimStart().StartsWith("//", StringComparison.Ordinal);
+    }
+    /// <summary>
+    /// Splits a script at its marker lines. Lines before the first marker, if any, form a cell
+    /// with marker -1 and no title; each marker starts a cell running to the line before the
+    /// next marker or to the end, so a marker on the last line gives an empty cell.
+    /// </summary>
+    public static FSharpList<ScriptCell> split(string[] lines) {
+      var cells = new System.Collections.Generic.List<ScriptCell>();
+      var marker = -1;
+      string title = null;
+      for (var i = 0; i <= lines.Length; i++) {
+        var next = i < lines.Length ? markerTitle(lines[i]) : null;
+        if (i == lines.Length || next != null) {
+          if (marker >= 0 || i > 0) cells.Add(new ScriptCell(marker, marker + 1, i - 1, title));
+          if (next != null) { marker = i; title = next.Value; }
+        }
+      }
+      return ListModule.OfSeq(cells);
     }
     /// <summary>
     /// Stops at the first line with a non-null markerTitle; an empty array gives false, and a null
@@ -187,6 +223,10 @@ namespace FSharp.Interactive.Logic {
       public int line;
       internal CellLinePredicate(int line) {
         this.line = line;
+      }
+      public override bool Invoke(ScriptCell cell) {
+        // A cell runs from its marker line, or line 0 without one, through its last line.
+        return cell.Start <= line && line <= cell.last;
       }
     }
     [Serializable]

@@ -193,6 +193,36 @@ namespace FSharp.Interactive.Logic
         }
 
         /// <summary>
+        /// Drops one ";;" that ends the text, with the whitespace after it: "let x = 1;;\n" gives
+        /// "let x = 1". Text without it is returned as it is.
+        /// </summary>
+        public static string stripDoubleSemicolon(string text)
+        {
+            var trim = text.TrimEnd(new char[] { });
+            return trim.EndsWith(";;", StringComparison.Ordinal) ? trim.Substring(0, trim.Length - 2) : text;
+        }
+
+        /// <summary>
+        /// Whether Enter runs the input: the text before the caret ends in ";;" and only
+        /// whitespace follows the caret.
+        /// </summary>
+        [global::Microsoft.FSharp.Core.CompilationArgumentCounts(new int[] { 1, 1 })]
+        public static bool endsWithRun(string head, string tail)
+        {
+            return string.IsNullOrWhiteSpace(tail) && head.TrimEnd(new char[] { }).EndsWith(";;", StringComparison.Ordinal);
+        }
+
+        /// <summary>
+        /// Code that starts with "|&gt;" is a step of a pipeline and runs on the last result, so
+        /// "|&gt; List.sum" gives "it |&gt; List.sum". Other code is returned as it is.
+        /// </summary>
+        public static string pipelineStep(string code)
+        {
+            var start = code.TrimStart(new char[] { });
+            return start.StartsWith("|>", StringComparison.Ordinal) ? "it " + start : code;
+        }
+
+        /// <summary>
         /// A true result means the text is complete, and isComplete returns it unchanged. The unit
         /// argument is not read.
         /// </summary>

@@ -24,7 +24,7 @@ namespace FSharp.Interactive.Logic
         {
             get
             {
-                return global::g.u.Interactive.Logic.Terminal.bgk;
+                return global::g.l.Interactive.Logic.Terminal.DefaultStyle;
             }
         }
 

@@ -72,7 +72,7 @@ namespace FSharp.Interactive.Logic {
                 }
             }
 
-            [CompilationMapping(SourceConstructFlags.UnionCase, 1, 0)]
+            [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
             [DebuggerNonUserCode]
             public static Terminal.Color NewPalette(int _index) {
                 Terminal.Color result = default(Terminal.Color);
@@ -90,7 +90,7 @@ namespace FSharp.Interactive.Logic {
                 }
             }
 
-            [CompilationMapping(SourceConstructFlags.UnionCase, 2, 0)]
+            [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
             [DebuggerNonUserCode]
             public static Terminal.Color NewRgb(int _rgb) {
                 Terminal.Color result = default(Terminal.Color);
@@ -848,6 +848,20 @@ namespace FSharp.Interactive.Logic {
             /// only signals that a write happened.
             /// </summary>
             internal int version;
+
+            /// <summary>
+            /// An empty display keeping at most maxLines closed lines. Both streams start plain,
+            /// and error writes carry the error flag.
+            /// </summary>
+            public TerminalText(int maxLines) {
+                Terminal.Style plain = Terminal.plain;
+                this.maxLines = maxLines;
+                this.lines = new List<Terminal.Segment[]>();
+                this.current = new List<ValueTuple<char, Terminal.Style>>();
+                this.style = plain;
+                this.errorStyle = new Terminal.Style(plain.foregroundColor, plain.backgroundColor, plain.isBold, plain.isItalic, plain.isUnderline, true);
+                this.pending = new StringBuilder();
+            }
 
             /// <summary>Closed lines, oldest first.</summary>
             public IReadOnlyList<Terminal.Segment[]> Lines {

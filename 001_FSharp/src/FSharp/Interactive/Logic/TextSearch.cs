@@ -50,6 +50,25 @@ namespace FSharp.Interactive.Logic
             return (num2 < 0) ? new ValueTuple<int, int>(-1, 0) : new ValueTuple<int, int>(num2, offset - starts[num2]);
         }
 
+        /// <summary>The match after or before current, wrapping at either end; -1 when there are none.</summary>
+        /// <param name="count">How many matches there are.</param>
+        /// <param name="current">The zero-based index of the current one, or -1 for none.</param>
+        /// <param name="forward">Whether to step to the next match rather than the previous one.</param>
+        [Microsoft.FSharp.Core.CompilationArgumentCounts(new int[] { 1, 1, 1 })]
+        public static int step(int count, int current, bool forward)
+        {
+            if (count == 0)
+            {
+                return -1;
+            }
+            // With no current match, forward starts at the first and backward at the last.
+            if (current < 0)
+            {
+                return forward ? 0 : count - 1;
+            }
+            return forward ? (current + 1) % count : (current + count - 1) % count;
+        }
+
         /// <summary>&quot;i of n&quot;, count being at least limit when it may be cut short.</summary>
         /// <param name="count">How many matches were found.</param>
         /// <param name="current">The zero-based index of the current one.</param>

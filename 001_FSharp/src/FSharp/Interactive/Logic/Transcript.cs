@@ -174,6 +174,35 @@ namespace FSharp.Interactive.Logic
     }
 
     /// <summary>
+    /// The local application data folder, where transcripts go when no solution is open.
+    /// </summary>
+    public static string defaultLocalAppData()
+    {
+      return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+    }
+
+    /// <summary>
+    /// A finished cell as saved: its output as styled chunks, its result and the values, tables,
+    /// charts and images fetched for it.
+    /// </summary>
+    public static FSharpOption<Transcript.SavedCell> savedCell(Cell cell, string state)
+    {
+      Origin origin = cell.Origin;
+      Transcript.SavedOutput[] output = Array.ConvertAll(cell.Output.Chunks(cell.Output.maxLines), chunk => new Transcript.SavedOutput(chunk.Item1, chunk.Item2));
+      return FSharpOption<Transcript.SavedCell>.Some(new Transcript.SavedCell(cell.Number, cell.Code, origin == null ? null : origin.Path, origin == null ? 0 : origin.FirstLine, origin == null ? 0 : origin.LastLine, state, cell.Started, output, cell.Result == null ? null : cell.Result.Value, cell.ValuesView, cell.Tables, cell.Charts, cell.Images));
+    }
+
+    /// <summary>
+    /// Copies the saved entries, if any, into a cell's cache.
+    /// </summary>
+    public static void copyInto<T>(Dictionary<int, T> target, Dictionary<int, T> source)
+    {
+      if (source != null)
+        foreach (KeyValuePair<int, T> entry in source)
+          target[entry.Key] = entry.Value;
+    }
+
+    /// <summary>
     /// Hash for a SavedCell that folds in all 13 fields, in reverse field order from images back to
     /// number. SavedCell.GetHashCode calls it.
     /// </summary>
@@ -191,9 +220,9 @@ namespace FSharp.Interactive.Logic
       num = -1640531527 + (hash3 + ((num <<  6) + (num >>  2)));
       int hash4 = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Dictionary<int, ValueInfo[]>>(comp, cell.children);
       num = -1640531527 + (hash4 + ((num <<  6) + (num >>  2)));
-      // The result field's hash is taken through its own GetHashCode(comp), so the comparer passed
-      // in reaches ExecuteResult.
-      int hash5 = cell.result.GetHashCode(comp);
+      // The result field's hash goes through the comparer, which reaches ExecuteResult; a cell
+      // cancelled before it ran has no result and hashes it as 0.
+      int hash5 = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<ExecuteResult>(comp, cell.result);
       num = -1640531527 + (hash5 + ((num <<  6) + (num >>  2)));
       int hash6 = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Transcript.SavedOutput[]>(comp, cell.output);
       num = -1640531527 + (hash6 + ((num <<  6) + (num >>  2)));
@@ -223,7 +252,7 @@ namespace FSharp.Interactive.Logic
     /// </summary>
     internal static bool CellsEqualWithComparer(Transcript.SavedCell cell, Transcript.SavedCell obj, IEqualityComparer comp, Unit unitVar)
     {
-      if (string.Equals(cell.state, obj.state) && DateTime.Equals(cell.started, obj.started) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Transcript.SavedOutput[]>(comp, cell.output, obj.output) && cell.result.Equals(obj.result, comp) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Dictionary<int, ValueInfo[]>>(comp, cell.children, obj.children) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Dictionary<int, TableResult>>(comp, cell.tables, obj.tables) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Dictionary<int, ChartResult>>(comp, cell.charts, obj.charts))
+      if (string.Equals(cell.state, obj.state) && DateTime.Equals(cell.started, obj.started) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Transcript.SavedOutput[]>(comp, cell.output, obj.output) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<ExecuteResult>(comp, cell.result, obj.result) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Dictionary<int, ValueInfo[]>>(comp, cell.children, obj.children) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Dictionary<int, TableResult>>(comp, cell.tables, obj.tables) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Dictionary<int, ChartResult>>(comp, cell.charts, obj.charts))
         return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Dictionary<int, ImageResult>>(comp, cell.images, obj.images);
       return false;
     }
@@ -235,7 +264,7 @@ namespace FSharp.Interactive.Logic
     /// </summary>
     internal static bool CellsEqual(Transcript.SavedCell cell, Transcript.SavedCell obj, Unit unitVar)
     {
-      if (cell.firstLine == obj.firstLine && cell.lastLine == obj.lastLine && string.Equals(cell.state, obj.state) && DateTime.Equals(cell.started, obj.started) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Transcript.SavedOutput[]>(cell.output, obj.output) && cell.result.Equals(obj.result) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Dictionary<int, ValueInfo[]>>(cell.children, obj.children) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Dictionary<int, TableResult>>(cell.tables, obj.tables) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Dictionary<int, ChartResult>>(cell.charts, obj.charts))
+      if (cell.firstLine == obj.firstLine && cell.lastLine == obj.lastLine && string.Equals(cell.state, obj.state) && DateTime.Equals(cell.started, obj.started) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Transcript.SavedOutput[]>(cell.output, obj.output) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<ExecuteResult>(cell.result, obj.result) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Dictionary<int, ValueInfo[]>>(cell.children, obj.children) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Dictionary<int, TableResult>>(cell.tables, obj.tables) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Dictionary<int, ChartResult>>(cell.charts, obj.charts))
         return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Dictionary<int, ImageResult>>(cell.images, obj.images);
       return false;
     }

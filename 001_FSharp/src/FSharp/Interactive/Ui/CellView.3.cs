@@ -1,13 +1,10 @@
 /*
- * Keeps a cell's output, input and result sections attached to the cell's document section in that
- * fixed order, and adapts F# functions into the WPF event handlers behind the cell's buttons.
- * placeParts walks the three parts once. It detaches empty parts and inserts each non-empty,
- * unattached part ahead of the first later part that is already placed, so the relative order
- * holds whichever part fills first. The other types come in matching groups: an adder and a
- * remover that subscribe or unsubscribe a delegate on one button's Click or ToolTipOpening event,
- * a factory that turns a curried F# callback into a WPF delegate through an invoker, and an action
- * that does the work. Actions keep a reference to the CellContext and read its services and cell
- * only when the event fires, so they use whatever those fields hold at that moment.
+ * Adapts F# functions into the WPF event handlers behind the cell's buttons. The types come in
+ * matching groups: an adder and a remover that subscribe or unsubscribe a delegate on one
+ * button's Click or ToolTipOpening event, a factory that turns a curried F# callback into a WPF
+ * delegate through an invoker, and an action that does the work. Actions keep a reference to the
+ * CellRenderer and read its services and cell only when the event fires, so they use whatever
+ * those fields hold at that moment.
  */
 using System;
 using System.Diagnostics;
@@ -25,76 +22,6 @@ namespace FSharp.Interactive.Ui
 {
     public static partial class CellView
     {
-        public partial class CellContext
-        {
-            /// <summary>
-            /// Syncs section.Blocks with the three parts without rebuilding it, and can be called
-            /// again after any part gains or loses blocks. A part that already sits in section is
-            /// never moved, so calls only attach or detach parts. Example: output empty, input
-            /// filled but detached, result filled and placed. Output is removed if it was attached,
-            /// and input is inserted before result.
-            /// </summary>
-            internal void placeParts()
-            {
-                // The list order is the display order the parts must keep inside section: output
-                // first, then input, then result.
-                var parts = ListModule.OfArray(new Section[]
-                {
-                    outputSection,
-                    inputSection,
-                    resultSection
-                });
-                // Used only to choose an anchor among the later parts. Whatever part it accepts
-                // becomes the argument to InsertBefore, so it must accept only parts that are
-                // already blocks of section.
-                FSharpFunc<Section, bool> isPlaced = new SectionOwnerCheck(this);
-                // Index of the current part in parts, kept by hand so that Skip can look only at
-                // the parts after it.
-                var i = 0;
-                foreach (var part in parts)
-                {
-                    // An empty part is kept out of the document rather than left as a blank block.
-                    if (part.Blocks.Count == 0)
-                    {
-                        // The parent check makes removal happen only when the part is actually in
-                        // section. An empty part that was never attached is left alone.
-                        if (ReferenceEquals(part.Parent, section))
-                        {
-                            // The result of Remove is not used. The parent check above has already
-                            // decided that the part belongs to section.
-                            bool value = section.Blocks.Remove(part);
-                        }
-                    }
-                    else if (!ReferenceEquals(part.Parent, section))
-                    {
-                        // Looks only at parts after the current one. Example: for input (i = 1),
-                        // Skip(2) leaves just result. For the last part, Skip(3) gives an empty
-                        // list, TryFind gives None, and the part is appended.
-                        var fOption = ListModule.TryFind(isPlaced, ListModule.Skip(i + 1, parts));
-                        // An F# None option is null here, so a null result means no later part is
-                        // placed.
-                        if (fOption != null)
-                        {
-                            Section nextPart = fOption.Value;
-                            // Inserting before the nearest placed successor keeps list order even
-                            // when earlier parts were attached before it or are missing.
-                            section.Blocks.InsertBefore(nextPart, part);
-                        }
-                        else
-                        {
-                            // With no placed successor, the part belongs at the end. Any placed
-                            // predecessors are already ahead of it.
-                            section.Blocks.Add(part);
-                        }
-                    }
-
-                    // Advanced for every part, including skipped and removed ones, so that i
-                    // always matches the part's position in parts.
-                    i = i + 1;
-                }
-            }
-        }
-
         /// <summary>
         /// Subscribe half of an add/remove pair on a button's Click event. Each pair is built
         /// around the same button, so a handler added through one half can later be removed through
@@ -307,7 +234,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class OpenOriginAction : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellContext @this;
+            public CellRenderer @this;
             /// <summary>
             /// Supplies the path and first line passed to navigateAction.
             /// </summary>
@@ -413,7 +340,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class InterruptClickHandler : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellContext @this;
+            public CellRenderer @this;
 
             /// <summary>
             /// Ignores the event args and calls interruptAction with unit. No cell is passed, so
@@ -515,7 +442,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ResetClickHandler : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellContext @this;
+            public CellRenderer @this;
 
             /// <summary>
             /// Like the interrupt handler, it passes only unit to resetAction and nothing about
@@ -531,7 +458,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class CellActionOne : FSharpFunc<Unit, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellContext @this;
+            public CellRenderer @this;
 
             /// <summary>
             /// Passes this context's cell to rerunAction. The cell field is read at click time, so
@@ -631,7 +558,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class RunAgainToolTipHandler : FSharpFunc<ToolTipEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellContext @this;
+            public CellRenderer @this;
             public Button run;
 
             /// <summary>
@@ -655,7 +582,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class CellActionTwo : FSharpFunc<Unit, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellContext @this;
+            public CellRenderer @this;
 
             /// <summary>
             /// Hands this context's cell to editCellAction, read at click time like the rerun
@@ -671,7 +598,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class CopyClickHandler : FSharpFunc<Unit, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellContext @this;
+            public CellRenderer @this;
 
             /// <summary>
             /// Copies cell.code as it is at click time, so changes to the cell's code before the

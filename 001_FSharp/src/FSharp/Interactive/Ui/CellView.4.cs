@@ -2,7 +2,7 @@
  * Builds the per-cell interface pieces of an interactive notebook view as F# function objects that
  * the rest of the view calls: a context menu for the cell's more button, a toolbar that copies or
  * opens the cell's output, and a key handler for the cell's input box. Every action object holds a
- * CellContext, reading the cell from it and calling one of its services (notebookCheck,
+ * CellRenderer, reading the cell from it and calling one of its services (notebookCheck,
  * runToHereAction, moveAction, deleteAction, openTextAction, provideInputAction). Adapter classes
  * turn curried F# callbacks into WPF delegates such as RoutedEventHandler and KeyEventHandler.
  * Paired subscriber and unsubscriber classes add and remove those delegates on a button, menu item
@@ -53,7 +53,7 @@ namespace FSharp.Interactive.Ui {
             /// Cell context whose cell supplies the status and code checks and whose services
             /// receive the chosen menu action.
             /// </summary>
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
     
             /// <summary>
             /// Button the menu opens below; it is set as the PlacementTarget, so Placement.Bottom
@@ -71,7 +71,7 @@ namespace FSharp.Interactive.Ui {
                 // Run items need both flags; for example, a finished cell with code "x + 1"
                 // enables them, while a finished cell with empty or null code, or any unfinished
                 // cell, disables them.
-                bool finished = this.@this.cell.status.IsFinished;
+                bool finished = this.@this.cell.State.IsFinished;
                 bool hasCode = !System.String.IsNullOrEmpty(this.@this.cell.code);
                 // notebookCheck is called with unit (null). When it returns false, the menu holds
                 // only the delete item, with no run or move items and no separators.
@@ -222,7 +222,12 @@ namespace FSharp.Interactive.Ui {
         internal sealed class RunToHereAction : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
+
+            internal RunToHereAction(CellView.CellRenderer @this)
+            {
+                this.@this = @this;
+            }
     
             public override Microsoft.FSharp.Core.Unit Invoke(Microsoft.FSharp.Core.Unit unitVar0) {
                 return FSharpFunc<Cell, bool>.InvokeFast<Microsoft.FSharp.Core.Unit>(this.@this.services.runToHereAction, this.@this.cell, false);
@@ -237,7 +242,12 @@ namespace FSharp.Interactive.Ui {
         internal sealed class RestartAndRunAction : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
+
+            internal RestartAndRunAction(CellView.CellRenderer @this)
+            {
+                this.@this = @this;
+            }
     
             public override Microsoft.FSharp.Core.Unit Invoke(Microsoft.FSharp.Core.Unit unitVar0) {
                 return FSharpFunc<Cell, bool>.InvokeFast<Microsoft.FSharp.Core.Unit>(this.@this.services.runToHereAction, this.@this.cell, true);
@@ -252,7 +262,12 @@ namespace FSharp.Interactive.Ui {
         internal sealed class MoveUpAction : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
+
+            internal MoveUpAction(CellView.CellRenderer @this)
+            {
+                this.@this = @this;
+            }
     
             public override Microsoft.FSharp.Core.Unit Invoke(Microsoft.FSharp.Core.Unit unitVar0) {
                 return FSharpFunc<Cell, int>.InvokeFast<Microsoft.FSharp.Core.Unit>(this.@this.services.moveAction, this.@this.cell, -1);
@@ -266,7 +281,12 @@ namespace FSharp.Interactive.Ui {
         internal sealed class MoveDownAction : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
+
+            internal MoveDownAction(CellView.CellRenderer @this)
+            {
+                this.@this = @this;
+            }
     
             public override Microsoft.FSharp.Core.Unit Invoke(Microsoft.FSharp.Core.Unit unitVar0) {
                 return FSharpFunc<Cell, int>.InvokeFast<Microsoft.FSharp.Core.Unit>(this.@this.services.moveAction, this.@this.cell, 1);
@@ -281,7 +301,12 @@ namespace FSharp.Interactive.Ui {
         internal sealed class DeleteCellAction : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
+
+            internal DeleteCellAction(CellView.CellRenderer @this)
+            {
+                this.@this = @this;
+            }
     
             public override Microsoft.FSharp.Core.Unit Invoke(Microsoft.FSharp.Core.Unit unitVar0) {
                 return this.@this.services.deleteAction.Invoke(this.@this.cell);
@@ -382,7 +407,7 @@ namespace FSharp.Interactive.Ui {
         internal sealed class CodeMoreClickHandler : Microsoft.FSharp.Core.FSharpFunc<System.Windows.RoutedEventArgs, Microsoft.FSharp.Core.Unit>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
     
             /// <summary>
             /// Paragraph passed to RenderCodeInlines on each click; it must be set before the
@@ -484,7 +509,7 @@ namespace FSharp.Interactive.Ui {
         internal sealed class OpenOutputClickHandler : Microsoft.FSharp.Core.FSharpFunc<System.Windows.RoutedEventArgs, Microsoft.FSharp.Core.Unit>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
     
             public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg9) {
                 Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.Unit>> b = this.@this.services.openTextAction;
@@ -492,7 +517,7 @@ namespace FSharp.Interactive.Ui {
                 int a = this.@this.cell.number;
                 // openTextAction takes the name first and the text second; the output text is read
                 // now, at click time, not when the handler was built.
-                return FSharpFunc<string, string>.InvokeFast<Microsoft.FSharp.Core.Unit>(b, c + a.ToString(null, System.Globalization.CultureInfo.InvariantCulture) + ".txt", this.@this.cell.output.PlainText);
+                return FSharpFunc<string, string>.InvokeFast<Microsoft.FSharp.Core.Unit>(b, c + a.ToString(null, System.Globalization.CultureInfo.InvariantCulture) + ".txt", this.@this.cell.Output.PlainText);
             }
         }
     
@@ -505,7 +530,7 @@ namespace FSharp.Interactive.Ui {
         internal sealed class OutputToolbarBuilder : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, System.Windows.Controls.StackPanel>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
     
             public override System.Windows.Controls.StackPanel Invoke(Microsoft.FSharp.Core.Unit unitVar) {
                 System.Windows.Controls.StackPanel a;
@@ -531,10 +556,15 @@ namespace FSharp.Interactive.Ui {
         internal sealed class CopyOutputAction : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
+
+            internal CopyOutputAction(CellView.CellRenderer @this)
+            {
+                this.@this = @this;
+            }
     
             public override Microsoft.FSharp.Core.Unit Invoke(Microsoft.FSharp.Core.Unit unitVar0) {
-                Controls.copyToClipboard(this.@this.cell.output.PlainText);
+                Controls.copyToClipboard(this.@this.cell.Output.PlainText);
                 return null;
             }
         }
@@ -547,13 +577,18 @@ namespace FSharp.Interactive.Ui {
         internal sealed class OpenOutputInEditorAction : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
+
+            internal OpenOutputInEditorAction(CellView.CellRenderer @this)
+            {
+                this.@this = @this;
+            }
     
             public override Microsoft.FSharp.Core.Unit Invoke(Microsoft.FSharp.Core.Unit unitVar0) {
                 Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.Unit>> b = this.@this.services.openTextAction;
                 string c = "Output-";
                 int a = this.@this.cell.number;
-                return FSharpFunc<string, string>.InvokeFast<Microsoft.FSharp.Core.Unit>(b, c + a.ToString(null, System.Globalization.CultureInfo.InvariantCulture) + ".txt", this.@this.cell.output.PlainText);
+                return FSharpFunc<string, string>.InvokeFast<Microsoft.FSharp.Core.Unit>(b, c + a.ToString(null, System.Globalization.CultureInfo.InvariantCulture) + ".txt", this.@this.cell.Output.PlainText);
             }
         }
     
@@ -648,7 +683,7 @@ namespace FSharp.Interactive.Ui {
         internal sealed class InputKeyHandler : Microsoft.FSharp.Core.FSharpFunc<System.Windows.Input.KeyEventArgs, Microsoft.FSharp.Core.Unit>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
     
             /// <summary>
             /// Text box whose Text is read when Enter is pressed; it must be the same box the

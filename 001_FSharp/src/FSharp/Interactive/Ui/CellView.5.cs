@@ -17,7 +17,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media.Imaging;
 using FSharp.Interactive.Logic;
-using FSharp.Interactive.Logic.Echo;
+using static FSharp.Interactive.Logic.Echo;
 using FSharp.Interactive.Protocol;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
@@ -75,7 +75,7 @@ namespace FSharp.Interactive.Ui
 
         internal sealed class TableResultContinuation
         {
-            public CellContext @this;
+            public CellRenderer @this;
             public StackPanel host;
 
             internal void Invoke(Task<TableResult> t)
@@ -117,22 +117,22 @@ namespace FSharp.Interactive.Ui
                 // With IncludeHeader, copying selected cells also puts the column headers on the
                 // first copied line.
                 grid.ClipboardCopyMode = DataGridClipboardCopyMode.IncludeHeader;
-                // Adds one bound column per header name in table.alo, in order. A header's
+                // Adds one bound column per header name in table.columns, in order. A header's
                 // position decides which element of each row its column shows.
-                ArrayModule.IterateIndexed<string>(new ColumnAdder(grid), table.alo);
-                // Each item of table.alp is one row and must support an integer indexer, since
+                ArrayModule.IterateIndexed<string>(new ColumnAdder(grid), table.columns);
+                // Each item of table.rows is one row and must support an integer indexer, since
                 // every column binds to a path such as "[0]".
-                grid.ItemsSource = table.alp;
+                grid.ItemsSource = table.rows;
                 host.Children.Add(grid);
-                // table.alq is compared with the number of rows actually given. For example, 100
-                // rows in alp with alq at 2500 adds the dim line "The first 100 of 2500 rows."
-                // When alq is equal or smaller, no line is added.
-                if (table.alq > table.alp.Length)
+                // table.total is compared with the number of rows actually given. For example, 100
+                // rows with total at 2500 adds the dim line "The first 100 of 2500 rows."
+                // When total is equal or smaller, no line is added.
+                if (table.total > table.rows.Length)
                 {
                     string message = "The first "
-                        + table.alp.Length.ToString(CultureInfo.InvariantCulture)
+                        + table.rows.Length.ToString(CultureInfo.InvariantCulture)
                         + " of "
-                        + table.alq.ToString(CultureInfo.InvariantCulture)
+                        + table.total.ToString(CultureInfo.InvariantCulture)
                         + " rows.";
                     host.Children.Add(Controls.text(message, Palette.Dim));
                 }
@@ -279,7 +279,7 @@ namespace FSharp.Interactive.Ui
         /// </summary>
         internal sealed class ToggleChipHandler : FSharpFunc<RoutedEventArgs, Unit>
         {
-            public CellContext @this;
+            public CellRenderer @this;
             public string label;
             public string openLabel;
             public Paragraph after;
@@ -290,6 +290,17 @@ namespace FSharp.Interactive.Ui
             /// stores in it on one click is what it sees on the next.
             /// </summary>
             public FSharpRef<BlockUIContainer> shown;
+
+            internal ToggleChipHandler(CellRenderer @this, string label, string openLabel, Paragraph after, FSharpFunc<Unit, FrameworkElement> create, Button chip, FSharpRef<BlockUIContainer> shown)
+            {
+                this.@this = @this;
+                this.label = label;
+                this.openLabel = openLabel;
+                this.after = after;
+                this.create = create;
+                this.chip = chip;
+                this.shown = shown;
+            }
 
             public override Unit Invoke(RoutedEventArgs args)
             {
@@ -637,15 +648,15 @@ namespace FSharp.Interactive.Ui
         /// </summary>
         internal sealed class HyperlinkClickHandler : FSharpFunc<RoutedEventArgs, Unit>
         {
-            public CellContext @this;
+            public CellRenderer @this;
             public Diagnostic diagnostic;
 
             public override Unit Invoke(RoutedEventArgs args)
             {
-                // navigateAction is curried over a string and two ints. diagnostic.ajc, ajd and
-                // aje are passed as those three arguments in that order, and its unit result is
-                // returned.
-                return FSharpFunc<string, int>.InvokeFast<int, Unit>(@this.services.navigateAction, diagnostic.ajc, diagnostic.ajd, diagnostic.aje);
+                // navigateAction is curried over a string and two ints. diagnostic.fileName,
+                // startLine and startColumn are passed as those three arguments in that order, and
+                // its unit result is returned.
+                return FSharpFunc<string, int>.InvokeFast<int, Unit>(@this.services.navigateAction, diagnostic.fileName, diagnostic.startLine, diagnostic.startColumn);
             }
         }
 

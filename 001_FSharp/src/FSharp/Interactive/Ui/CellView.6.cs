@@ -11,6 +11,8 @@ using FSharp.Interactive.Protocol;
 using FSharp.Interactive.Logic;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
+using Microsoft.FSharp.Control;
+using Microsoft.FSharp.Core.CompilerServices;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,6 +25,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
+using System.Windows.Threading;
 using Microsoft.VisualStudio.Imaging;
 using Microsoft.VisualStudio.Imaging.Interop;
 using Run = System.Windows.Documents.Run;
@@ -36,121 +39,14 @@ namespace FSharp.Interactive.Ui;
 
 public static partial class CellView
 {
-    /// <summary>The cell dependencies that are not the cell's own data.</summary>
-    public sealed class Services
-    {
-        /// <summary>
-        /// Callbacks are curried F# functions; the multi-argument ones, Navigate (path, line,
-        /// column), ProvideInput (cell, text) and OpenText (name, text), are called through
-        /// InvokeFast.
-        /// </summary>
-        internal FSharpFunc<Cell, Unit> rerunFunc;
-        internal FSharpFunc<string, Unit> editFunc;
-        internal FSharpFunc<string, FSharpFunc<int, FSharpFunc<int, Unit>>> navigateFunc;
-        internal FSharpFunc<Cell, FSharpFunc<string, Unit>> provideInputFunc;
-        internal FSharpFunc<Unit, Unit> interruptFunc;
-        internal FSharpFunc<Unit, Unit> resetFunc;
-        internal ValueTree.Services valuesServices;
-        internal FSharpFunc<int, Task<TableResult>> tableFunc;
-        internal FSharpFunc<int, Task<ChartResult>> chartFunc;
-        internal FSharpFunc<string, FSharpFunc<string, Unit>> openTextFunc;
-        /// <summary>
-        /// Element whose resources supply the named styles CellAction, Link, Chip, InputBox,
-        /// TableHeader and TableCell; WPF's FindResource throws when a requested key is not found.
-        /// </summary>
-        internal FrameworkElement styleOwnerElement;
+    /// A glyph of the image catalog that sits on a line of text.
+    internal static InlineUIContainer icon(ImageMoniker moniker) =>
+        new InlineUIContainer(Controls.crisp(moniker, 14)) { BaselineAlignment = BaselineAlignment.Center };
 
-        /// <summary>
-        /// Stores every dependency as given without checks, so a null callback surfaces only when
-        /// the matching action is used.
-        /// </summary>
-        public Services(
-            FSharpFunc<Cell, Unit> rerun,
-            FSharpFunc<string, Unit> edit,
-            FSharpFunc<string, FSharpFunc<int, FSharpFunc<int, Unit>>> navigate,
-            FSharpFunc<Cell, FSharpFunc<string, Unit>> provideInput,
-            FSharpFunc<Unit, Unit> interrupt,
-            FSharpFunc<Unit, Unit> reset,
-            ValueTree.Services values,
-            FSharpFunc<int, Task<TableResult>> table,
-            FSharpFunc<int, Task<ChartResult>> chart,
-            FSharpFunc<string, FSharpFunc<string, Unit>> openText,
-            FrameworkElement styleOwner)
-        {
-            this.rerunFunc = rerun;
-            this.editFunc = edit;
-            this.navigateFunc = navigate;
-            this.provideInputFunc = provideInput;
-            this.interruptFunc = interrupt;
-            this.resetFunc = reset;
-            this.valuesServices = values;
-            this.tableFunc = table;
-            this.chartFunc = chart;
-            this.openTextFunc = openText;
-            this.styleOwnerElement = styleOwner;
-        }
-
-        public FSharpFunc<Cell, Unit> Rerun => this.rerunFunc;
-        public FSharpFunc<string, Unit> Edit => this.editFunc;
-        public FSharpFunc<string, FSharpFunc<int, FSharpFunc<int, Unit>>> Navigate => this.navigateFunc;
-        public FSharpFunc<Cell, FSharpFunc<string, Unit>> ProvideInput => this.provideInputFunc;
-        public FSharpFunc<Unit, Unit> Interrupt => this.interruptFunc;
-        public FSharpFunc<Unit, Unit> Reset => this.resetFunc;
-        public ValueTree.Services Values => this.valuesServices;
-        public FSharpFunc<int, Task<TableResult>> Table => this.tableFunc;
-        public FSharpFunc<int, Task<ChartResult>> Chart => this.chartFunc;
-        public FSharpFunc<string, FSharpFunc<string, Unit>> OpenText => this.openTextFunc;
-        public FrameworkElement StyleOwner => this.styleOwnerElement;
-
-        public override string ToString() =>
-            ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<Services, string>>(
-                new PrintfFormat<FSharpFunc<Services, string>, Unit, string, string, Services>("%+A")).Invoke(this);
-    }
-
-    /// <summary>
-    /// The comparison is ordinal and case-sensitive: only exactly "error" or "warning" pick those
-    /// glyphs, and any other value, null included, falls to the information glyph.
-    /// </summary>
-    internal static ImageMoniker severityMoniker(string severity) =>
-        (string.Equals(severity, "error"), string.Equals(severity, "warning")) switch
-        {
-            (true, _) => KnownMonikers.StatusError,
-            (_, true) => KnownMonikers.StatusWarning,
-            _ => KnownMonikers.StatusInformation,
-        };
-
-    /// <summary>
-    /// Matches severities the same way as severityMoniker, so a diagnostic's coloured code always
-    /// agrees with its icon.
-    /// </summary>
-    internal static System.Windows.Media.Brush severityBrush(string severity) =>
-        (string.Equals(severity, "error"), string.Equals(severity, "warning")) switch
-        {
-            (true, _) => Palette.Error,
-            (_, true) => Palette.Warning,
-            _ => Palette.Dim,
-        };
-
-    /// <summary>The number of lines in the text.</summary>
-    internal static int lineCount(string text)
-    {
-        // Counts newline characters plus one, so an empty string is 1 line and "a\nb\n" is 3; a
-        // CRLF counts once because only its '\n' is seen.
-        int n = 1;
-        foreach (char c in text)
-            if (c == '\n') n++;
-
-        return n;
-    }
-
-    internal static string firstLines(string text, int count)
-    {
-        // Normalising CRLF first keeps stray '\r' characters off line ends; Truncate returns at
-        // most count lines, so a shorter text comes back whole, e.g. firstLines("a\r\nb", 10)
-        // gives "a\nb".
-        var lines = text.Replace("\r\n", "\n").Split('\n');
-        return string.Join("\n", ArrayModule.Truncate(count, lines));
-    }
+    /// The type name without its namespace: "System.InvalidOperationException" gives
+    /// "InvalidOperationException".
+    internal static string shortTypeName(string typeName) =>
+        string.IsNullOrEmpty(typeName) ? typeName : typeName.Substring(typeName.LastIndexOf('.') + 1);
 
     // The whole code, coloured, in place of what the paragraph shows.
     internal static void FillCodeParagraph(CellRenderer renderer, Paragraph p)
@@ -190,7 +86,7 @@ public static partial class CellView
     }
 
     // One cell's part of the session document.
-    public class CellRenderer
+    public partial class CellRenderer
     {
         /// <summary>
         /// The fields below keep render progress between calls, so each render adds only what is
@@ -220,7 +116,7 @@ public static partial class CellView
         internal readonly ContentControl statusIcon;
         internal readonly ProgressBar progress;
 
-        // Rerun, edit, and copy the code.
+        // Rerun, edit, copy the code, and the more menu.
         internal readonly StackPanel actions;
 
         // Interrupt and reset, styled as links; which one shows follows the
@@ -260,15 +156,62 @@ public static partial class CellView
         /// state.
         /// </summary>
         internal CellState shownState;
+        /// <summary>
+        /// The header's mark for a cell that ran before a cell above it; SetStale shows or hides it.
+        /// </summary>
+        internal readonly TextBlock staleMark;
+        /// <summary>True while an output refresh is queued and has not yet run.</summary>
+        internal bool outputPending;
+
+        /// <summary>
+        /// Builds the header and the code once, shows the actions only while the mouse is over the
+        /// cell, and draws what the cell already holds, such as a cell restored from a transcript.
+        /// </summary>
+        public CellRenderer(Cell cell, Services services)
+        {
+            this.cell = cell;
+            this.services = services;
+            this.section = new Section { BorderThickness = new Thickness(2, 0, 0, 0), BorderBrush = Palette.CellBorder, Padding = new Thickness(6, 2, 0, 2), Margin = new Thickness(0, 0, 0, 10) };
+            this.outputSection = new Section();
+            this.inputSection = new Section();
+            this.resultSection = new Section();
+            this.headerGrid = new Grid();
+            this.statusText = new TextBlock { Foreground = Palette.Dim, FontSize = 11, Margin = new Thickness(6, 0, 0, 0), VerticalAlignment = VerticalAlignment.Center };
+            this.statusIcon = new ContentControl { Focusable = false, Margin = new Thickness(6, 0, 0, 0), VerticalAlignment = VerticalAlignment.Center };
+            this.progress = new ProgressBar { IsIndeterminate = true, Width = 48, Height = 3, VerticalAlignment = VerticalAlignment.Center, Visibility = Visibility.Collapsed };
+            this.actions = new StackPanel { Orientation = Orientation.Horizontal, Margin = new Thickness(6, 0, 0, 0), Visibility = Visibility.Hidden };
+            this.interruptLink = new Button { Content = "interrupt", FontSize = 11, Margin = new Thickness(6, 0, 0, 0), VerticalAlignment = VerticalAlignment.Center, Visibility = Visibility.Collapsed };
+            this.resetLink = new Button { Content = "reset", FontSize = 11, Margin = new Thickness(6, 0, 0, 0), VerticalAlignment = VerticalAlignment.Center, Visibility = Visibility.Collapsed };
+            this.outputTail = new List<Inline>();
+            this.staleMark = Controls.text("  • stale", Palette.Warning);
+            this.staleMark.ToolTip = "A cell above ran after this one. Run this cell again to bring it up to date.";
+            this.staleMark.Visibility = Visibility.Collapsed;
+            this.buildHeader();
+            if (!string.IsNullOrEmpty(cell.code)) this.section.Blocks.Add(this.codeParagraph());
+            CommonExtensions.AddToObservable(RuntimeHelpers.CreateEvent<MouseEventHandler, MouseEventArgs>(new MouseEnterSubscriber(this.section), new MouseEnterUnsubscriber(this.section), MouseEnterHandlerFactory.Instance), new ActionsShower { @this = this });
+            CommonExtensions.AddToObservable(RuntimeHelpers.CreateEvent<MouseEventHandler, MouseEventArgs>(new MouseLeaveSubscriber(this.section), new MouseLeaveUnsubscriber(this.section), MouseLeaveHandlerFactory.Instance), new ActionsHider { @this = this });
+            this.Update();
+        }
+
+        /// <summary>Shows the stale mark, for a notebook cell that ran before a cell above it.</summary>
+        public void SetStale(bool stale)
+        {
+            this.staleMark.Visibility = stale ? Visibility.Visible : Visibility.Collapsed;
+        }
 
         public Cell Cell => cell;
         public Block Block => section;
 
         /// <summary>
         /// Refreshes only the output and the order of parts, for output arriving while state and
-        /// results stay the same.
+        /// results stay the same. Output that arrives while a refresh is queued is drawn by it.
         /// </summary>
-        public void UpdateOutput() { this.renderOutput(); this.placeParts(); }
+        public void UpdateOutput()
+        {
+            if (this.outputPending) return;
+            this.outputPending = true;
+            this.section.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(new OutputFlusher(this).Invoke));
+        }
 
         public void Update()
         {
@@ -364,13 +307,14 @@ public static partial class CellView
 
                 if (this.cell.debug)
                     left.Children.Add(Controls.text("  • debug", Palette.Warning));
+                left.Children.Add(this.staleMark);
 
                 Grid.SetColumn(left, 0);
                 this.headerGrid.Children.Add(left);
             }
 
             // Right: the progress, the status, interrupt and reset, and the
-            // actions. A cell without code gets no actions.
+            // actions. A cell without code gets only the more button.
             var right = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
             // Both links always sit in the header; updateStatus decides which, if either, is
             // visible.
@@ -378,15 +322,20 @@ public static partial class CellView
             this.resetLink.Style = (Style)this.services.StyleOwner.FindResource("Link");
             this.interruptLink.Click += (o, e) => this.services.Interrupt.Invoke(null);
             this.resetLink.Click += (o, e) => this.services.Reset.Invoke(null);
-            // A cell with null or empty code gets no rerun, edit or copy buttons, though the empty
-            // actions panel is still added.
+            // A cell with null or empty code gets no rerun, edit or copy buttons.
             if (!string.IsNullOrEmpty(this.cell.code))
             {
                 // The closures read the cell's fields when clicked, not when the header is built.
                 this.actions.Children.Add(this.actionButton(KnownMonikers.Refresh, "Run again", FuncConvert.FromFunc<Unit, Unit>(_ => this.services.Rerun.Invoke(this.cell))));
-                this.actions.Children.Add(this.actionButton(KnownMonikers.Edit, "Edit in the input box", FuncConvert.FromFunc<Unit, Unit>(_ => this.services.Edit.Invoke(this.cell.code))));
+                this.actions.Children.Add(this.actionButton(KnownMonikers.Edit, "Edit in the input box", FuncConvert.FromFunc<Unit, Unit>(_ => this.services.EditCell.Invoke(this.cell))));
                 this.actions.Children.Add(this.actionButton(KnownMonikers.Copy, "Copy the code", FuncConvert.FromAction<Unit>(_ => Controls.copyToClipboard(this.cell.code))));
             }
+            // Every cell gets the menu of notebook actions and delete; the menu is built afresh on
+            // each click.
+            var more = new Button { Content = Controls.crisp(KnownMonikers.Ellipsis, 14), ToolTip = "More actions", Style = (Style)this.services.StyleOwner.FindResource("CellAction") };
+            AutomationProperties.SetName(more, "More actions");
+            CommonExtensions.AddToObservable(RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new MoreAddHandler(more), new MoreClickRemover(more), ClickHandlerFactory2.Instance), new CellMenuBuilder { @this = this, more = more });
+            this.actions.Children.Add(more);
             right.Children.Add(this.progress);
             right.Children.Add(this.statusIcon);
             right.Children.Add(this.statusText);
@@ -447,7 +396,7 @@ public static partial class CellView
             switch (foreground)
             {
                 case null:
-                    if (style.isErrorStyle) run.Foreground = Palette.Error;
+                    if (style.isError) run.Foreground = Palette.Error;
                     break;
                 default:
                     run.Foreground = foreground;
@@ -466,7 +415,7 @@ public static partial class CellView
 
             if (style.isBold) run.FontWeight = FontWeights.Bold;
             if (style.isItalic) run.FontStyle = FontStyles.Italic;
-            if (style.isUnderlined) run.TextDecorations = TextDecorations.Underline;
+            if (style.isUnderline) run.TextDecorations = TextDecorations.Underline;
             return run;
         }
 
@@ -510,6 +459,8 @@ public static partial class CellView
             {
                 this.outputParagraph = new Paragraph { Margin = new Thickness(0, 4, 0, 0), Padding = new Thickness(8, 0, 0, 0), FontFamily = Palette.CodeFont, FontSize = Palette.CodeSize };
                 this.outputSection.Blocks.Add(this.outputParagraph);
+                // Copy and open-in-editor show at the paragraph's right while the mouse is over it.
+                Controls.hoverActions(this.outputParagraph, new OutputToolbarBuilder { @this = this }.Invoke(null));
             }
 
             // The open line drawn last time may have grown or been ended, so its runs are removed
@@ -518,7 +469,7 @@ public static partial class CellView
             this.outputTail.Clear();
             var lines = terminal.lines;
             var firstRow = terminal.dropped;
-            var shownByDefault = Settings.current.outputLineLimit;
+            var shownByDefault = Settings.current.MaxOutputLines;
             // Resumes after the last drawn row but never before firstRow, since rows before
             // dropped are no longer held; lines is indexed by row minus firstRow.
             var row = renderedLines < firstRow ? firstRow : renderedLines;
@@ -751,19 +702,19 @@ public static partial class CellView
             p.Inlines.Add(new Run(d.message));
             // A link appears only for a rooted path that exists at render time; the label shows
             // the stored line and the column plus one, while Navigate gets the raw column.
-            if (!string.IsNullOrEmpty(d.file) && Path.IsPathRooted(d.file) && File.Exists(d.file))
+            if (!string.IsNullOrEmpty(d.fileName) && Path.IsPathRooted(d.fileName) && File.Exists(d.fileName))
             {
-                var link = new Hyperlink(new Run(Path.GetFileName(d.file) + "(" + d.line.ToString(CultureInfo.InvariantCulture) + "," + (d.column + 1).ToString(CultureInfo.InvariantCulture) + ")")) { Foreground = Palette.Accent };
-                link.ToolTip = d.file;
-                link.Click += (o, e) => FSharpFunc<string, int>.InvokeFast(this.services.Navigate, d.file, d.line, d.column);
+                var link = new Hyperlink(new Run(Path.GetFileName(d.fileName) + "(" + d.startLine.ToString(CultureInfo.InvariantCulture) + "," + (d.startColumn + 1).ToString(CultureInfo.InvariantCulture) + ")")) { Foreground = Palette.Accent };
+                link.ToolTip = d.fileName;
+                link.Click += (o, e) => FSharpFunc<string, int>.InvokeFast(this.services.Navigate, d.fileName, d.startLine, d.startColumn);
                 p.Inlines.Add(new Run("  "));
                 p.Inlines.Add(link);
             }
-            else if (d.line > 0)
+            else if (d.startLine > 0)
             {
                 // Without a usable file, a positive line still shows its position in dim text,
                 // with the same column plus one.
-                p.Inlines.Add(new Run("  (" + d.line.ToString(CultureInfo.InvariantCulture) + "," + (d.column + 1).ToString(CultureInfo.InvariantCulture) + ")") { Foreground = Palette.Dim });
+                p.Inlines.Add(new Run("  (" + d.startLine.ToString(CultureInfo.InvariantCulture) + "," + (d.startColumn + 1).ToString(CultureInfo.InvariantCulture) + ")") { Foreground = Palette.Dim });
             }
 
             this.resultSection.Blocks.Add(p);
@@ -776,12 +727,24 @@ public static partial class CellView
             // The full type name stays available as the tooltip of the shortened one.
             p.Inlines.Add(new Run(" " + CellView.shortTypeName(e.typeName)) { Foreground = Palette.Error, FontWeight = FontWeights.SemiBold, ToolTip = e.typeName });
             p.Inlines.Add(new Run(": " + e.message));
+            // The first frame of the trace whose file is on disk links to its line.
+            var frame = ArrayModule.TryFind(ExistingFileFilter.Instance, Echo.frames(e.text));
+            if (frame != null)
+            {
+                var link = new Hyperlink(new Run(Path.GetFileName(frame.Value.PathText) + "(" + frame.Value.LineNumber.ToString(CultureInfo.InvariantCulture) + ")")) { Foreground = Palette.Accent, ToolTip = frame.Value.PathText };
+                CommonExtensions.AddToObservable(RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new AddClickHandler(link), new HyperlinkClickRemover(link), ClickHandlerFactory.Instance), new StackFrameClickHandler { @this = this, Frame = frame.Value });
+                p.Inlines.Add(new Run("  "));
+                p.Inlines.Add(link);
+            }
             this.resultSection.Blocks.Add(p);
+            var hint = Hints.forMessage(e.message);
+            if (hint != null)
+                this.renderHint(hint.Value);
             // Details are offered only when non-blank and different from the message after
             // trimming, so a bare message is not repeated.
-            if (!string.IsNullOrWhiteSpace(e.details) && !string.Equals(e.details.Trim(), e.message.Trim()))
+            if (!string.IsNullOrWhiteSpace(e.text) && !string.Equals(e.text.Trim(), e.message.Trim()))
             {
-                var details = new TextBox { Text = e.details, IsReadOnly = true, BorderThickness = new Thickness(0), Background = Brushes.Transparent, Foreground = Palette.Dim, FontFamily = Palette.CodeFont, FontSize = Palette.CodeSize - 1, TextWrapping = TextWrapping.NoWrap, HorizontalScrollBarVisibility = ScrollBarVisibility.Auto, MaxHeight = 300, VerticalScrollBarVisibility = ScrollBarVisibility.Auto, Visibility = Visibility.Collapsed, Margin = new Thickness(0, 2, 0, 0) };
+                var details = new TextBox { Text = e.text, IsReadOnly = true, BorderThickness = new Thickness(0), Background = Brushes.Transparent, Foreground = Palette.Dim, FontFamily = Palette.CodeFont, FontSize = Palette.CodeSize - 1, TextWrapping = TextWrapping.NoWrap, HorizontalScrollBarVisibility = ScrollBarVisibility.Auto, MaxHeight = 300, VerticalScrollBarVisibility = ScrollBarVisibility.Auto, Visibility = Visibility.Collapsed, Margin = new Thickness(0, 2, 0, 0) };
                 var toggle = new Button { Content = "▸ Details and stack trace", Style = (Style)this.services.StyleOwner.FindResource("Link"), FontSize = 11, HorizontalAlignment = HorizontalAlignment.Left };
                 toggle.Click += (o, args) =>
                 {
@@ -797,10 +760,19 @@ public static partial class CellView
             }
         }
 
+        // A plain-language note under a known error.
+        internal void renderHint(string hint)
+        {
+            var p = new Paragraph { Margin = new Thickness(0, 2, 0, 0), Padding = new Thickness(26, 0, 0, 0), Foreground = Palette.Dim };
+            p.Inlines.Add(CellView.icon(KnownMonikers.StatusInformation));
+            p.Inlines.Add(new Run(" " + hint));
+            this.resultSection.Blocks.Add(p);
+        }
+
         internal void renderEcho(ExecuteResult r)
         {
-            // Each echoed item is a paragraph; a value that can be expanded,
-            // tabulated or charted gets chips that show it below.
+            // Each echoed item is a paragraph; a value that can be expanded, tabulated, pictured
+            // or charted gets chips that show it below. A restored cell offers only what it kept.
             var values = r.values ?? Array.Empty<ValueInfo>();
             var items = Echo.split(r.echo);
             // Walks the F# list; the empty list's TailOrNull is null, which ends the loop after
@@ -809,36 +781,40 @@ public static partial class CellView
             {
                 var item = items.HeadOrDefault;
                 var p = new Paragraph { Margin = new Thickness(0, 3, 0, 0), Padding = new Thickness(8, 0, 0, 0), FontFamily = Palette.CodeFont, FontSize = Palette.CodeSize };
-                // Literal displays get code colouring, Parens ones dim text, and every other kind
-                // plain text.
-                switch (Echo.kind(item.Display).Tag)
+                // Code items get code colouring, Note ones dim text, and every other kind plain
+                // text.
+                switch (Echo.kind(item.TextBody).Tag)
                 {
-                    case Echo.Kind.Tags.Literal:
-                        p.Inlines.AddRange(Controls.codeInlines(item.Display));
+                    case Echo.EchoKind.Tags.Code:
+                        p.Inlines.AddRange(Controls.codeInlines(item.TextBody));
                         break;
-                    case Echo.Kind.Tags.Parens:
-                        p.Inlines.Add(new Run(item.Display) { Foreground = Palette.Dim });
+                    case Echo.EchoKind.Tags.Note:
+                        p.Inlines.Add(new Run(item.TextBody) { Foreground = Palette.Dim });
                         break;
                     default:
-                        p.Inlines.Add(new Run(item.Display));
+                        p.Inlines.Add(new Run(item.TextBody));
                         break;
                 }
 
                 this.resultSection.Blocks.Add(p);
-                // The first value whose name equals the item's Key supplies the chips; no match,
+                // The first value named as the item's ValueName supplies the chips; no match,
                 // or a handle of 0 or less, leaves the item without them.
-                var found = ArrayModule.TryFind(FuncConvert.FromFunc<ValueInfo, bool>(v => string.Equals(v.name, item.Key)), values);
+                var found = ArrayModule.TryFind(FuncConvert.FromFunc<ValueInfo, bool>(v => string.Equals(v.name, item.ValueNameBody)), values);
                 if (found != null && found.Value.handle > 0)
                 {
                     var value = found.Value;
                     // A non-negative count labels the expand chip, e.g. "▸ 3 items"; a negative
                     // count gives "▸ expand".
                     var label = value.count >= 0 ? "▸ " + value.count.ToString(CultureInfo.InvariantCulture) + " items" : "▸ expand";
-                    p.Inlines.Add(this.toggleChip(label, "▾ hide", p, FuncConvert.FromFunc<Unit, FrameworkElement>(_ => ValueTree.createExpanded(this.services.Values, value.handle))));
-                    if (value.canTable)
-                        p.Inlines.Add(this.toggleChip("⊞ table", "⊟ table", p, FuncConvert.FromFunc<Unit, FrameworkElement>(_ => this.table(value.handle))));
-                    if (value.canChart)
-                        p.Inlines.Add(this.toggleChip("↗ chart", "↘ chart", p, FuncConvert.FromFunc<Unit, FrameworkElement>(_ => this.chart(value.handle))));
+                    if (CellView.IsValueVisible(this, value, new ExpandedItemsLookup(this.cell.ValuesView)))
+                        p.Inlines.Add(this.toggleChip(label, "▾ hide", p, new ExpandedValueTreeBuilder { @this = this, Info = value }));
+                    if (value.tabular && CellView.IsValueVisible(this, value, new TableResultContainsKey(this.cell.Tables)))
+                        p.Inlines.Add(this.toggleChip("⊞ table", "⊟ table", p, new TableBuilder { @this = this, Info = value }));
+                    // A picture opens at once.
+                    if (value.image && CellView.IsValueVisible(this, value, new ImageResultContainsKey(this.cell.Images)))
+                        p.Inlines.Add(this.toggleChipWith(true, "▸ picture", "▾ picture", p, new PictureBuilder { @this = this, Info = value }));
+                    if (value.chartable && CellView.IsValueVisible(this, value, new ChartResultContainsKey(this.cell.Charts)))
+                        p.Inlines.Add(this.toggleChip("↗ chart", "↘ chart", p, new ChartBuilder { @this = this, Info = value }));
                 }
 
                 items = items.TailOrNull;
@@ -860,14 +836,17 @@ public static partial class CellView
             var sorted = ArrayModule.SortBy(
                 FuncConvert.FromFunc<Diagnostic, int>(x => string.Equals(x.severity, "error") ? 0 : 1),
                 r.diagnostics ?? Array.Empty<Diagnostic>());
-            // Blocks go in a fixed order: diagnostics, the exception, echoed values, and the
-            // stopped note last.
+            // Blocks go in a fixed order: diagnostics and their hints, the exception, echoed
+            // values, and the stopped note last.
             foreach (var d in sorted)
                 this.renderDiagnostic(d);
+            // A known error's hint shows once, however many diagnostics share it.
+            foreach (var hint in ArrayModule.Distinct(ArrayModule.Choose(DiagnosticHintLookup.Instance, sorted)))
+                this.renderHint(hint);
             if (r.error is not null)
                 this.renderError(r.error);
             this.renderEcho(r);
-            if (r.interrupted)
+            if (r.cancelled)
             {
                 var stopped = new Paragraph { Margin = new Thickness(0, 3, 0, 0), Padding = new Thickness(8, 0, 0, 0), Foreground = Palette.Warning };
                 stopped.Inlines.Add(CellView.icon(KnownMonikers.StatusWarning));
@@ -879,13 +858,13 @@ public static partial class CellView
         internal void updateStatus()
         {
             var state = this.cell.currentState;
-            // Running, Failed and Stopped each colour the border; every other state uses the plain
-            // cell border.
+            // Running, Failed and Cancelled each colour the border; every other state uses the
+            // plain cell border.
             this.section.BorderBrush = state.Tag switch
             {
                 CellState.Tags.Running => Palette.Accent,
                 CellState.Tags.Failed => Palette.Error,
-                CellState.Tags.Stopped => Palette.Warning,
+                CellState.Tags.Cancelled => Palette.Warning,
                 _ => Palette.CellBorder,
             };
             this.progress.Visibility = Equals(state, CellState.Running) ? Visibility.Visible : Visibility.Collapsed;
@@ -895,15 +874,15 @@ public static partial class CellView
             this.resetLink.Visibility = Equals(state, CellState.Running) && this.cell.interruptPending ? Visibility.Visible : Visibility.Collapsed;
             this.statusIcon.Content = state.Tag switch
             {
-                CellState.Tags.Done => string.IsNullOrEmpty(this.cell.code) ? null : Controls.crisp(KnownMonikers.StatusOK, 14),
+                CellState.Tags.Succeeded => string.IsNullOrEmpty(this.cell.code) ? null : Controls.crisp(KnownMonikers.StatusOK, 14),
                 CellState.Tags.Failed => Controls.crisp(KnownMonikers.StatusError, 14),
-                CellState.Tags.Stopped => Controls.crisp(KnownMonikers.StatusWarning, 14),
+                CellState.Tags.Cancelled => Controls.crisp(KnownMonikers.StatusWarning, 14),
                 _ => null,
             };
 
             // Running shows "stopping…" once an interrupt is pending, otherwise "waiting for
             // input" or the elapsed time; finished states show elapsed time only for cells with
-            // code and only when showElapsed is on.
+            // code and only when ShowTimings is on.
             this.statusText.Text = state.Tag switch
             {
                 CellState.Tags.Queued => "queued",
@@ -912,7 +891,7 @@ public static partial class CellView
                     : this.cell.pendingInput is null ? Echo.elapsed(this.cell.ElapsedMilliseconds) : "waiting for input",
                 _ => string.IsNullOrEmpty(this.cell.code)
                     ? ""
-                    : (Settings.current.showElapsed ? Echo.elapsed(this.cell.ElapsedMilliseconds) : ""),
+                    : (Settings.current.ShowTimings ? Echo.elapsed(this.cell.ElapsedMilliseconds) : ""),
             };
             this.resetLink.ToolTip = "The code does not stop. Reset ends the session and starts a new one.";
         }

@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 using global::Microsoft.FSharp.Collections;
 using global::Microsoft.FSharp.Control;
 using global::Microsoft.FSharp.Core;
-using FSharp.Interactive.Logic.Terminal;
+using static FSharp.Interactive.Logic.Terminal;
 using FSharp.Interactive.Protocol;
 using global::Microsoft.VisualStudio.Imaging;
 using global::Microsoft.VisualStudio.Imaging.Interop;
@@ -90,13 +90,13 @@ namespace FSharp.Interactive.Ui
             MenuItem mi = new MenuItem { Header = header, IsEnabled = enabled };
             // Wraps the item's routed click event as an F# event through the subscriber and
             // unsubscriber pair, then adds the action as its handler.
-            RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new CellView.ClickSubscriber(mi), new CellView.ClickUnsubscriber(mi), CellView.ForwarderFactory.Instance).AddToObservable(new CellView.ActionEventHandler(action));
+            CommonExtensions.AddToObservable<RoutedEventArgs>(RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new CellView.ClickSubscriber(mi), new CellView.ClickUnsubscriber(mi), CellView.ForwarderFactory.Instance), new CellView.ActionEventHandler(action));
             menu.Items.Add(mi);
         }
 
-        internal static void RenderCodeInlines(CellView.CellContext _this, Paragraph p, Unit _unitVar0)
+        internal static void RenderCodeInlines(CellView.CellRenderer _this, Paragraph p, Unit _unitVar0)
         {
-            CellView.CellContext _ = _this;
+            CellView.CellRenderer _ = _this;
             // Clearing first lets the method run again after the code changes: the paragraph's
             // inlines are replaced rather than added to.
             p.Inlines.Clear();
@@ -105,9 +105,9 @@ namespace FSharp.Interactive.Ui
             p.Inlines.AddRange(Controls.codeInlines(_.cell.code.Replace("\r\n", "\n")));
         }
 
-        internal static void FlushOutputBatch(CellView.CellContext _this, StringBuilder batch, FSharpRef<Segment> batchSegment, Unit _unitVar0)
+        internal static void FlushOutputBatch(CellView.CellRenderer _this, StringBuilder batch, FSharpRef<Segment> batchSegment, Unit _unitVar0)
         {
-            CellView.CellContext _ = _this;
+            CellView.CellRenderer _ = _this;
             // With nothing buffered no run is added, so calling this twice in a row, or before any
             // append, changes nothing.
             if (batch.Length > 0)
@@ -122,7 +122,7 @@ namespace FSharp.Interactive.Ui
             return;
         }
 
-        internal static void AppendOutputBatch(CellView.CellContext _this, StringBuilder batch, FSharpRef<Segment> batchSegment, FSharpRef<bool> hasBatch, Segment segment, string text)
+        internal static void AppendOutputBatch(CellView.CellRenderer _this, StringBuilder batch, FSharpRef<Segment> batchSegment, FSharpRef<bool> hasBatch, Segment segment, string text)
         {
             // segmentStyle is compared with F# structural equality, not by reference. Trace
             // segments styled A, A, B with texts "x", "y", "z". "x" finds no open batch, so an
@@ -148,9 +148,9 @@ namespace FSharp.Interactive.Ui
 
         // Opens the block a result chip stands for below the given paragraph, or closes it when it is shown,
         // and switches the chip's label to match.
-        internal static void ToggleResultBlock(CellView.CellContext _this, String label, String openLabel, Paragraph after, FSharpFunc<Unit, FrameworkElement> create, Button chip, FSharpRef<BlockUIContainer> shown, Unit _unitVar0)
+        internal static void ToggleResultBlock(CellView.CellRenderer _this, String label, String openLabel, Paragraph after, FSharpFunc<Unit, FrameworkElement> create, Button chip, FSharpRef<BlockUIContainer> shown, Unit _unitVar0)
         {
-            CellView.CellContext _ = _this;
+            CellView.CellRenderer _ = _this;
             // The ref is the toggle's state across clicks: null means closed, and a container
             // means the block is currently shown.
             BlockUIContainer container = shown.contents;
@@ -213,7 +213,7 @@ namespace FSharp.Interactive.Ui
                 item.Header = "Copy the picture";
                 copy = item;
                 // The copy item's handler captures the decoded, frozen bitmap.
-                RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new CellView.CopyMenuSubscriber(copy), new CellView.CopyMenuUnsubscriber(copy), CellView.CopyPictureHandlerFactory.Instance).AddToObservable(new CellView.CopyImageAction(bitmap));
+                CommonExtensions.AddToObservable<RoutedEventArgs>(RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new CellView.CopyMenuSubscriber(copy), new CellView.CopyMenuUnsubscriber(copy), CellView.CopyPictureHandlerFactory.Instance), new CellView.CopyImageAction(bitmap));
                 int i = menu.Items.Add(copy);
                 MenuItem save;
                 global::System.Windows.Controls.MenuItem item2 = new global::System.Windows.Controls.MenuItem();
@@ -221,7 +221,7 @@ namespace FSharp.Interactive.Ui
                 save = item2;
                 // The save item's handler captures the original PNG bytes rather than the decoded
                 // bitmap.
-                RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new CellView.SaveMenuSubscriber(save), new CellView.SaveMenuUnsubscriber(save), CellView.RoutedCallbackFactory3.Instance).AddToObservable(new CellView.SaveImageAction(png));
+                CommonExtensions.AddToObservable<RoutedEventArgs>(RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new CellView.SaveMenuSubscriber(save), new CellView.SaveMenuUnsubscriber(save), CellView.RoutedCallbackFactory3.Instance), new CellView.SaveImageAction(png));
                 i = menu.Items.Add(save);
                 image2.ContextMenu = menu;
                 // The picture is appended to the host panel, so each call adds one more child,
@@ -242,11 +242,11 @@ namespace FSharp.Interactive.Ui
         }
 
         /// A value shows always when the cell does not filter its values; otherwise `has` decides by the value's key.
-        internal static bool IsValueVisible(CellView.CellContext _this, ValueInfo v, FSharpFunc<int, bool> has)
+        internal static bool IsValueVisible(CellView.CellRenderer _this, ValueInfo v, FSharpFunc<int, bool> has)
         {
-            // When amd is set, the outcome depends only on has applied to the value's akc.
+            // For a restored cell, the outcome depends only on has applied to the value's handle.
             // Otherwise every value is visible and has is never called.
-            if (_this.cell.amd) return has.Invoke(v.akc);
+            if (_this.cell.restored) return has.Invoke(v.handle);
             return true;
         }
 

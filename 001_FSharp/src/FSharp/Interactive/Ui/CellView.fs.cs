@@ -3,7 +3,7 @@
  * behaviour. Event wiring comes in sets: functions that attach or detach a delegate on a
  * hyperlink, button or section, and factories that wrap a curried F# callback in a
  * RoutedEventHandler or MouseEventHandler through a forwarder object. Handlers that reach into the
- * shared CellContext open a stack frame's location, show or hide the hover actions, and flush
+ * shared CellRenderer open a stack frame's location, show or hide the hover actions, and flush
  * pending output. Membership predicates test whether a value id has an expanded tree, table, image
  * or chart result, and the paired builders create that element from the same ValueInfo id. Two
  * stateless singletons give diagnostics a sort key and a hint.
@@ -80,7 +80,7 @@ namespace FSharp.Interactive.Ui
         [Serializable]
         internal sealed class StackFrameClickHandler : FSharpFunc<RoutedEventArgs,Unit>  {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
             public FSharp.Interactive.Logic.Echo.StackFrame Frame;
             public override Unit Invoke(RoutedEventArgs _arg15) {
                 return FSharpFunc<string, int>.InvokeFast(this.@this.services.navigateAction, Frame.PathText, Frame.LineNumber, 0);
@@ -172,7 +172,7 @@ namespace FSharp.Interactive.Ui
             }
         }
         /// <summary>
-        /// Predicate that selects the ValueInfo whose Name equals the echo item's ValueNameBody.
+        /// Predicate that selects the ValueInfo whose name equals the echo item's ValueNameBody.
         /// The comparison is ordinal and case-sensitive, so "x" does not match "X". Two null names
         /// count as equal.
         /// </summary>
@@ -185,7 +185,7 @@ namespace FSharp.Interactive.Ui
                 this.item=item;
             }
             public override bool Invoke(FSharp.Interactive.Protocol.ValueInfo v) {
-                return string.Equals(v.Name,item.ValueNameBody);}
+                return string.Equals(v.name,item.ValueNameBody);}
         }
         /// <summary>
         /// Predicate over value ids that is true when the captured dictionary has an entry for the
@@ -205,16 +205,16 @@ namespace FSharp.Interactive.Ui
                 return objectArg.ContainsKey(key);}
         }
         /// <summary>
-        /// Builds the expanded tree element for the captured value by passing its Id to
+        /// Builds the expanded tree element for the captured value by passing its handle to
         /// ValueTree.createExpanded together with the services' values tree.
         /// </summary>
         [Serializable]
         internal sealed class ExpandedValueTreeBuilder : FSharpFunc<Unit,FrameworkElement>  {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
             public FSharp.Interactive.Protocol.ValueInfo Info;
             public override FrameworkElement Invoke(Unit unitVar0) {
-                return ValueTree.createExpanded(this.@this.services.valuesTree, Info.Id);}
+                return ValueTree.createExpanded(this.@this.services.valuesTree, Info.handle);}
         }
         /// <summary>
         /// Performs the same membership test as ExpandedItemsLookup, for table results keyed by
@@ -233,16 +233,16 @@ namespace FSharp.Interactive.Ui
                 return objectArg.ContainsKey(key);}
         }
         /// <summary>
-        /// Creates the table element by calling the context's table function with the value's id.
+        /// Creates the table element by calling the context's table function with the value's handle.
         /// The membership test above indicates whether a table result exists for that id.
         /// </summary>
         [Serializable]
         internal sealed class TableBuilder : FSharpFunc<Unit,FrameworkElement>  {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
             public FSharp.Interactive.Protocol.ValueInfo Info;
             public override FrameworkElement Invoke(Unit unitVar0) {
-                return this.@this.table(Info.Id);}
+                return this.@this.table(Info.handle);}
         }
         /// <summary>
         /// Performs the same membership test for image results keyed by value id.
@@ -261,15 +261,15 @@ namespace FSharp.Interactive.Ui
         }
         /// <summary>
         /// Creates the picture element by calling the context's picture function with the value's
-        /// id.
+        /// handle.
         /// </summary>
         [Serializable]
         internal sealed class PictureBuilder : FSharpFunc<Unit,FrameworkElement>  {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
             public FSharp.Interactive.Protocol.ValueInfo Info;
             public override FrameworkElement Invoke(Unit unitVar0) {
-                return this.@this.picture(Info.Id);}
+                return this.@this.picture(Info.handle);}
         }
         /// <summary>
         /// Performs the same membership test for chart results keyed by value id.
@@ -287,15 +287,15 @@ namespace FSharp.Interactive.Ui
                 return objectArg.ContainsKey(key);}
         }
         /// <summary>
-        /// Creates the chart element by calling the context's chart function with the value's id.
+        /// Creates the chart element by calling the context's chart function with the value's handle.
         /// </summary>
         [Serializable]
         internal sealed class ChartBuilder : FSharpFunc<Unit,FrameworkElement>  {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
             public FSharp.Interactive.Protocol.ValueInfo Info;
             public override FrameworkElement Invoke(Unit unitVar0) {
-                return this.@this.chart(Info.Id);}
+                return this.@this.chart(Info.handle);}
         }
         /// <summary>
         /// Sort key for diagnostics that places errors before everything else. It is stateless and
@@ -312,7 +312,7 @@ namespace FSharp.Interactive.Ui
                 // The comparison is ordinal and case-sensitive: "error" maps to 0, while "Error",
                 // "warning" or a null severity all map to 1. With a stable sort, the sequence
                 // warning, error, info becomes error, warning, info.
-                if (string.Equals(d.Severity,"error")) {return 0;}
+                if (string.Equals(d.severity,"error")) {return 0;}
                 else {return 1;}
             }
         }
@@ -328,7 +328,7 @@ namespace FSharp.Interactive.Ui
             }
             internal static readonly DiagnosticHintLookup Instance=new DiagnosticHintLookup( );
             public override FSharpOption<string> Invoke(FSharp.Interactive.Protocol.Diagnostic d) {
-                return FSharp.Interactive.Logic.Hints.forMessage(d.Message);}
+                return FSharp.Interactive.Logic.Hints.forMessage(d.message);}
         }
         /// <summary>
         /// Uses reference equality, not value equality. It is true only when the section's parent
@@ -338,7 +338,7 @@ namespace FSharp.Interactive.Ui
         [Serializable]
         internal sealed class SectionOwnerCheck : FSharpFunc<Section,bool>  {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
             public override bool Invoke(Section s) {
                 return object.ReferenceEquals(s.Parent, this.@this.section);
             }
@@ -412,7 +412,7 @@ namespace FSharp.Interactive.Ui
         [Serializable]
         internal sealed class ActionsShower : FSharpFunc<MouseEventArgs,Unit>  {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
             public override Unit Invoke(MouseEventArgs _arg17) {
                 this.@this.actions.Visibility = Visibility.Visible;
                 return null;
@@ -489,7 +489,7 @@ namespace FSharp.Interactive.Ui
         [Serializable]
         internal sealed class ActionsHider : FSharpFunc<MouseEventArgs,Unit>  {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public CellView.CellContext @this;
+            public CellView.CellRenderer @this;
             public override Unit Invoke(MouseEventArgs _arg18) {
                 this.@this.actions.Visibility = Visibility.Hidden;
                 return null;
@@ -503,8 +503,8 @@ namespace FSharp.Interactive.Ui
         [StructLayout(LayoutKind.Auto,CharSet=CharSet.Auto)]
         [CompilationMapping(SourceConstructFlags.Closure)]
         internal sealed class OutputFlusher  {
-            public CellView.CellContext Owner;
-            public OutputFlusher(CellView.CellContext Owner)
+            public CellView.CellRenderer Owner;
+            public OutputFlusher(CellView.CellRenderer Owner)
             {
                 this.Owner=Owner;
             }

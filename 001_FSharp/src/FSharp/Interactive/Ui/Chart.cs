@@ -70,6 +70,34 @@ public static partial class Chart
 
     internal static bool isFinite(double v) => !double.IsNaN(v) && !double.IsInfinity(v);
 
+    /// <summary>
+    /// The canvas x of a value: lo at the gutter edge (60 px), hi at the plot's right end (520 px).
+    /// </summary>
+    internal static double aap(double lo, double hi, double x) => 60.0 + (x - lo) / (hi - lo) * 460.0;
+
+    /// <summary>
+    /// The canvas y of a value: hi at the top margin (8 px), lo at the plot's bottom (148 px).
+    /// </summary>
+    internal static double aaq(double lo, double hi, double y) => 8.0 + (hi - y) / (hi - lo) * 140.0;
+
+    /// <summary>
+    /// Round values for the y grid inside lo..hi, about five of them: the step is 1, 2 or 5 times a
+    /// power of ten, so 0..10 gives 0, 2, 4, 6, 8, 10.
+    /// </summary>
+    internal static FSharpList<double> ticks(double lo, double hi)
+    {
+        var raw = (hi - lo) / 5.0;
+        var power = Math.Pow(10.0, Math.Floor(Math.Log10(raw)));
+        var step = raw / power >= 5.0 ? 5.0 * power : raw / power >= 2.0 ? 2.0 * power : power;
+        var values = new System.Collections.Generic.List<double>();
+        for (var i = Math.Ceiling(lo / step); i * step <= hi; i++)
+            values.Add(i * step);
+        return ListModule.OfSeq(values);
+    }
+
+    /// <summary>A small chart caption in one brush.</summary>
+    internal static TextBlock label(string text, Brush brush) => new TextBlock { Text = text, Foreground = brush, FontSize = 11.0 };
+
     public static FrameworkElement create(ChartResult result)
     {
         // The index stands in for x when the series carried no values of its own.
@@ -356,7 +384,7 @@ public static partial class Chart
         panel.Children.Add(canvas);
         // When the source had more values than were sent, this reads e.g. "the first 1000 of 5000
         // points". Otherwise it counts the points left after filtering.
-        var truncation = result.count > result.ys.Length ? string.Concat("the first ", result.ys.Length.ToString((string)null, CultureInfo.InvariantCulture), " of ", result.count.ToString((string)null, CultureInfo.InvariantCulture), " points") : string.Concat(points.Length.ToString((string)null, CultureInfo.InvariantCulture), " points");
+        var truncation = result.total > result.ys.Length ? string.Concat("the first ", result.ys.Length.ToString((string)null, CultureInfo.InvariantCulture), " of ", result.total.ToString((string)null, CultureInfo.InvariantCulture), " points") : string.Concat(points.Length.ToString((string)null, CultureInfo.InvariantCulture), " points");
         var mean = ys.Sum() / ys.Length;
         var spread = Math.Abs(mean);
         var ymin = ys.Min();

@@ -24,9 +24,13 @@ using FSharp.Interactive.Protocol;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
+using Microsoft.FSharp.Core.CompilerServices;
 using Microsoft.VisualStudio;
+using Microsoft.VisualStudio.ComponentModelHost;
+using Microsoft.VisualStudio.Editor;
 using Microsoft.VisualStudio.Language.Intellisense.AsyncCompletion;
 using Microsoft.VisualStudio.OLE.Interop;
+using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Text;
 using Microsoft.VisualStudio.Text.Editor;
 using Microsoft.VisualStudio.TextManager.Interop;
@@ -261,7 +265,7 @@ public static partial class InputEditor
         /// Entry history. Its position is -1 when no history entry is being browsed, and the Down
         /// key only works while it is 0 or more.
         /// </summary>
-        internal FSharp.Interactive.Logic.History.aio history;
+        internal FSharp.Interactive.Logic.History.HistoryNavigator history;
         internal IVsTextView viewAdapter;
         internal IWpfTextViewHost host;
         internal IWpfTextView view;
@@ -299,6 +303,68 @@ public static partial class InputEditor
         internal FSharpEvent<Unit> escaped;
         internal Filter filter;
 
+        /// <summary>
+        /// An editor view on a buffer of the FSharpInteractive content type, which carries the
+        /// session so the input's completion, quick info and checks ask that session's host. The
+        /// placeholder lies over the view while it is empty.
+        /// </summary>
+        public InputBox(SessionManager session, FSharpFunc<string, Unit> onSubmit)
+        {
+            this.onSubmit = onSubmit;
+            var model = (IComponentModel)Package.GetGlobalService(typeof(SComponentModel));
+            var adapters = model.GetService<IVsEditorAdaptersFactoryService>();
+            completion = model.GetService<IAsyncCompletionBroker>();
+            quickInfo = model.GetService<Microsoft.VisualStudio.Language.Intellisense.IAsyncQuickInfoBroker>();
+            var services = (Microsoft.VisualStudio.OLE.Interop.IServiceProvider)Package.GetGlobalService(typeof(Microsoft.VisualStudio.OLE.Interop.IServiceProvider));
+            var buffer = adapters.CreateVsTextBufferAdapter(services, model.GetService<IContentTypeRegistryService>().GetContentType(InputContentType.Name));
+            buffer.InitializeContent("", 0);
+            var roles = model.GetService<ITextEditorFactoryService>().CreateTextViewRoleSet(PredefinedTextViewRoles.Editable, PredefinedTextViewRoles.Interactive, PredefinedTextViewRoles.Analyzable, PredefinedTextViewRoles.Zoomable);
+            viewAdapter = adapters.CreateVsTextViewAdapter(services, roles);
+            viewAdapter.Initialize((IVsTextLines)buffer, IntPtr.Zero, (uint)TextViewInitFlags.VIF_HSCROLL | (uint)TextViewInitFlags.VIF_VSCROLL | (uint)TextViewInitFlags3.VIF_NO_HWND_SUPPORT,
+                new[] { new INITVIEW { fSelectionMargin = 0, fWidgetMargin = 0, fVirtualSpace = 0, fDragDropMove = 1 } });
+            host = adapters.GetWpfTextViewHost(viewAdapter);
+            view = host.TextView;
+            view.TextBuffer.Properties.AddProperty(typeof(SessionManager), session);
+
+            // A bare box: no margins, no horizontal scrolling, long lines wrap.
+            var options = view.Options;
+            SetEditorOption(options, DefaultTextViewHostOptions.LineNumberMarginId, false);
+            SetEditorOption(options, DefaultTextViewHostOptions.GlyphMarginId, false);
+            SetEditorOption(options, DefaultTextViewHostOptions.SelectionMarginId, false);
+            SetEditorOption(options, DefaultTextViewHostOptions.OutliningMarginId, false);
+            SetEditorOption(options, DefaultTextViewHostOptions.ZoomControlId, false);
+            SetEditorOption(options, DefaultTextViewHostOptions.HorizontalScrollBarId, false);
+            SetEditorOption(options, DefaultTextViewOptions.WordWrapStyleId, WordWrapStyles.WordWrap);
+            var set = new OptionSetterFactory(options);
+            set.Invoke(DefaultTextViewHostOptions.ShowChangeTrackingMarginOptionName).Invoke(false);
+            set.Invoke(DefaultTextViewHostOptions.ShowEnhancedScrollBarOptionName).Invoke(false);
+            set.Invoke(DefaultTextViewHostOptions.ShowScrollBarAnnotationsOptionName).Invoke(false);
+
+            placeholder = new TextBlock { Text = placeholderText(), Foreground = Palette.Dim, FontFamily = Palette.CodeFont, FontSize = Palette.CodeSize, Margin = new Thickness(4d, 3d, 0d, 0d), IsHitTestVisible = false };
+            root = new Grid();
+            root.Children.Add(host.HostControl);
+            root.Children.Add(placeholder);
+
+            history = new FSharp.Interactive.Logic.History.HistoryNavigator(500);
+            try { history.Load(InputEditor.historyPath); } catch (Exception ex) { Log.exn("history", ex); }
+            errors = InputErrorTagger.For(view.TextBuffer);
+            errorsChanged = new FSharpEvent<FSharpOption<string>>();
+            escaped = new FSharpEvent<Unit>();
+            pinnedLines = 1;
+            availableLines = 10;
+
+            // Checks run after a pause in typing.
+            checkTimer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(500d) };
+            CommonExtensions.AddToObservable(RuntimeHelpers.CreateEvent<EventHandler, EventArgs>(new TimerTickSubscriber(checkTimer), new TimerTickUnsubscriber(checkTimer), EventHandlerFactory.Instance), new CheckOnEventAction { @this = this });
+            CommonExtensions.AddToObservable(RuntimeHelpers.CreateEvent<EventHandler<TextContentChangedEventArgs>, TextContentChangedEventArgs>(new TextChangedSubscriber(view.TextBuffer), new TextChangedUnsubscriber(view.TextBuffer), TextChangedHandlerFactory.Instance), new TextChangedHandler { @this = this });
+            CommonExtensions.AddToObservable(RuntimeHelpers.CreateEvent<EventHandler<TextViewLayoutChangedEventArgs>, TextViewLayoutChangedEventArgs>(new LayoutChangedSubscriber(view), new LayoutChangedUnsubscriber(view), LayoutChangedHandlerFactory.Instance), new UpdateHeightOnLayoutAction { @this = this });
+
+            // Keys reach handle before the editor.
+            filter = new Filter { handler = new CommandHandlerAdapter { @this = this } };
+            int _ = viewAdapter.AddCommandFilter(filter, out filter.nextTarget);
+            updateHeight();
+        }
+
         public FrameworkElement Control => root;
         public void RefreshKeyTexts() { placeholder.Text = placeholderText(); }
         /// <summary>
@@ -322,7 +388,7 @@ public static partial class InputEditor
         public int CurrentLines { get { var height = host.HostControl.ActualHeight - 6d; return (int)Math.Round(height / (view.LineHeight > 0d ? view.LineHeight : 16d)); } }
         public IWpfTextView View => view;
         public IVsTextView VsTextView => viewAdapter;
-        public FSharp.Interactive.Logic.History.aio History => history;
+        public FSharp.Interactive.Logic.History.HistoryNavigator History => history;
         public string Text => text();
         public bool HasFocus => host.HostControl.IsKeyboardFocusWithin;
         public void SetText(string value) { setText(value, true); }
@@ -356,7 +422,7 @@ public static partial class InputEditor
             if (checking != null) { checking.Cancel(); checking = null; }
             // Removing the filter and closing the view may throw once the view is gone; errors are
             // logged rather than thrown to the caller.
-            try { int _ = viewAdapter.RemoveCommandFilter(filter); _ = viewAdapter.CloseView(); } catch (Exception ex) { global::Log.exn("close input", ex); }
+            try { int _ = viewAdapter.RemoveCommandFilter(filter); _ = viewAdapter.CloseView(); } catch (Exception ex) { Log.exn("close input", ex); }
         }
 
         internal void remember(string code)
@@ -364,11 +430,30 @@ public static partial class InputEditor
             // The file is loaded before each add, so the save writes the file's current entries
             // plus this one. A failed load or save is logged, and the entry is still added in
             // memory.
-            try { history.Load(InputEditor.historyPath); } catch (Exception ex) { global::Log.exn("history", ex); }
+            try { history.Load(InputEditor.historyPath); } catch (Exception ex) { Log.exn("history", ex); }
             history.Add(code);
-            try { history.Save(InputEditor.historyPath); } catch (Exception ex) { global::Log.exn("history", ex); }
+            try { history.Save(InputEditor.historyPath); } catch (Exception ex) { Log.exn("history", ex); }
         }
         internal string text() => view.TextBuffer.CurrentSnapshot.GetText();
+        /// <summary>
+        /// Replaces the whole text, keeping any history browsing going on; with caretAtEnd the
+        /// caret goes after the text, else before it.
+        /// </summary>
+        internal void setText(string value, bool caretAtEnd)
+        {
+            settingText = true;
+            try
+            {
+                var snapshot = view.TextBuffer.Replace(new Span(0, view.TextBuffer.CurrentSnapshot.Length), value);
+                view.Caret.MoveTo(new SnapshotPoint(snapshot, caretAtEnd ? snapshot.Length : 0));
+            }
+            finally { settingText = false; }
+            updateHeight();
+        }
+        /// <summary>
+        /// The hint shown in the empty box: the key that runs the input under the current settings.
+        /// </summary>
+        internal string placeholderText() => "F# code · " + (Settings.current.EnterRuns ? "Enter" : "Shift+Enter") + " runs it · ↑ history";
         /// <summary>
         /// True when the first visible line does not start at the beginning of the buffer or is
         /// only partly shown, so the top of the text is hidden.
@@ -415,7 +500,7 @@ public static partial class InputEditor
                 // The placeholder hint is shown only while the buffer is empty.
                 placeholder.Visibility = snapshot.Length == 0 ? Visibility.Visible : Visibility.Collapsed;
             }
-            catch (Exception ex) { global::Log.exn("input height", ex); }
+            catch (Exception ex) { Log.exn("input height", ex); }
         }
         internal void report(FSharpOption<string> value)
         {
@@ -486,10 +571,10 @@ public static partial class InputEditor
             if (completion.IsCompletionActive(view)) return false;
             // Ctrl+Enter always submits, whatever mode is set.
             if (modifiers.HasFlag(ModifierKeys.Control)) { submit(force: true); return true; }
-            // In the bcc mode, Shift+Enter inserts a new line. Enter on blank text does nothing.
+            // In the EnterRuns mode, Shift+Enter inserts a new line. Enter on blank text does nothing.
             // Enter submits only when the caret is on the last line and the code is complete;
             // otherwise it inserts a new line.
-            if (Settings.current.bcc)
+            if (Settings.current.EnterRuns)
             {
                 if (modifiers.HasFlag(ModifierKeys.Shift)) return false;
                 var sn = view.TextSnapshot;
@@ -555,6 +640,43 @@ public static partial class InputEditor
     }
 
     /// <summary>
+    /// Continuation of check on the UI thread: marks the shown diagnostics in the snapshot that was
+    /// checked and reports their summary. A check that a later one replaced shows nothing.
+    /// </summary>
+    [Serializable()]
+    internal sealed class ContinueCheckAction
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public InputBox @this;
+        public ITextSnapshot snapshot;
+        public string text;
+        public CancellationTokenSource cts;
+        internal ContinueCheckAction(InputBox @this, ITextSnapshot snapshot, string text, CancellationTokenSource cts)
+        {
+            this.@this = @this;
+            this.snapshot = snapshot;
+            this.text = text;
+            this.cts = cts;
+        }
+        internal void Invoke(Task<Diagnostic[]> task)
+        {
+            if (!ReferenceEquals(@this.checking, cts)) return;
+            @this.checking = null;
+            if (task.IsCanceled) return;
+            if (task.IsFaulted) { Log.exn("check", task.Exception); return; }
+            Diagnostic[] shown = Checking.shown(text, task.Result);
+            var marks = new System.Collections.Generic.List<Tuple<int, int, bool, string>>();
+            foreach (var d in shown)
+            {
+                var span = Checking.span(text, d);
+                marks.Add(Tuple.Create(span.start, span.end, d.severity == "error", Checking.describe(d)));
+            }
+            @this.errors.Set(snapshot, ListModule.OfSeq(marks));
+            @this.report(Checking.summary(shown));
+        }
+    }
+
+    /// <summary>
     /// Dispatcher callback queued by showFromTop.
     /// </summary>
     [Serializable()]
@@ -578,7 +700,7 @@ public static partial class InputEditor
                 if (lines != null && @this.scrolledDown(lines))
                     @this.view.DisplayTextLineContainingBufferPosition(new SnapshotPoint(snapshot, 0), 0d, ViewRelativePosition.Top);
             }
-            catch (Exception ex) { global::Log.exn("input scroll", ex); }
+            catch (Exception ex) { Log.exn("input scroll", ex); }
         }
     }
     /// <summary>

@@ -27,7 +27,6 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using FSharp.Interactive.Logic;
 using FSharp.Interactive.Protocol;
-using HostConnection;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
@@ -38,6 +37,7 @@ using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.VisualStudio.Text.Editor;
 using StreamJsonRpc;
 using PanelControls = FSharp.Interactive.Ui.Controls;
+using RuntimeHelpers = Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers;
 
 namespace FSharp.Interactive.Ui
 {
@@ -47,7 +47,7 @@ namespace FSharp.Interactive.Ui
     public static partial class InteractiveControl
     {
         /// <summary>The layout document of the control.</summary>
-        internal static string layout => global::g.l.Interactive.Ui.InteractiveControl.XamlLayout;
+        internal static string layout => global::g.u.Interactive.Ui.InteractiveControl.WindowXaml;
 
         /// <summary>
         /// Adds one item whose Click runs the given unit action, with the click's arguments dropped
@@ -69,7 +69,7 @@ namespace FSharp.Interactive.Ui
         /// command and aimed at the transcript viewer. transcriptMenu reaches it through the copy
         /// and select-all factories.
         /// </summary>
-        internal static FSharpFunc<ICommand, Unit> CreateCommandHandler(SessionView @this, ContextMenu menu, string header)
+        internal static FSharpFunc<ICommand, Unit> CreateCommandHandler(InteractiveHost @this, ContextMenu menu, string header)
         {
             var f = @this;
             // The closure captures menu, header and view; nothing is added until the returned
@@ -82,61 +82,81 @@ namespace FSharp.Interactive.Ui
         {
             /// <summary>
             /// Filled once by the constructor. Code in the view calls these fields directly rather
-            /// than through the properties, and passes null as the unit argument.
+            /// than through the properties, and passes its session, or null as the unit argument.
             /// </summary>
-            internal FSharpFunc<Unit, Unit> attachDebuggerFn;
+            internal FSharpFunc<SessionManager, Unit> attachDebuggerHandler;
 
-            internal FSharpFunc<Unit, Unit> detachDebuggerFn;
+            internal FSharpFunc<SessionManager, Unit> detachDebuggerHandler;
 
             /// <summary>
             /// Queried on every timer tick and after each debugger toggle click, so the toggle can
             /// be brought in line with the host's real state.
             /// </summary>
-            internal FSharpFunc<Unit, bool> isDebuggerAttachedFn;
+            internal FSharpFunc<SessionManager, bool> isDebuggerAttachedHandler;
 
             /// <summary>
             /// Read by updateStatus only in the state's fallback case: true replaces the running
             /// clock with the paused text in the warning color.
             /// </summary>
-            internal FSharpFunc<Unit, bool> isPausedInDebuggerFn;
+            internal FSharpFunc<SessionManager, bool> isPausedInDebuggerHandler;
 
             /// <summary>
             /// Used as-is as the action of the More menu's Settings item.
             /// </summary>
-            internal FSharpFunc<Unit, Unit> openSettingsFn;
+            internal FSharpFunc<Unit, Unit> openSettingsHandler;
+
+            /// <summary>Loads a project, by path, into a session; files dropped on the window use it.</summary>
+            internal FSharpFunc<SessionManager, FSharpFunc<string, Unit>> loadProjectHandler;
+
+            /// <summary>Opens a new session in a window of its own: the New session button.</summary>
+            internal FSharpFunc<Unit, Unit> newSessionHandler;
+
+            /// <summary>The session dialog (name and options): the More menu.</summary>
+            internal FSharpFunc<SessionManager, Unit> editSessionHandler;
+
+            /// <summary>Closes the session's window and ends the session: the More menu.</summary>
+            internal FSharpFunc<SessionManager, Unit> closeSessionHandler;
 
             /// <summary>Attach the debugger to the runtime.</summary>
-            public FSharpFunc<Unit, Unit> AttachDebugger => attachDebuggerFn;
+            public FSharpFunc<SessionManager, Unit> AttachDebugger => attachDebuggerHandler;
 
             /// <summary>Detach the debugger from the runtime.</summary>
-            public FSharpFunc<Unit, Unit> DetachDebugger => detachDebuggerFn;
+            public FSharpFunc<SessionManager, Unit> DetachDebugger => detachDebuggerHandler;
 
             /// <summary>
             /// These read-only properties expose the callbacks to outside callers; the view itself
             /// reads the fields.
             /// </summary>
-            public FSharpFunc<Unit, bool> IsDebuggerAttached => isDebuggerAttachedFn;
+            public FSharpFunc<SessionManager, bool> IsDebuggerAttached => isDebuggerAttachedHandler;
 
-            public FSharpFunc<Unit, bool> IsPausedInDebugger => isPausedInDebuggerFn;
+            public FSharpFunc<SessionManager, bool> IsPausedInDebugger => isPausedInDebuggerHandler;
 
-            public FSharpFunc<Unit, Unit> OpenSettings => openSettingsFn;
+            public FSharpFunc<Unit, Unit> OpenSettings => openSettingsHandler;
 
             /// <summary>
-            /// The five callbacks are taken in this order and stored as given, without checks, so a
+            /// The nine callbacks are taken in this order and stored as given, without checks, so a
             /// null one only shows up when the view first invokes it.
             /// </summary>
             public Host(
-                FSharpFunc<Unit, Unit> attachDebugger,
-                FSharpFunc<Unit, Unit> detachDebugger,
-                FSharpFunc<Unit, bool> isDebuggerAttached,
-                FSharpFunc<Unit, bool> isPausedInDebugger,
-                FSharpFunc<Unit, Unit> openSettings)
+                FSharpFunc<SessionManager, Unit> attachDebugger,
+                FSharpFunc<SessionManager, Unit> detachDebugger,
+                FSharpFunc<SessionManager, bool> isDebuggerAttached,
+                FSharpFunc<SessionManager, bool> isPausedInDebugger,
+                FSharpFunc<Unit, Unit> openSettings,
+                FSharpFunc<SessionManager, FSharpFunc<string, Unit>> loadProject,
+                FSharpFunc<Unit, Unit> newSession,
+                FSharpFunc<SessionManager, Unit> editSession,
+                FSharpFunc<SessionManager, Unit> closeSession)
             {
-                attachDebuggerFn = attachDebugger;
-                detachDebuggerFn = detachDebugger;
-                isDebuggerAttachedFn = isDebuggerAttached;
-                isPausedInDebuggerFn = isPausedInDebugger;
-                openSettingsFn = openSettings;
+                attachDebuggerHandler = attachDebugger;
+                detachDebuggerHandler = detachDebugger;
+                isDebuggerAttachedHandler = isDebuggerAttached;
+                isPausedInDebuggerHandler = isPausedInDebugger;
+                openSettingsHandler = openSettings;
+                loadProjectHandler = loadProject;
+                newSessionHandler = newSession;
+                editSessionHandler = editSession;
+                closeSessionHandler = closeSession;
             }
 
             /// <summary>
@@ -146,7 +166,7 @@ namespace FSharp.Interactive.Ui
             public override string ToString() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<Host, string>, Unit, string, string, Host>("%+A")).Invoke(this);
         }
 
-        public partial class SessionView : UserControl
+        public partial class InteractiveHost : UserControl
         {
             /// <summary>
             /// The session manager that owns the runtime, its state, its connection and its cells.
@@ -272,7 +292,7 @@ namespace FSharp.Interactive.Ui
             /// callbacks check for null before using it.
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal InputEditor.InputPane input;
+            internal InputEditor.InputBox input;
 
             /// <summary>
             /// Services handed to ValueTree.create whenever the values panel builds its tree.
@@ -300,7 +320,7 @@ namespace FSharp.Interactive.Ui
             internal int initCount;
 
             /// <summary>The input editor.</summary>
-            public InputEditor.InputPane Input { get { if (initCount < 1) LanguagePrimitives.IntrinsicFunctions.FailInit(); return input; } }
+            public InputEditor.InputBox Input { get { if (initCount < 1) LanguagePrimitives.IntrinsicFunctions.FailInit(); return input; } }
 
             /// <summary>The transcript.</summary>
             public FlowDocumentScrollViewer Viewer { get { if (initCount < 1) LanguagePrimitives.IntrinsicFunctions.FailInit(); return viewer; } }
@@ -345,9 +365,9 @@ namespace FSharp.Interactive.Ui
                 // The timer stops first so that no later tick reaches the session or the views.
                 timer.Stop();
                 if (input == null) return;
-                // Closing goes through the ITextView interface, and any exception that closing
-                // throws is ignored so Close always returns.
-                try { ((ITextView)input.view).Close(); } catch (Exception) { }
+                // The input box stops its check timer and closes its view; it logs any exception
+                // that closing throws, so Close always returns.
+                input.Close();
             }
 
             /// <summary>
@@ -398,7 +418,7 @@ namespace FSharp.Interactive.Ui
             /// </summary>
             internal Task<ValueInfo[]> expand(int handle)
             {
-                SessionView f = this;
+                InteractiveHost f = this;
                 var tupled_arg = f.connection();
                 // The handle travels as a HandleRequest parameter object, with no cancellation
                 // token.
@@ -433,12 +453,12 @@ namespace FSharp.Interactive.Ui
             /// </summary>
             internal void updateStatus()
             {
-                // info is an F# option. When present, its sb and se fields form a suffix appended
-                // to the Ready, Running and Paused texts.
+                // info is an F# option. When present, its runtime and languageVersion fields form a
+                // suffix appended to the Ready, Running and Paused texts.
                 var info = session.info;
-                // With info the Ready case reads "Ready · " plus sb plus " · F# " plus se; without
-                // info the suffix is empty and the text is just "Ready".
-                string a = info is not null ? $" · {info.Value.sb} · F# {info.Value.se}" : "";
+                // With info the Ready case reads "Ready · " plus runtime plus " · F# " plus
+                // languageVersion; without info the suffix is empty and the text is just "Ready".
+                string a = info is not null ? $" · {info.Value.runtime} · F# {info.Value.languageVersion}" : "";
                 Brush color;
                 string text;
                 // The state's tag picks color and text: 0 is not running, 1 is starting, 2 is
@@ -462,7 +482,7 @@ namespace FSharp.Interactive.Ui
                         // the runtime. If it has not, the running cell's elapsed milliseconds,
                         // formatted by Echo.elapsed, follow the word Running, or nothing does when
                         // no cell is running.
-                        if (host.isPausedInDebuggerFn.Invoke(null))
+                        if (host.isPausedInDebuggerHandler.Invoke(session))
                         { color = Palette.Warning; text = $"Paused in the debugger{a}"; }
                         else
                         { var r = session.running; string s = r == null ? "" : $" {Echo.elapsed(r.ElapsedMilliseconds)}"; color = Palette.Accent; text = $"Running{s}{a}"; }
@@ -475,15 +495,16 @@ namespace FSharp.Interactive.Ui
                 // must end in updateStatus for them to follow.
                 stopButton.IsEnabled = session.state.Equals(SessionState.Busy);
                 resetButton.IsEnabled = !session.state.Equals(SessionState.Starting);
-                // With info the pill's tooltip lists, one per line: sb and sc with sa in invariant
-                // culture, se and sd, the session's folder, and whether the session is debuggable.
+                // With info the pill's tooltip lists, one per line: runtime and architecture with
+                // processId in invariant culture, languageVersion and compilerVersion, the
+                // session's folder, and whether the session is debuggable.
                 if (info is not null)
                 {
                     var v = info.Value;
                     statusPill.ToolTip = string.Join(Environment.NewLine, new[]
                     {
-                        $"{v.sb} ({v.sc}), process {v.sa.ToString(null, CultureInfo.InvariantCulture)}",
-                        $"F# {v.se}, compiler {v.sd}",
+                        $"{v.runtime} ({v.architecture}), process {v.processId.ToString(null, CultureInfo.InvariantCulture)}",
+                        $"F# {v.languageVersion}, compiler {v.compilerVersion}",
                         $"Folder: {session.workingDirectory}",
                         session.IsDebuggable ? "Debug information on, optimizations off" : "Optimized, no debug information"
                     });
@@ -569,21 +590,15 @@ namespace FSharp.Interactive.Ui
             /// </summary>
             internal void addCell(Cell cell)
             {
-                SessionView i = this;
+                InteractiveHost i = this;
                 // The first cell removes the welcome note. Setting the field to null makes every
                 // later call skip this step.
                 if (welcomeBlock != null) { bool _ = document.Blocks.Remove(welcomeBlock); welcomeBlock = null; }
-                // Each cell gets its own renderer, stored in the map so the timer can find the
-                // running cell's view. Adding the same cell twice overwrites its map entry but
-                // appends a second section.
-                var view = new CellView.CellRenderer(cell, services);
-                views[cell] = view;
+                // Each cell gets its own view from createView, stored in the map so the timer can
+                // find the running cell's view. Adding the same cell twice overwrites its map entry
+                // but appends a second section.
+                var view = createView(cell);
                 document.Blocks.Add(view.section);
-                // On every change of the cell, ViewRefreshFunc updates the view, gives it focus if
-                // the cell waits for input, and follows the bottom while sticking.
-                CommonExtensions.AddToObservable<Unit>(RuntimeHelpers.CreateEvent<FSharpHandler<Unit>, Unit>(new CellChangedAddFunc(cell), new CellChangedRemoveFunc(cell), UnitEventHandlerFactory.Instance), new ViewRefreshFunc { @this = this, cell = cell, view = view });
-                // When output arrives, RenderOutputFunc renders it and lays the view out again.
-                CommonExtensions.AddToObservable<Unit>(RuntimeHelpers.CreateEvent<FSharpHandler<Unit>, Unit>(new OutputArrivedAddFunc(cell), new OutputArrivedRemoveFunc(cell), OutputHandlerFactory.Instance), new RenderOutputFunc(view));
                 // A new cell turns following back on and scrolls to the end, even if the user had
                 // scrolled up.
                 stickToBottom = true;
@@ -599,57 +614,19 @@ namespace FSharp.Interactive.Ui
             {
                 var menu = new ContextMenu { PlacementTarget = this.moreButton, Placement = PlacementMode.Bottom };
                 InteractiveControl.AddMenuItem(menu, "Save the session as a script…", new SaveScriptFunc { @this = this });
+                InteractiveControl.AddMenuItem(menu, "Save the session as a notebook…", new SaveNotebookAction { @this = this });
                 InteractiveControl.AddMenuItem(menu, "Copy the transcript", new CopyTranscriptFunc { @this = this });
                 int _row = menu.Items.Add(new Separator());
                 // Resets with Some true as the option, where the plain reset paths pass None.
                 InteractiveControl.AddMenuItem(menu, "Reset with debugging on", new ResetWithDebuggingFunc { @this = this });
                 // Settings goes straight to the host's callback.
-                InteractiveControl.AddMenuItem(menu, "Settings…", host.openSettingsFn);
+                InteractiveControl.AddMenuItem(menu, "Session name and options…", new HostAsuInvoker { @this = this });
+                InteractiveControl.AddMenuItem(menu, "Settings…", host.openSettingsHandler);
                 // The log opener is stateless, so the shared instance serves every menu.
                 InteractiveControl.AddMenuItem(menu, "Open the log", OpenLogFunc.Instance);
+                InteractiveControl.AddMenuItem(menu, "Close the session", new CloseSessionHandler { @this = this });
                 // Setting IsOpen shows the menu at its placement target without a right-click.
                 menu.IsOpen = true;
-            }
-
-            /// <summary>
-            /// The transcript's menu: copy, select all, copy the transcript, clear.
-            /// </summary>
-            internal ContextMenu transcriptMenu()
-            {
-                // A new menu on each call, holding Copy, Select all, a separator, Copy the
-                // transcript and Clear in that order.
-                var menu = new ContextMenu();
-                // The factory receives the header and the routed command as two arguments. It
-                // builds the item function through CreateCommandHandler, and the wrapper applies
-                // it to the command, which appends the item.
-                FSharpFunc<string, RoutedUICommand>.InvokeFast<Unit>(new CopyCommandFactory { @this = this, menu = menu }, "Copy", ApplicationCommands.Copy);
-                FSharpFunc<string, RoutedUICommand>.InvokeFast<Unit>(new SelectAllCommandFactory { @this = this, menu = menu }, "Select all", ApplicationCommands.SelectAll);
-                int _ = menu.Items.Add(new Separator());
-                var copyAll = new MenuItem { Header = "Copy the transcript" };
-                // Copy the transcript and Clear are plain click items rather than commands,
-                // because they act on the whole session, not on a selection.
-                CommonExtensions.AddToObservable<RoutedEventArgs>(RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new CopyAllClickAddFunc(copyAll), new CopyAllClickRemoveFunc(copyAll), CopyAllClickHandlerFactory.Instance), new CopyTranscriptCommandFunc { @this = this });
-                int __ = menu.Items.Add(copyAll);
-                var clear = new MenuItem { Header = "Clear" };
-                // Clear asks the session to clear instead of emptying the document here.
-                CommonExtensions.AddToObservable<RoutedEventArgs>(RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new ClearClickAddFunc(clear), new ClearClickRemoveFunc(clear), ClearClickHandlerFactory.Instance), new ClearTranscriptFunc { @this = this });
-                int ___ = menu.Items.Add(clear);
-                return menu;
-            }
-
-            /// <summary>The panel fills the column while it is shown, collapses to nothing when it is hidden.</summary>
-            internal void showValues(bool show)
-            {
-                // Visibility is set before the refresh below because refreshValues checks it.
-                valuesPanel.Visibility = show ? Visibility.Visible : Visibility.Collapsed;
-                // The splitter shares the panel's visibility, so it cannot be dragged while the
-                // panel is hidden.
-                valuesSplitter.Visibility = valuesPanel.Visibility;
-                // Showing always restores 280 pixels, replacing any width the splitter set
-                // earlier.
-                valuesColumn.Width = show ? new GridLength(280.0) : new GridLength(0.0);
-                // Showing fetches at once; hiding fetches nothing.
-                if (show) refreshValues();
             }
         }
 
@@ -660,7 +637,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ExpandValuesFunc : FSharpFunc<int, Task<ValueInfo[]>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Task<ValueInfo[]> Invoke(int handle) { return @this.expand(handle); }
         }
@@ -672,7 +649,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class InsertTextFunc : FSharpFunc<string, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(string text) { if (@this.input != null) @this.input.Insert(text); return null; }
         }
@@ -685,7 +662,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ExecuteCellFunc : FSharpFunc<Cell, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(Cell cell)
             {
@@ -701,7 +678,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class SetInputTextFunc : FSharpFunc<string, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             /// <summary>
             /// setText is called with true, then focus moves to the editor so the user can edit the
@@ -733,7 +710,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ProvideInputFunc : OptimizedClosures.FSharpFunc<Cell, string, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(Cell cell, string text) { @this.session.ProvideInput(cell, text); return null; }
         }
@@ -743,7 +720,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class InterruptFunc : FSharpFunc<Unit, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(Unit unitVar0) { @this.session.Interrupt(); return null; }
         }
@@ -753,7 +730,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ResetFunc : FSharpFunc<Unit, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             /// <summary>
             /// Passes None, where the More menu's debug reset passes Some true.
@@ -769,7 +746,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class FetchTableFunc : FSharpFunc<int, Task<TableResult>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Task<TableResult> Invoke(int handle) { var tupled_arg = this.@this.connection(); if (tupled_arg is not null) { var c = tupled_arg.Value; return c.rpc.InvokeWithParameterObjectAsync<TableResult>("fsi/table", new HandleRequest(handle), default(System.Threading.CancellationToken)); } return Task.FromResult<TableResult>(null); }
         }
@@ -782,7 +759,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class FetchChartFunc : FSharpFunc<int, Task<ChartResult>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Task<ChartResult> Invoke(int handle) { var tupled_arg = this.@this.connection(); if (tupled_arg is not null) { var c = tupled_arg.Value; return c.rpc.InvokeWithParameterObjectAsync<ChartResult>("fsi/chart", new HandleRequest(handle), default(System.Threading.CancellationToken)); } return Task.FromResult<ChartResult>(null); }
         }
@@ -812,7 +789,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ValuesUpdateHandler
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             /// <summary>
             /// Result is read only after IsFaulted has been checked, so a faulted request never
@@ -892,7 +869,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ViewRefreshFunc : FSharpFunc<Unit, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public Cell cell;
 
@@ -949,20 +926,6 @@ namespace FSharp.Interactive.Ui
 
             [CompilerGenerated]
             internal void Invoke(object sender, Unit args) { FSharpFunc<object, Unit>.InvokeFast<Unit>(callback, sender, args); }
-        }
-
-        /// <summary>
-        /// Builds output-event delegates from F# callbacks; one shared instance.
-        /// </summary>
-        [Serializable]
-        internal sealed class OutputHandlerFactory : FSharpFunc<FSharpFunc<object, FSharpFunc<Unit, Unit>>, FSharpHandler<Unit>>
-        {
-            [DebuggerNonUserCodeAttribute]
-            internal OutputHandlerFactory() { }
-
-            public override FSharpHandler<Unit> Invoke(FSharpFunc<object, FSharpFunc<Unit, Unit>> callback) => new(new OutputEventInvoker(callback).Invoke);
-
-            internal static readonly OutputHandlerFactory Instance = new();
         }
 
         /// <summary>
@@ -1067,7 +1030,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class SaveScriptFunc : FSharpFunc<Unit, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(Unit a) { @this.saveAsScript(); return null; }
         }
@@ -1079,7 +1042,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class CopyTranscriptFunc : FSharpFunc<Unit, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(Unit a) { @this.copyTranscript(); return null; }
         }
@@ -1091,7 +1054,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ResetWithDebuggingFunc : FSharpFunc<Unit, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(Unit unitVar0) { @this.session.Reset(FSharpOption<bool>.Some(true)); return null; }
         }
@@ -1118,7 +1081,7 @@ namespace FSharp.Interactive.Ui
             public string header;
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             /// <summary>
             /// With the viewer as CommandTarget, the routed command starts at the viewer and acts
@@ -1150,7 +1113,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class CopyCommandFactory : FSharpFunc<string, FSharpFunc<RoutedUICommand, Unit>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public ContextMenu menu;
 
@@ -1183,7 +1146,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class SelectAllCommandFactory : FSharpFunc<string, FSharpFunc<RoutedUICommand, Unit>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public ContextMenu menu;
 
@@ -1251,7 +1214,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class CopyTranscriptCommandFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(RoutedEventArgs _arg2) { @this.copyTranscript(); return null; }
         }
@@ -1316,7 +1279,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ClearTranscriptFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(RoutedEventArgs _arg3) { @this.session.Clear(); return null; }
         }
@@ -1329,7 +1292,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ExecuteCodeFunc : FSharpFunc<string, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(string code) { Cell _ = @this.session.Execute(code, null, false); return null; }
         }
@@ -1394,7 +1357,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class SubmitInputFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(RoutedEventArgs _arg4) { @this.input.submit(true); return null; }
         }
@@ -1459,7 +1422,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class SubmitInputOnKeyFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(RoutedEventArgs _arg5) { @this.input.submit(true); return null; }
         }
@@ -1526,7 +1489,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class InterruptCommandFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(RoutedEventArgs _arg6) { @this.session.Interrupt(); return null; }
         }
@@ -1593,7 +1556,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ResetCommandFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(RoutedEventArgs _arg7) { @this.session.Reset(null); return null; }
         }
@@ -1658,7 +1621,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ClearCommandFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(RoutedEventArgs _arg8) { @this.session.Clear(); return null; }
         }
@@ -1725,7 +1688,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class MoreMenuFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(RoutedEventArgs _arg9) { @this.moreMenu(); return null; }
         }
@@ -1790,7 +1753,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ShowValuesFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(RoutedEventArgs _arg10) { @this.showValues(true); return null; }
         }
@@ -1855,7 +1818,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class HideValuesFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(RoutedEventArgs _arg11) { @this.showValues(false); return null; }
         }
@@ -1920,7 +1883,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class RefreshValuesFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(RoutedEventArgs _arg12) { @this.refreshValues(); return null; }
         }
@@ -1986,7 +1949,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class DebugToggleFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public ToggleButton debugToggle;
 
@@ -1995,7 +1958,7 @@ namespace FSharp.Interactive.Ui
             /// toggle is then set from the host's answer, so a failed attach or detach shows the
             /// real state.
             /// </summary>
-            public override Unit Invoke(RoutedEventArgs _arg13) { if (LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<bool?>(debugToggle.IsChecked, true)) @this.host.attachDebuggerFn.Invoke(null); else @this.host.detachDebuggerFn.Invoke(null); debugToggle.IsChecked = @this.host.isDebuggerAttachedFn.Invoke(null); return null; }
+            public override Unit Invoke(RoutedEventArgs _arg13) { if (LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<bool?>(debugToggle.IsChecked, true)) @this.host.attachDebuggerHandler.Invoke(@this.session); else @this.host.detachDebuggerHandler.Invoke(@this.session); debugToggle.IsChecked = @this.host.isDebuggerAttachedHandler.Invoke(@this.session); return null; }
         }
 
         /// <summary>
@@ -2062,7 +2025,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ScrollerAttachFunc : FSharpFunc<RoutedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(RoutedEventArgs _arg14)
             {
@@ -2129,17 +2092,6 @@ namespace FSharp.Interactive.Ui
             internal void Invoke(object sender, ScrollChangedEventArgs e) { FSharpFunc<object, ScrollChangedEventArgs>.InvokeFast<Unit>(callback, sender, e); }
         }
 
-        [Serializable]
-        internal sealed class ScrollChangedHandlerFactory : FSharpFunc<FSharpFunc<object, FSharpFunc<ScrollChangedEventArgs, Unit>>, ScrollChangedEventHandler>
-        {
-            [DebuggerNonUserCodeAttribute]
-            internal ScrollChangedHandlerFactory() { }
-
-            public override ScrollChangedEventHandler Invoke(FSharpFunc<object, FSharpFunc<ScrollChangedEventArgs, Unit>> callback) => new(new ScrollChangedInvoker(callback).Invoke);
-
-            internal static readonly ScrollChangedHandlerFactory Instance = new();
-        }
-
         /// <summary>
         /// Decides after every scroll change whether the transcript should keep following its end.
         /// </summary>
@@ -2147,7 +2099,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class StickToBottomFunc : FSharpFunc<ScrollChangedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public ScrollViewer scroller4;
 
@@ -2223,7 +2175,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class TextInputFunc : FSharpFunc<TextCompositionEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             /// <summary>
             /// Printable text goes into the editor, and Handled keeps the viewer from taking it.
@@ -2277,17 +2229,6 @@ namespace FSharp.Interactive.Ui
             internal void Invoke(object sender, Cell args) { FSharpFunc<object, Cell>.InvokeFast<Unit>(callback, sender, args); }
         }
 
-        [Serializable]
-        internal sealed class CellAddedHandlerFactory : FSharpFunc<FSharpFunc<object, FSharpFunc<Cell, Unit>>, FSharpHandler<Cell>>
-        {
-            [DebuggerNonUserCodeAttribute]
-            internal CellAddedHandlerFactory() { }
-
-            public override FSharpHandler<Cell> Invoke(FSharpFunc<object, FSharpFunc<Cell, Unit>> callback) => new(new CellAddedInvoker(callback).Invoke);
-
-            internal static readonly CellAddedHandlerFactory Instance = new();
-        }
-
         /// <summary>
         /// Appends each new cell to the transcript through addCell.
         /// </summary>
@@ -2295,7 +2236,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class AddCellFunc : FSharpFunc<Cell, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(Cell cell) { @this.addCell(cell); return null; }
         }
@@ -2362,7 +2303,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class RebuildFunc : FSharpFunc<Unit, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(Unit unitVar0) { @this.rebuild(); return null; }
         }
@@ -2411,17 +2352,6 @@ namespace FSharp.Interactive.Ui
             internal void Invoke(object sender, Notice args) { FSharpFunc<object, Notice>.InvokeFast<Unit>(callback, sender, args); }
         }
 
-        [Serializable]
-        internal sealed class NoticeHandlerFactory : FSharpFunc<FSharpFunc<object, FSharpFunc<Notice, Unit>>, FSharpHandler<Notice>>
-        {
-            [DebuggerNonUserCodeAttribute]
-            internal NoticeHandlerFactory() { }
-
-            public override FSharpHandler<Notice> Invoke(FSharpFunc<object, FSharpFunc<Notice, Unit>> callback) => new(new NoticeInvoker(callback).Invoke);
-
-            internal static readonly NoticeHandlerFactory Instance = new();
-        }
-
         /// <summary>
         /// Appends each notice to the transcript through addNotice.
         /// </summary>
@@ -2429,7 +2359,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class AddNoticeFunc : FSharpFunc<Notice, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(Notice n) { @this.addNotice(n); return null; }
         }
@@ -2496,7 +2426,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class UpdateStatusFunc : FSharpFunc<SessionState, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             /// <summary>
             /// The state in the argument is ignored, and the status reads session.state instead.
@@ -2569,7 +2499,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class RefreshOnCellFunc : FSharpFunc<Cell, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(Cell _arg16) { @this.refreshValues(); return null; }
         }
@@ -2637,7 +2567,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class UpdatePrintWidthFunc : FSharpFunc<SizeChangedEventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public override Unit Invoke(SizeChangedEventArgs _arg17) { @this.updatePrintWidth(); return null; }
         }
@@ -2704,7 +2634,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class TimerTickFunc : FSharpFunc<System.EventArgs, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             public ToggleButton debugToggle;
 
@@ -2726,7 +2656,7 @@ namespace FSharp.Interactive.Ui
                 // The toggle follows the host on every tick, so attaching or detaching elsewhere
                 // in the IDE shows within one tick. It is written only when it differs, and the
                 // write raises no Click.
-                bool debugger_attached = @this.host.isDebuggerAttachedFn.Invoke(null);
+                bool debugger_attached = @this.host.isDebuggerAttachedHandler.Invoke(@this.session);
                 if (debugToggle.IsChecked != debugger_attached) debugToggle.IsChecked = debugger_attached;
                 return null;
             }
@@ -2739,7 +2669,7 @@ namespace FSharp.Interactive.Ui
         internal sealed class ThemeRefreshFunc : FSharpFunc<Unit, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public SessionView @this;
+            public InteractiveHost @this;
 
             /// <summary>
             /// Images under root are themed against the palette's background color, and the

@@ -130,12 +130,12 @@ namespace FSharp.Interactive.Ui
         {
             public InteractiveHost @this;
             public Cell cell;
-            public CellView.CellContext view;
+            public CellView.CellRenderer view;
 
             public override Unit Invoke(Unit unitVar0)
             {
                 view.Update();
-                if (cell.awaitingQuestion != null)
+                if (cell.pendingInput != null)
                     view.FocusInput();
                 // Scrolling comes after the update and focus steps, so it runs against the cell's
                 // refreshed content.
@@ -218,9 +218,9 @@ namespace FSharp.Interactive.Ui
         /// </summary>
         internal sealed class OutputRefresher : FSharpFunc<Unit, Unit>
         {
-            public CellView.CellContext view;
+            public CellView.CellRenderer view;
 
-            internal OutputRefresher(CellView.CellContext view)
+            internal OutputRefresher(CellView.CellRenderer view)
             {
                 this.view = view;
             }
@@ -244,7 +244,7 @@ namespace FSharp.Interactive.Ui
 
             public override Unit Invoke(int i, Cell c)
             {
-                CellView.CellContext view = null;
+                CellView.CellRenderer view = null;
                 if (@this.views.TryGetValue(c, out view))
                     view.SetStale(@this.session.notebook && marks[i]);
                 return null;
@@ -252,7 +252,7 @@ namespace FSharp.Interactive.Ui
         }
 
         /// <summary>
-        /// Reads each cell's isStale flag, so a sequence of cells can be turned into their flags.
+        /// Reads each cell's restored flag, so a sequence of cells can be turned into their flags.
         /// </summary>
         internal sealed class CellFlagSelector : FSharpFunc<Cell, bool>
         {
@@ -264,7 +264,7 @@ namespace FSharp.Interactive.Ui
 
             public override bool Invoke(Cell cell)
             {
-                return cell.isStale;
+                return cell.restored;
             }
         }
 
@@ -520,17 +520,23 @@ namespace FSharp.Interactive.Ui
 
         /// <summary>
         /// Curried in two steps: given a header, it returns a function that, given a command, runs
-        /// the handler CreateMenuCommand built for this host, menu and header, so each header gets
-        /// its own handler.
+        /// the handler CreateCommandHandler built for this host, menu and header, so each header
+        /// gets its own handler.
         /// </summary>
         internal sealed class MenuCommandFactory : FSharpFunc<string, FSharpFunc<RoutedUICommand, Unit>>
         {
             public InteractiveHost @this;
             public ContextMenu menu;
 
+            internal MenuCommandFactory(InteractiveHost @this, ContextMenu menu)
+            {
+                this.@this = @this;
+                this.menu = menu;
+            }
+
             public override FSharpFunc<RoutedUICommand, Unit> Invoke(string header)
             {
-                return new CommandAdapter(CreateMenuCommand(@this, menu, header));
+                return new CommandAdapter(CreateCommandHandler(@this, menu, header));
             }
         }
 
@@ -560,9 +566,15 @@ namespace FSharp.Interactive.Ui
             public InteractiveHost @this;
             public ContextMenu menu;
 
+            internal ContextMenuCommandFactory(InteractiveHost @this, ContextMenu menu)
+            {
+                this.@this = @this;
+                this.menu = menu;
+            }
+
             public override FSharpFunc<RoutedUICommand, Unit> Invoke(string header)
             {
-                return new UiCommandAdapter(CreateMenuCommand(@this, menu, header));
+                return new UiCommandAdapter(CreateCommandHandler(@this, menu, header));
             }
         }
 

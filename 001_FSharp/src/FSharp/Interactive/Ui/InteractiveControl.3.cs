@@ -19,10 +19,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using Microsoft.FSharp.Core;
 using Microsoft.VisualStudio.Shell;
-using FSharp.Interactive.Feedback;
-using FSharp.Interactive.Layout;
 using FSharp.Interactive.Logic;
-using FSharp.Interactive.Session;
 using FSharp.Interactive.Ui;
 
 namespace FSharp.Interactive.Ui
@@ -40,6 +37,9 @@ namespace FSharp.Interactive.Ui
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public InteractiveHost @this;
+
+            [DebuggerNonUserCode]
+            internal ShowFindHandler(InteractiveHost @this) => this.@this = @this;
 
             public override Unit Invoke(RoutedEventArgs _arg3)
             {
@@ -160,6 +160,9 @@ namespace FSharp.Interactive.Ui
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public InteractiveHost @this;
 
+            [DebuggerNonUserCode]
+            internal CopyTranscriptHandler(InteractiveHost @this) => this.@this = @this;
+
             public override Unit Invoke(RoutedEventArgs _arg4)
             {
                 this.@this.copyTranscript();
@@ -254,6 +257,9 @@ namespace FSharp.Interactive.Ui
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public InteractiveHost @this;
+
+            [DebuggerNonUserCode]
+            internal ClearSessionHandler(InteractiveHost @this) => this.@this = @this;
 
             public override Unit Invoke(RoutedEventArgs _arg5)
             {

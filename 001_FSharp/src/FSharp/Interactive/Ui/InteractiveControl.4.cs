@@ -263,6 +263,14 @@ namespace FSharp.Interactive.Ui
 
             public TextBlock hintsText;
 
+            internal KeyTextsInvoker(InteractiveHost @this, Button runButton, Button sendButton, TextBlock hintsText)
+            {
+                this.@this = @this;
+                this.runButton = runButton;
+                this.sendButton = sendButton;
+                this.hintsText = hintsText;
+            }
+
             internal void Invoke()
             {
                 try
@@ -678,6 +686,31 @@ namespace FSharp.Interactive.Ui
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public InteractiveHost @this;
+
+            /// <summary>
+            /// The find bar's close button: CloseFind hides the bar and its highlights.
+            /// </summary>
+            public override Unit Invoke(RoutedEventArgs _arg14)
+            {
+                this.@this.CloseFind();
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The find bar's previous button: MoveFind on the host with false.
+        /// </summary>
+        [Serializable]
+        internal sealed class FindPreviousHandler : FSharpFunc<RoutedEventArgs, Unit>
+        {
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public InteractiveHost @this;
+
+            public override Unit Invoke(RoutedEventArgs _arg15)
+            {
+                InteractiveControl.MoveFind(this.@this, false);
+                return null;
+            }
         }
     }
 }

@@ -16,12 +16,30 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
 using FSharp.Interactive.Logic;
-using FSharp.Interactive.Logic.Session;
 
 namespace FSharp.Interactive.Ui
 {
     public static partial class InteractiveControl
     {
+        /// <summary>
+        /// Adds a drop handler to the grid's PreviewDrop event; PreviewDropDetacher removes it.
+        /// </summary>
+        internal sealed class PreviewDropAttacher : FSharpFunc<DragEventHandler, Unit>
+        {
+            public Grid eventTarget;
+
+            internal PreviewDropAttacher(Grid eventTarget)
+            {
+                this.eventTarget = eventTarget;
+            }
+
+            public override Unit Invoke(DragEventHandler eventDelegate)
+            {
+                eventTarget.PreviewDrop += eventDelegate;
+                return null;
+            }
+        }
+
         /// <summary>
         /// Removes a drop handler from the grid's PreviewDrop event. It holds only the grid, so one
         /// instance can detach any handler attached to that grid.

@@ -137,6 +137,13 @@ namespace FSharp.Interactive.Ui
             /// content grows.
             /// </summary>
             public global::System.Windows.Controls.ScrollViewer Viewer4;
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal ScrollChangedHandler(InteractiveControl.InteractiveHost @this, global::System.Windows.Controls.ScrollViewer viewer)
+            {
+                this.@this = @this;
+                this.Viewer4 = viewer;
+            }
             
             /// <summary>
             /// Two cases, chosen by whether the content height changed. This split is what lets
@@ -166,7 +173,7 @@ namespace FSharp.Interactive.Ui
                 }
                 // Runs for both branches, so the finder's highlights track every scroll or layout
                 // change.
-                this.@this.finder.Redraw();
+                this.@this.finder.redraw();
                 return null;
             }
         }
@@ -645,7 +652,7 @@ namespace FSharp.Interactive.Ui
         
         /// <summary>
         /// Swaps a replaced cell's view in place so the transcript keeps its order. It then removes
-        /// the stale-results divider if no stale cell remains and refreshes the stale display.
+        /// the divider under restored cells if none of them remains and refreshes the stale display.
         /// </summary>
         [global::System.Serializable()]
         internal sealed class CellReplacedProcessor : global::Microsoft.FSharp.Core.FSharpFunc<global::System.Tuple<Cell, Cell>, global::Microsoft.FSharp.Core.Unit>
@@ -670,14 +677,14 @@ namespace FSharp.Interactive.Ui
                     this.@this.endEdit();
                 }
 
-                CellView.CellContext oldView;
+                CellView.CellRenderer oldView;
                 // A view exists only if the old cell was rendered. A replacement for a cell that
                 // has no view is treated like a new cell.
                 if (this.@this.views.TryGetValue(oldCell, out oldView))
                 {
                     // The new view is built before the old one is removed, because the old section
                     // must still be in the document to act as the insertion anchor.
-                    CellView.CellContext newView = this.@this.createView(newCell);
+                    CellView.CellRenderer newView = this.@this.createView(newCell);
                     global::System.Windows.Documents.BlockCollection blocks = this.@this.document.Blocks;
                     // Inserting before the old section puts the new view at the same position.
                     // Removing first would lose that position.
@@ -695,7 +702,7 @@ namespace FSharp.Interactive.Ui
                 }
 
                 // The divider is removed only when it exists and no cell in session.cells reports
-                // amd. Exists stops at the first cell that reports amd, and an empty cell sequence
+                // restored. Exists stops at the first cell that reports restored, and an empty cell sequence
                 // counts as none, so the divider goes.
                 if (this.@this.dividerBlock != null
                     && !global::Microsoft.FSharp.Collections.SeqModule.Exists<Cell>(CellStaleChecker.Instance, this.@this.session.cells))
@@ -713,7 +720,7 @@ namespace FSharp.Interactive.Ui
         }
 
         /// <summary>
-        /// Predicate for Exists that reports a cell's amd flag. It holds no state and is shared
+        /// Predicate for Exists that reports a cell's restored flag. It holds no state and is shared
         /// through Instance.
         /// </summary>
         [global::System.Serializable()]
@@ -731,7 +738,7 @@ namespace FSharp.Interactive.Ui
             /// </summary>
             public override bool Invoke(Cell cell)
             {
-                return cell.amd;
+                return cell.restored;
             }
             
             /// <summary>

@@ -64,7 +64,7 @@ namespace FSharp.Interactive.Ui
                 }
 
                 {
-                    CellView.CellContext cellView = null;
+                    CellView.CellRenderer cellView = null;
                     // A cell with no entry in views is skipped. The section leaves the document
                     // before dropView runs, because the section is read from the view entry that
                     // dropView takes away.
@@ -187,9 +187,9 @@ namespace FSharp.Interactive.Ui
                 Cell item = tupledArg.Item1;
                 Cell cell = tupledArg.Item2;
                 bool item2 = tupledArg.Item3;
-                CellView.CellContext cellView = null;
+                CellView.CellRenderer cellView = null;
                 bool flag = @this.views.TryGetValue(item, out cellView);
-                CellView.CellContext cellView2 = null;
+                CellView.CellRenderer cellView2 = null;
                 bool flag2 = @this.views.TryGetValue(cell, out cellView2);
                 // Both cells need a view to place one section relative to the other. If either
                 // view is missing, the whole document is rebuilt instead.

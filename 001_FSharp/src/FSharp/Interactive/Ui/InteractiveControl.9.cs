@@ -314,7 +314,7 @@ namespace FSharp.Interactive.Ui
         SessionState currentState = @this.session.state;
         SessionState busyState = SessionState.Busy;
         Cell runningCell;
-        CellView.CellContext cellView;
+        CellView.CellRenderer cellView;
         // Status and cell progress update only while Busy; in any other state this part does
         // nothing.
         if (currentState.Equals(busyState, LanguagePrimitives.GenericEqualityComparer)) {

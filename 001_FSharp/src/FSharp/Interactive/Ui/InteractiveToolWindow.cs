@@ -65,6 +65,18 @@ public class InteractiveToolWindow : ToolWindowPane, IOleCommandTarget
     public InteractiveControl.InteractiveHost Control => control;
     public SessionManager Session => session;
 
+    /// <summary>
+    /// The content border exists before the frame does; layoutChanged re-shows the window when
+    /// debugging starts or stops while it is open.
+    /// </summary>
+    public InteractiveToolWindow() : base(null)
+    {
+        Caption = "F# Interactive";
+        content = new Border();
+        Content = content;
+        layoutChanged = new ToolWindowStatics.UiContextChangedHandler { window = this, windowRef = new FSharpRef<InteractiveToolWindow>(this) }.Invoke;
+    }
+
     internal void CreateControl(IVsWindowFrame frame)
     {
         try
@@ -121,7 +133,7 @@ public class InteractiveToolWindow : ToolWindowPane, IOleCommandTarget
     /// <summary>
     /// Returns false for every message, so the pane does no message pre-processing of its own.
     /// </summary>
-    public override bool PreProcessMessage(ref System.Windows.Forms.Message _msg) => false;
+    protected override bool PreProcessMessage(ref System.Windows.Forms.Message _msg) => false;
 
     protected override void Dispose(bool disposing)
     {
@@ -206,4 +218,34 @@ public class InteractiveToolWindow : ToolWindowPane, IOleCommandTarget
         // Same fallback order as QueryStatus.
         return target is null ? BaseTarget?.Exec(ref pguidCmdGroup, nCmdID, nCmdexecopt, pvaIn, pvaOut) ?? CommandNotSupported : target.Exec(ref pguidCmdGroup, nCmdID, nCmdexecopt, pvaIn, pvaOut);
     }
+}
+
+/// <summary>
+/// The frame's notify sink: each show code goes to onShow, and every event then goes on to the
+/// sink the frame had before, when there was one.
+/// </summary>
+internal sealed class FrameNotify : IVsWindowFrameNotify3
+{
+    readonly IVsWindowFrameNotify3 previous;
+    readonly FSharpFunc<int, Unit> onShow;
+
+    internal FrameNotify(IVsWindowFrameNotify3 previous, FSharpFunc<int, Unit> onShow)
+    {
+        this.previous = previous;
+        this.onShow = onShow;
+    }
+
+    public int OnShow(int fShow)
+    {
+        onShow.Invoke(fShow);
+        return previous?.OnShow(fShow) ?? VSConstants.S_OK;
+    }
+
+    public int OnMove(int x, int y, int w, int h) => previous?.OnMove(x, y, w, h) ?? VSConstants.S_OK;
+
+    public int OnSize(int x, int y, int w, int h) => previous?.OnSize(x, y, w, h) ?? VSConstants.S_OK;
+
+    public int OnDockableChange(int fDockable, int x, int y, int w, int h) => previous?.OnDockableChange(fDockable, x, y, w, h) ?? VSConstants.S_OK;
+
+    public int OnClose(ref uint pgrfSaveOptions) => previous?.OnClose(ref pgrfSaveOptions) ?? VSConstants.S_OK;
 }

@@ -199,7 +199,7 @@ namespace FSharp.Interactive.Ui
       get
       {
         SolidColorBrush headerBackground =
-          g.l.Interactive.Ui.Palette.abs;
+          g.l.Interactive.Ui.Palette.WhiteSmokeBrush;
         return headerBackground;
       }
     }
@@ -313,6 +313,14 @@ namespace FSharp.Interactive.Ui
     {
       return (0.2126 * (uint) c.R + 0.7152 * (uint) c.G + 0.0722 * (uint) c.B)/
         255.0;
+    }
+
+    /// <summary>
+    /// An opaque colour from a packed 0xRRGGBB value, so 255 is pure blue and 16711680 pure red.
+    /// </summary>
+    internal static Color rgb(int packed)
+    {
+      return Color.FromRgb((byte) (packed >> 16), (byte) (packed >> 8), (byte) packed);
     }
 
     /// <summary>
@@ -509,8 +517,8 @@ namespace FSharp.Interactive.Ui
           return FSharp.Interactive.Ui.Palette.Operator;
         case Lexer.TokenKind.Preprocessor:
           return FSharp.Interactive.Ui.Palette.Preprocessor;
-        // Name tokens use the type-name colour.
-        case Lexer.TokenKind.Name:
+        // Type variable tokens use the type-name colour.
+        case Lexer.TokenKind.TypeVariable:
           return FSharp.Interactive.Ui.Palette.TypeName;
         // Any token kind without its own brush is drawn in the plain foreground.
         default:

@@ -22,6 +22,7 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
 using static Microsoft.FSharp.Core.LanguagePrimitives;
+using TextSearch = FSharp.Interactive.Logic.TextSearch;
 
 namespace FSharp.Interactive.Ui;
 
@@ -237,6 +238,12 @@ public static partial class TranscriptFind
 
         internal Rect Viewport { get => viewportRect; set => viewportRect = value; }
 
+        /// <summary>Adorns the transcript viewer it is given.</summary>
+        internal Highlights(UIElement adornedElement) : base(adornedElement)
+        {
+            viewer = (FlowDocumentScrollViewer)adornedElement;
+        }
+
         /// <summary>
         /// Uses the ranges, current index and viewport that Finder.redraw stores before calling
         /// InvalidateVisual.
@@ -315,9 +322,21 @@ public static partial class TranscriptFind
         internal Highlights? highlights;
 
         /// <summary>
-        /// Raised after Move so observers can refresh, for example to reread Status.
+        /// Raised after Search and Move so observers can refresh, for example to reread Status.
         /// </summary>
         internal FSharpEvent<Unit> changed = new();
+
+        /// <summary>
+        /// Searches the transcript for text, picks the first match in view as the current one and
+        /// draws the highlights; an empty text clears them.
+        /// </summary>
+        public void Search(string text)
+        {
+            query = text ?? "";
+            search(null);
+            redraw();
+            changed.Trigger(null);
+        }
 
         public void Move(bool forward)
         {

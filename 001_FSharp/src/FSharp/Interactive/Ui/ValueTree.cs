@@ -79,15 +79,15 @@ namespace FSharp.Interactive.Ui
         internal static ContextMenu contextMenu(Services services, ValueInfo info)
         {
             var menu = new ContextMenu();
-            menu.Items.Add(menuItem("Copy value", () => Controls.copyToClipboard(info.value)));
-            menu.Items.Add(menuItem("Copy name", () => Controls.copyToClipboard(info.accessor)));
-            menu.Items.Add(menuItem("Copy as F#", () => Controls.copyToClipboard(info.accessor + ": " + info.typeName + " = " + info.value)));
+            menu.Items.Add(menuItem("Copy value", () => Controls.copyToClipboard(info.text)));
+            menu.Items.Add(menuItem("Copy name", () => Controls.copyToClipboard(info.name)));
+            menu.Items.Add(menuItem("Copy as F#", () => Controls.copyToClipboard(info.name + ": " + info.typeName + " = " + info.text)));
             // The insert item is left out when the accessor is empty or starts with "[". A row
             // with either kind of accessor can still be copied.
-            if (!string.IsNullOrEmpty(info.accessor) && !info.accessor.StartsWith("["))
+            if (!string.IsNullOrEmpty(info.name) && !info.name.StartsWith("["))
             {
                 menu.Items.Add(new Separator());
-                menu.Items.Add(menuItem("Insert name into input", () => services.Insert.Invoke(info.accessor)));
+                menu.Items.Add(menuItem("Insert name into input", () => services.Insert.Invoke(info.name)));
             }
             return menu;
         }
@@ -99,7 +99,7 @@ namespace FSharp.Interactive.Ui
             var container = new StackPanel();
             // A positive handle means the session can expand the value. "more" entries are
             // excluded because their click replaces the row instead of toggling it.
-            bool expandable = info.handle > 0 && !string.Equals(info.expand, "more");
+            bool expandable = info.handle > 0 && !string.Equals(info.name, "…");
             var arrow = new TextBlock
             {
                 Text = expandable ? "▸" : "",
@@ -125,21 +125,21 @@ namespace FSharp.Interactive.Ui
             // mouse clicks, not just the text.
             var header = new DockPanel { Background = Brushes.Transparent };
             // The hand cursor marks both clickable kinds: expandable rows and "more" entries.
-            header.Cursor = (expandable || string.Equals(info.expand, "more")) ? Cursors.Hand : Cursors.Arrow;
+            header.Cursor = (expandable || string.Equals(info.name, "…")) ? Cursors.Hand : Cursors.Arrow;
             DockPanel.SetDock(arrow, Dock.Left);
             header.Children.Add(arrow);
             header.Children.Add(text);
             // The tooltip shows the full accessor, type and value, which the one-line text may cut
             // off with an ellipsis.
-            header.ToolTip = info.accessor + ": " + info.typeName + Environment.NewLine + info.value;
+            header.ToolTip = info.name + ": " + info.typeName + Environment.NewLine + info.text;
             header.ContextMenu = contextMenu(services, info);
-            if (string.Equals(info.expand, "more"))
+            if (string.Equals(info.name, "…"))
             {
-                text.Inlines.Add(new Run("… " + info.value) { Foreground = Palette.Accent });
+                text.Inlines.Add(new Run("… " + info.text) { Foreground = Palette.Accent });
             }
             else
             {
-                text.Inlines.Add(new Run(info.accessor) { Foreground = Palette.Foreground });
+                text.Inlines.Add(new Run(info.name) { Foreground = Palette.Foreground });
                 if (!string.IsNullOrEmpty(info.typeName))
                 {
                     text.Inlines.Add(new Run(": ") { Foreground = Palette.Dim });
@@ -147,7 +147,7 @@ namespace FSharp.Interactive.Ui
                 }
                 text.Inlines.Add(new Run(" = ") { Foreground = Palette.Dim });
                 // The value is rendered by Controls.codeInlines rather than as a single plain run.
-                text.Inlines.AddRange(Controls.codeInlines(info.value));
+                text.Inlines.AddRange(Controls.codeInlines(info.text));
             }
             // This flag lives in the click handler's closure, so each row remembers on its own
             // whether its children were fetched.
@@ -157,7 +157,7 @@ namespace FSharp.Interactive.Ui
                 // Marking the click handled stops it from bubbling further and reaching enclosing
                 // elements.
                 e.Handled = true;
-                if (string.Equals(info.expand, "more"))
+                if (string.Equals(info.name, "…"))
                 {
                     // fully instantiate: replace this truncated entry with all its elements
                     int index = parent.Children.IndexOf(container);
@@ -190,6 +190,15 @@ namespace FSharp.Interactive.Ui
             container.Children.Add(header);
             container.Children.Add(children);
             return container;
+        }
+
+        /// <summary>One row per value, for a list of values the session already sent.</summary>
+        public static StackPanel create(Services services, ValueInfo[] values)
+        {
+            var panel = new StackPanel();
+            foreach (var info in values)
+                panel.Children.Add(row(services, panel, info));
+            return panel;
         }
 
         /// <summary>

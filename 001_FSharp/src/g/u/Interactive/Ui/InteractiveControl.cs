@@ -4,7 +4,8 @@
  * string into a Grid tree, the buttons, toggles, text blocks and host elements are reached by
  * their x:Name values. Every resource key the markup uses must be in scope where it is parsed. The
  * layout stacks a toolbar, a body and an input area, with overlays drawn on top, and starts with
- * the find bar, values panel, edit banner and drop overlay all collapsed.
+ * the find bar, values panel, edit banner and drop overlay all collapsed. The root grid's resources
+ * hold the palette's brushes and the named styles that the markup and the cell views look up.
  */
 namespace g.u.Interactive.Ui
 {
@@ -22,6 +23,66 @@ namespace g.u.Interactive.Ui
        xmlns:imaging=""clr-namespace:Microsoft.VisualStudio.Imaging;assembly=Microsoft.VisualStudio.Imaging""
        xmlns:catalog=""clr-namespace:Microsoft.VisualStudio.Imaging;assembly=Microsoft.VisualStudio.ImageCatalog"" " + @" Background=""{DynamicResource {x:Static vsshell:EnvironmentColors.ToolWindowBackgroundBrushKey}}""
       TextElement.Foreground=""{DynamicResource {x:Static vsshell:EnvironmentColors.ToolWindowTextBrushKey}}"">
+  <!-- The keys the markup and the cell views look up: the palette's brushes and the named styles. -->
+  <Grid.Resources>
+    <ResourceDictionary xmlns:ui=""clr-namespace:FSharp.Interactive.Ui;assembly=FSharp.Interactive"">
+      <x:Static x:Key=""fsi.Background"" Member=""ui:Palette.Background""/>
+      <x:Static x:Key=""fsi.Foreground"" Member=""ui:Palette.Foreground""/>
+      <x:Static x:Key=""fsi.Accent"" Member=""ui:Palette.Accent""/>
+      <x:Static x:Key=""fsi.Dim"" Member=""ui:Palette.Dim""/>
+      <x:Static x:Key=""fsi.CellBorder"" Member=""ui:Palette.CellBorder""/>
+      <Style x:Key=""ToolButton"" TargetType=""Button"">
+        <Setter Property=""Background"" Value=""Transparent""/>
+        <Setter Property=""BorderThickness"" Value=""0""/>
+        <Setter Property=""Padding"" Value=""4,2""/>
+        <Setter Property=""Margin"" Value=""1,0""/>
+      </Style>
+      <Style x:Key=""ToolToggle"" TargetType=""ToggleButton"">
+        <Setter Property=""Background"" Value=""Transparent""/>
+        <Setter Property=""BorderThickness"" Value=""0""/>
+        <Setter Property=""Padding"" Value=""4,2""/>
+        <Setter Property=""Margin"" Value=""1,0""/>
+      </Style>
+      <Style x:Key=""CellAction"" TargetType=""Button"">
+        <Setter Property=""Background"" Value=""Transparent""/>
+        <Setter Property=""BorderThickness"" Value=""0""/>
+        <Setter Property=""Padding"" Value=""2""/>
+      </Style>
+      <Style x:Key=""Link"" TargetType=""Button"">
+        <Setter Property=""Foreground"" Value=""{DynamicResource fsi.Accent}""/>
+        <Setter Property=""Cursor"" Value=""Hand""/>
+        <Setter Property=""Template"">
+          <Setter.Value>
+            <ControlTemplate TargetType=""Button""><ContentPresenter/></ControlTemplate>
+          </Setter.Value>
+        </Setter>
+      </Style>
+      <Style x:Key=""Chip"" TargetType=""Button"">
+        <Setter Property=""Foreground"" Value=""{DynamicResource fsi.Foreground}""/>
+        <Setter Property=""Background"" Value=""Transparent""/>
+        <Setter Property=""BorderBrush"" Value=""{DynamicResource fsi.CellBorder}""/>
+        <Setter Property=""Padding"" Value=""6,0""/>
+      </Style>
+      <Style x:Key=""InputBox"" TargetType=""TextBox"">
+        <Setter Property=""Background"" Value=""{DynamicResource fsi.Background}""/>
+        <Setter Property=""Foreground"" Value=""{DynamicResource fsi.Foreground}""/>
+        <Setter Property=""CaretBrush"" Value=""{DynamicResource fsi.Foreground}""/>
+        <Setter Property=""BorderBrush"" Value=""{DynamicResource fsi.CellBorder}""/>
+      </Style>
+      <Style x:Key=""TableHeader"" TargetType=""DataGridColumnHeader"">
+        <Setter Property=""Background"" Value=""{DynamicResource fsi.Background}""/>
+        <Setter Property=""Foreground"" Value=""{DynamicResource fsi.Foreground}""/>
+        <Setter Property=""BorderBrush"" Value=""{DynamicResource fsi.CellBorder}""/>
+        <Setter Property=""BorderThickness"" Value=""0,0,1,1""/>
+        <Setter Property=""Padding"" Value=""6,2""/>
+        <Setter Property=""FontWeight"" Value=""SemiBold""/>
+      </Style>
+      <Style x:Key=""TableCell"" TargetType=""DataGridCell"">
+        <Setter Property=""Foreground"" Value=""{DynamicResource fsi.Foreground}""/>
+        <Setter Property=""BorderThickness"" Value=""0""/>
+      </Style>
+    </ResourceDictionary>
+  </Grid.Resources>
   <Grid.RowDefinitions>
     <RowDefinition Height=""Auto""/>
     <RowDefinition Height=""*""/>
