@@ -26,6 +26,15 @@ using FSharp.Interactive.Protocol;
 [CompilationMapping(SourceConstructFlags.SumType)]
 public sealed class CellState : IEquatable<CellState>, IStructuralEquatable, IComparable<CellState>, IComparable, IStructuralComparable
 {
+  /// The case tags, for switching on Tag.
+  public static class Tags
+  {
+    public const int Queued = 0;
+    public const int Running = 1;
+    public const int Succeeded = 2;
+    public const int Failed = 3;
+    public const int Cancelled = 4;
+  }
 
   [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
   [DebuggerNonUserCode]

@@ -358,7 +358,8 @@ public sealed partial class SessionManager
         }
         starting.ContinueWith(t => post(FuncConvert.FromAction(delegate {
             connected(gen, t);
-            if (Settings.current.FastReset && spare == null) {
+            // With fast reset on, the next start finds a host already running.
+            if (Settings.current.FastReset && spare == null && gen == generation && connection != null) {
                 var owner = new FSharpRef<System.Tuple<SessionManager, int>>(System.Tuple.Create<SessionManager, int>(null, 0));
                 spare = System.Tuple.Create(key, HostConnection.start(args, directory, new SessionRegistry.OwnedOutputForwarder(owner), new SessionRegistry.OwnedReadLineForwarder(owner)), owner);
             }

@@ -18,6 +18,7 @@ using Microsoft.VisualStudio.Text.Editor;
 using Microsoft.VisualStudio.Utilities;
 using FSharp.Interactive.Logic;
 using FSharp.Interactive.Protocol;
+using CompletionItem = Microsoft.VisualStudio.Language.Intellisense.AsyncCompletion.Data.CompletionItem;
 
 namespace FSharp.Interactive.Editor {
 /// <summary>

@@ -167,6 +167,13 @@ namespace FSharp.Interactive.Logic
     internal static string methodName(string name) => new Func<string>(delegate () { var open = name.IndexOf('('); var name1 = open == -1 ? name : name.Substring(0, open); return (name1.Contains("$FSI_") || name1.Contains("<StartupCode$")) ? "(top level)" : System.Text.RegularExpressions.Regex.Replace(name1, "^FSI_\\d+\\.", "");})();
 
     /// <summary>
+    /// The frames of a stack trace's text, one for each line that frameLine reads, in trace
+    /// order: the readable method name, the file (without its ":line N") and the line, taken
+    /// from the file's line, else the method's "@N", else a bare ":line N", else 0.
+    /// </summary>
+    public static StackFrame[] frames(string text) => (text ?? "").Split('\n').Select(l => frameLine.Match(l)).Where(m => m.Success).Select(m => new StackFrame(methodName(m.Groups["method"].Value), m.Groups["path"].Success ? m.Groups["path"].Value.Substring(0, m.Groups["path"].Value.LastIndexOf(":line ", StringComparison.Ordinal)) : null, int.Parse(m.Groups["pline"].Success ? m.Groups["pline"].Value : m.Groups["line"].Success ? m.Groups["line"].Value : m.Groups["bline"].Success ? m.Groups["bline"].Value : "0", System.Globalization.CultureInfo.InvariantCulture))).ToArray();
+
+    /// <summary>
     /// Dates are compared with the time of day dropped and DateTimeKind ignored, so only the
     /// calendar day of each value matters. A saved time on the same day gives "today at 14:05" and
     /// one on the previous day gives "yesterday at …". Any other day, including one after now,

@@ -11,7 +11,7 @@ namespace g.u.Interactive.Ui;
 static class InputEditor
 {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal static readonly string HistoryPath = Path.Combine(Log.folder, "history.txt");
+    internal static readonly string HistoryPath = Path.Combine(FSharp.Interactive.Log.folder, "history.txt");
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal static int HistoryCount;
