@@ -1,0 +1,28 @@
+namespace Obtano.FSharp.Scripting
+{
+    using System;
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// F# interactive failed to compile or run the code it was given. HandledResult carries it in
+    /// its InvalidCode case. Serializable like HandledResult, which holds it.
+    /// </summary>
+    [Serializable]
+    public class FsiEvaluationException : Exception
+    {
+        public FsiEvaluationException(string message)
+            : base(message)
+        {
+        }
+
+        public FsiEvaluationException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+
+        protected FsiEvaluationException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+}

@@ -1,0 +1,29 @@
+namespace Obtano.FSharp.Scripting
+{
+    using System;
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// The code was evaluated, but its value is not of the type the caller asked for.
+    /// HandledResult carries it in its InvalidExpressionType case. It is an evaluation failure, so
+    /// a catch of FsiEvaluationException catches it too.
+    /// </summary>
+    [Serializable]
+    public class FsiExpressionTypeException : FsiEvaluationException
+    {
+        public FsiExpressionTypeException(string message)
+            : base(message)
+        {
+        }
+
+        public FsiExpressionTypeException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+
+        protected FsiExpressionTypeException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+}
