@@ -70,6 +70,9 @@ public sealed partial class SessionManager
     /// Raised with (old, new) when a cell is run again in its place.
     /// </summary>
     internal FSharpEvent<System.Tuple<Cell, Cell>> cellReplaced;
+    // A cell taken out of the list; a cell moved next to another (true: after it).
+    internal FSharpEvent<Cell> cellRemoved;
+    internal FSharpEvent<System.Tuple<Cell, Cell, bool>> cellMoved;
     /// <summary>
     /// Marks how far the type's statics are set up; SessionRegistry's static constructor steps it.
     /// </summary>
@@ -95,6 +98,8 @@ public sealed partial class SessionManager
         notebookChanged = new FSharpEvent<Unit>();
         transcriptChanged = new FSharpEvent<Unit>();
         cellReplaced = new FSharpEvent<System.Tuple<Cell, Cell>>();
+        cellRemoved = new FSharpEvent<Cell>();
+        cellMoved = new FSharpEvent<System.Tuple<Cell, Cell, bool>>();
         name = DefaultName;
         options = "";
     }
@@ -490,7 +495,10 @@ public sealed partial class SessionManager
     }
 
     public void RemoveRestored() {
-        if (cells.RemoveAll(x => x.restored) > 0) { cleared.Trigger(null); transcriptChanged.Trigger(null); }
+        var removed = cells.FindAll(x => x.restored);
+        cells.RemoveAll(x => x.restored);
+        foreach (var c in removed) cellRemoved.Trigger(c);
+        if (removed.Count > 0) transcriptChanged.Trigger(null);
     }
 
     // Move a cell up (negative) or down the list.
@@ -498,15 +506,16 @@ public sealed partial class SessionManager
         var index = cells.IndexOf(cell);
         var target = index + delta;
         if (index < 0 || target < 0 || target >= cells.Count) return;
+        var neighbour = cells[target];
         cells.RemoveAt(index);
         cells.Insert(target, cell);
-        cleared.Trigger(null);
+        cellMoved.Trigger(System.Tuple.Create(cell, neighbour, delta > 0));
         transcriptChanged.Trigger(null);
     }
 
     // Delete a finished cell.
     public void Delete(Cell cell) {
-        if (cell.currentState.IsFinished && cells.Remove(cell)) { cleared.Trigger(null); transcriptChanged.Trigger(null); }
+        if (cell.currentState.IsFinished && cells.Remove(cell)) { cellRemoved.Trigger(cell); transcriptChanged.Trigger(null); }
     }
 
     // Kill the spare host, if any.

@@ -56,8 +56,8 @@ namespace FSharp.Interactive.Editor
         public InlineResults(IWpfTextView view)
         {
             this.view = view;
-            layer = view.GetAdornmentLayer("FSharpInlineResults");
-            flashLayer = view.GetAdornmentLayer("FSharpSendFlash");
+            layer = view.GetAdornmentLayer(InlineLayers.Results);
+            flashLayer = view.GetAdornmentLayer(InlineLayers.Flash);
             entries = new List<Entry>();
         }
 

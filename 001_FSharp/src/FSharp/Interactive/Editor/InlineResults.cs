@@ -104,7 +104,7 @@ public partial class InlineResults {
     /// Glyph + one-line text + brush (+ hover detail) per cell state.
     internal Tuple<FSharpOption<Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>, string, Brush, string?> summary(Cell cell) {
         var er = cell.Result;
-        // Queued, Running and Stopped return before the result is read, so a re-run cell never
+        // Queued, Running and Cancelled return before the result is read, so a re-run cell never
         // shows a stale result; a null option means no glyph.
         switch (cell.State.Tag) {
             case CellState.Tags.Queued:  return Tuple.Create((FSharpOption<Microsoft.VisualStudio.Imaging.Interop.ImageMoniker>)null!, "queued", (Brush)Palette.Dim, (string?)null);

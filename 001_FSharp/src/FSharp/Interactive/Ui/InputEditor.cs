@@ -350,7 +350,6 @@ public static partial class InputEditor
             errors = InputErrorTagger.For(view.TextBuffer);
             errorsChanged = new FSharpEvent<FSharpOption<string>>();
             escaped = new FSharpEvent<Unit>();
-            pinnedLines = 1;
             availableLines = 10;
 
             // Checks run after a pause in typing.
