@@ -88,10 +88,11 @@ public class HostConnectionTests : IClassFixture<HostFixture>
         var result = await Within(host.Run("printfn \"hello from the host\""));
         Assert.True(result.success);
         var deadline = DateTime.UtcNow.AddSeconds(10);
-        while (!host.Output.Any(n => n.stream == "stdout" && n.text.Contains("hello from the host")) && DateTime.UtcNow < deadline)
+        // The text may arrive split over several notifications, as the host batches on a timer.
+        while (!string.Concat(host.Output.Where(n => n.stream == "stdout").Select(n => n.text)).Contains("hello from the host") && DateTime.UtcNow < deadline)
             await Task.Delay(20);
-        var printed = Assert.Single(host.Output, n => n.text.Contains("hello from the host"));
-        Assert.True(printed.sequence <= result.outputSequence);
+        Assert.Contains("hello from the host", string.Concat(host.Output.Where(n => n.stream == "stdout").Select(n => n.text)));
+        Assert.All(host.Output, n => Assert.True(n.sequence <= result.outputSequence));
     }
 
     [Fact]
