@@ -117,6 +117,35 @@ public class SessionTests
     }
 
     [Fact]
+    public async Task NotebookMovesAndDeletesFinishedCells()
+    {
+        var session = await ui.Run(() => new SessionManager(ui, 108));
+        var moved = new List<Tuple<Cell, Cell, bool>>();
+        var removed = new List<Cell>();
+        try
+        {
+            var first = await Execute(session, "1");
+            var second = await Execute(session, "2");
+            await Until(() => second.State.IsFinished);
+            await ui.Run(() =>
+            {
+                session.cellMoved.Publish.AddHandler((_, m) => moved.Add(m));
+                session.cellRemoved.Publish.AddHandler((_, c) => removed.Add(c));
+                session.Move(first, 1);
+                session.Move(first, 1);
+                Assert.Equal(new[] { second, first }, session.cells);
+                Assert.Equal(Tuple.Create(first, second, true), Assert.Single(moved));
+                session.Move(first, -1);
+                Assert.Equal(Tuple.Create(first, second, false), moved[1]);
+                session.Delete(second);
+                Assert.Equal(new[] { first }, session.cells);
+                Assert.Equal(second, Assert.Single(removed));
+            });
+        }
+        finally { await ui.Run(session.Shutdown); }
+    }
+
+    [Fact]
     public async Task ACellReadingStdinWaitsForProvideInput()
     {
         var session = await ui.Run(() => new SessionManager(ui, 102));
