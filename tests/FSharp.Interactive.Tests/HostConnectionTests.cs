@@ -121,17 +121,18 @@ public class HostConnectionTests : IClassFixture<HostFixture>
     }
 
     [Fact]
-    public async Task InterruptStopsASleepingLoopAndTheNextExecuteWorks()
+    public async Task InterruptStopsABusyLoopAndTheNextExecuteKeepsTheBindings()
     {
-        var running = host.Run("while true do System.Threading.Thread.Sleep 10");
+        await Within(host.Run("let beforeTheLoop = 1"));
+        var running = host.Run("while true do ()");
         InterruptResult interrupt;
         do
         {
-            await Task.Delay(100);
+            await Task.Delay(1000);
             interrupt = await Within(conn.Interrupt());
         } while (!interrupt.interrupted);
         Assert.True((await Within(running, 20)).cancelled);
-        Assert.Equal("2", Assert.Single((await Within(host.Run("1+1"))).values).text);
+        Assert.Equal("2", Assert.Single((await Within(host.Run("beforeTheLoop + 1"))).values).text);
     }
 
     [Fact]

@@ -163,13 +163,14 @@ public class SessionTests
     }
 
     [Fact]
-    public async Task InterruptCancelsTheRunningCellAndTheQueueGoesOn()
+    public async Task InterruptCancelsTheBusyCellAndTheQueueGoesOn()
     {
         var session = await ui.Run(() => new SessionManager(ui, 103));
         try
         {
-            var loop = await Execute(session, "while true do System.Threading.Thread.Sleep 10");
+            var loop = await Execute(session, "printf \"working\"; while true do ()");
             var next = await Execute(session, "1 + 1");
+            await Until(() => loop.Output.PlainText == "working");
             // The host may not be evaluating yet when first asked, so ask until the cell ends.
             await Until(() => { if (loop.State.IsRunning) session.Interrupt(); return loop.State.IsFinished; });
             await Until(() => next.State.IsFinished);
@@ -190,6 +191,7 @@ public class SessionTests
             var loop = await Execute(session, "printf \"working\"; while true do System.Threading.Thread.Sleep 10");
             var queued = await Execute(session, "1 + 1");
             await Until(() => loop.Output.PlainText == "working");
+            // The host may not be evaluating yet when first asked, so ask until the cell ends.
             var before = await ui.Run(() =>
             {
                 session.NoticeAdded += (_, n) => notices.Add(n.Text);

@@ -18,6 +18,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -540,10 +541,16 @@ namespace FSharp.Interactive.Host
                 collected.Clear();
                 var cancel = new CancellationTokenSource();
                 lock (interruptGate) current = cancel;
-                Tuple<FSharpChoice<FSharpOption<FsiValue>, Exception>, FSharpDiagnostic[]> result;
+                Tuple<FSharpChoice<FSharpOption<FsiValue>, Exception>, FSharpDiagnostic[]> result = null;
                 try
                 {
-                    result = session.EvalInteractionNonThrowing(code, scriptFile, FSharpOption<CancellationToken>.Some(cancel.Token));
+#pragma warning disable SYSLIB0046
+                    ControlledExecution.Run(() => result = session.EvalInteractionNonThrowing(code, scriptFile, FSharpOption<CancellationToken>.Some(cancel.Token)), cancel.Token);
+#pragma warning restore SYSLIB0046
+                }
+                catch (Exception e) when (e is OperationCanceledException || e is ThreadInterruptedException)
+                {
+                    result = Tuple.Create(FSharpChoice<FSharpOption<FsiValue>, Exception>.NewChoice2Of2(e), new FSharpDiagnostic[0]);
                 }
                 finally
                 {
@@ -572,8 +579,9 @@ namespace FSharp.Interactive.Host
             }
 
             /// <summary>
-            /// Cancels the running evaluation and interrupts its thread, so code that sleeps or
-            /// waits stops too; with nothing running it reports false.
+            /// Interrupts the evaluation thread, so code that sleeps or waits wakes, and cancels the
+            /// running evaluation, which aborts code that computes; with nothing running it reports
+            /// false.
             /// </summary>
             internal InterruptResult Interrupt()
             {
@@ -583,9 +591,9 @@ namespace FSharp.Interactive.Host
                     {
                         return new InterruptResult(false);
                     }
-                    current.Cancel();
                     session.Interrupt();
                     evaluation.thread.Interrupt();
+                    current.Cancel();
                     return new InterruptResult(true);
                 }
             }
