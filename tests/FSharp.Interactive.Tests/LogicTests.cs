@@ -246,7 +246,7 @@ public class LogicTests
     [Fact]
     public void EchoSplitsIntoNamedItemsOfKinds()
     {
-        var echo = "val x: int = 42\r\nval r: R = { A = 1\n             B = 2 }  \n\ntype T =\n  { A: int }\nLoading 2 libraries\nval it: unit = ()\n";
+        var echo = "val x: int = 42\r\nval r: R = { A = 1\n             B = 2 }  \n\ntype T =\n  { A: int }\nLoading 2 libraries\nval private mutable m: int = 3\nval ``a b`` : int = 5\nval it: unit = ()\n";
         var items = Echo.split(echo).ToArray();
         Assert.Equal(
             new[]
@@ -254,11 +254,13 @@ public class LogicTests
                 new Echo.EchoItem("val x: int = 42", "x"),
                 new Echo.EchoItem("val r: R = { A = 1\n             B = 2 }", "r"),
                 new Echo.EchoItem("type T =\n  { A: int }", null),
+                new Echo.EchoItem("val private mutable m: int = 3", "m"),
+                new Echo.EchoItem("val ``a b`` : int = 5", "``a b``"),
                 new Echo.EchoItem("val it: unit = ()", "it"),
             },
             items);
         Assert.Equal(Echo.EchoKind.Tags.Prose, Echo.kind(items[0].Text).Tag);
-        Assert.Equal(Echo.EchoKind.Tags.Note, Echo.kind(items[3].Text).Tag);
+        Assert.Equal(Echo.EchoKind.Tags.Note, Echo.kind(items[5].Text).Tag);
         Assert.Equal(Echo.EchoKind.Tags.Code, Echo.kind("open System").Tag);
         Assert.True(Echo.split(null).IsEmpty);
     }

@@ -1719,9 +1719,9 @@ namespace FSharp.Interactive
 							else if (nCmdID == 25)
 								send(SendMode.Line);
 							else if (nCmdID == 26)
-								Sessions.active().Interrupt();
+								(Sessions.active() ?? Sessions.GetOrCreate(0)).Interrupt();
 							else
-								Sessions.active().Reset(null);
+								(Sessions.active() ?? Sessions.GetOrCreate(0)).Reset(null);
 						}
 						else if (LanguagePrimitives.HashCompare.GenericEqualityIntrinsic(_matchValue, Ids.FsiPackageCmdSet))
 						{
@@ -1926,6 +1926,10 @@ namespace FSharp.Interactive
 						ShowLoadError(session, output == null ? "Cannot find the output of " + Project.Name + "." : "The build of " + Project.Name + " has no " + output.Value + ".");
 						return;
 					}
+					// A .NET Framework target only adds a warning; the load goes on.
+					var tfm = property(Project.Properties, "TargetFrameworkMoniker");
+					if (tfm != null && tfm.StartsWith(".NETFramework", StringComparison.OrdinalIgnoreCase))
+						session.notice(NoticeKind.Warning, Project.Name + " is built for .NET Framework. F# Interactive runs on .NET, so some of its code can fail.", "");
 					var project = new Tuple<string, string>(Project.FullName, SafeFileReader.Instance.Invoke(Project.FullName));
 					if (new LoadedProjectChecker(session).Invoke(project))
 					{
@@ -2510,7 +2514,7 @@ namespace FSharp.Interactive
 
 			public override Unit Invoke(Unit unitVar0)
 			{
-				Sessions.active().Reset(null);
+				(Sessions.active() ?? Sessions.GetOrCreate(0)).Reset(null);
 				return null;
 			}
 
@@ -2525,7 +2529,7 @@ namespace FSharp.Interactive
 
 			public override Unit Invoke(Unit unitVar0)
 			{
-				Sessions.active().Interrupt();
+				(Sessions.active() ?? Sessions.GetOrCreate(0)).Interrupt();
 				return null;
 			}
 
@@ -2540,7 +2544,7 @@ namespace FSharp.Interactive
 
 			public override Unit Invoke(Unit unitVar0)
 			{
-				Sessions.active().Clear();
+				(Sessions.active() ?? Sessions.GetOrCreate(0)).Clear();
 				return null;
 			}
 
@@ -2606,21 +2610,23 @@ namespace FSharp.Interactive
 		{
 			internal static void Invoke(object _arg7, EventArgs args)
 			{
+				// Before any window is open there is no active session: the project loads into session 0.
+				var session = Sessions.active() ?? Sessions.GetOrCreate(0);
 				try
 				{
 					// An InValue that is missing or not a string loads the project selected in
 					// Solution Explorer.
 					if (args is OleMenuCmdEventArgs commandArgs && commandArgs.InValue is string name)
-						loadProject(Sessions.active(), name);
+						loadProject(session, name);
 					else
-						loadProject(Sessions.active(), "");
+						loadProject(session, "");
 				}
 				catch (Exception error)
 				{
 					Log.exn("load project", error);
 					// Besides the log entry, the user gets an error notice whose detail holds the
 					// full exception text.
-					Sessions.active().notice(NoticeKind.Error, "Cannot load the project: " + error.Message, error.ToString());
+					session.notice(NoticeKind.Error, "Cannot load the project: " + error.Message, error.ToString());
 				}
 			}
 		}

@@ -198,11 +198,10 @@ namespace FSharp.Interactive.Editor {
       global::Microsoft.FSharp.Collections.FSharpList<global::FSharp.Interactive.Logic.ScriptCells.ScriptCell> cells = patternInput.Item2;
       global::Microsoft.VisualStudio.Text.ITextSnapshot snap = span.Snapshot;
       int a = snap.GetLineNumberFromPosition(span.Start.Position);
-      int b = snap.GetLineNumberFromPosition(global::System.Math.Max(span.Start.Position, span.End.Position - ((span.Length > 0) ? 1 : 0)));
       global::Microsoft.FSharp.Core.FSharpOption<global::System.Int32> matchValue = global::FSharp.Interactive.Logic.ScriptCells.at(cells, a);
       if ((object)matchValue != null) {
         int found = matchValue.Value;
-        if (((cells[found].first == a)) && ((cells[found].last == b))) {
+        if (((cells[found].first == a)) && (this.SpanOf(cells[found]).Span == span.Span)) {
           global::FSharp.Interactive.Editor.CellRunRecord record = new global::FSharp.Interactive.Editor.CellRunRecord(snap.CreateTrackingSpan(span.Span, global::Microsoft.VisualStudio.Text.SpanTrackingMode.EdgeExclusive), session, cell, span.GetText());
           this.runs.Add(record);
           global::Microsoft.FSharp.Core.FSharpFunc<global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit> onFinished = new global::CellBarEvents.CellBarWiring.SessionRecordRunner(this, session, record);

@@ -121,11 +121,13 @@ namespace FSharp.Interactive.Logic
     public static bool isUnitIt(string text) => string.Equals(text.Trim(), "val it: unit = ()");
 
     /// <summary>
-    /// Anchored at the start, so the identifier must open the line and be followed directly by ":
-    /// ". "x: int = 42" captures name "x", while "val x: int = 1" fails because "val" is followed
-    /// by a space. The type and the value after " = " must both be non-empty.
+    /// Anchored at the start, so the identifier must open the line, after any mutable, inline,
+    /// private or internal modifiers, and be followed by ": " (" : " after a double-backtick
+    /// name). "x: int = 42" captures name "x", "mutable x: int = 3" "x" and "``a b`` : int = 5"
+    /// "``a b``", while "val x: int = 1" fails because "val" is followed by a space. The type and
+    /// the value after " = " must both be non-empty.
     /// </summary>
-    internal static Regex valPattern { get; } = new Regex("^(?<name>[A-Za-z_][\\w'.]*): .+ = .+");
+    internal static Regex valPattern { get; } = new Regex("^(?:(?:mutable|inline|private|internal)\\s+)*(?<name>``[^`]+``|[A-Za-z_][\\w'.]*) ?: .+ = .+");
 
     /// <summary>
     /// Matches lines that start with a #r "nuget: directive or with "Loading", digits and "librar",

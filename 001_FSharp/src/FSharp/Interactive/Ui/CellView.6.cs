@@ -146,6 +146,8 @@ public static partial class CellView
         /// Terminal version last rendered; an equal version means there is nothing to redo.
         /// </summary>
         internal int renderedVersion;
+        /// <summary>Screen clears last rendered; a new count throws away the shown output.</summary>
+        internal int renderedClears;
         /// <summary>
         /// Non-null exactly while the input prompt is shown; renderInput uses it to build the
         /// prompt only once and to know when to remove it.
@@ -452,6 +454,22 @@ public static partial class CellView
         internal void renderOutput()
         {
             var terminal = this.cell.terminalOutput;
+            // A new clears count means the terminal was cleared: the shown output goes and the
+            // counters restart, renderedLines at dropped so rows already gone are not looked up.
+            if (terminal.clears != this.renderedClears)
+            {
+                this.renderedClears = terminal.clears;
+                this.renderedAny = false;
+                this.shownLines = 0;
+                this.renderedLines = terminal.dropped;
+                this.outputTail.Clear();
+                this.outputParagraph?.Inlines.Clear();
+                if (this.truncated != null)
+                {
+                    this.outputSection.Blocks.Remove(this.truncated);
+                    this.truncated = null;
+                }
+            }
             // Nothing to do for an empty terminal or for a version already rendered.
             if (terminal.IsEmpty || terminal.version == this.renderedVersion) return;
             this.renderedVersion = terminal.version;
