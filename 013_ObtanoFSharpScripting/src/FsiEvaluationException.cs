@@ -1,7 +1,6 @@
 namespace Obtano.FSharp.Scripting
 {
     using System;
-    using System.Runtime.Serialization;
 
     /// <summary>
     /// F# interactive failed to compile or run the code it was given. HandledResult carries it in
@@ -12,16 +11,6 @@ namespace Obtano.FSharp.Scripting
     {
         public FsiEvaluationException(string message)
             : base(message)
-        {
-        }
-
-        public FsiEvaluationException(string message, Exception innerException)
-            : base(message, innerException)
-        {
-        }
-
-        protected FsiEvaluationException(SerializationInfo info, StreamingContext context)
-            : base(info, context)
         {
         }
     }

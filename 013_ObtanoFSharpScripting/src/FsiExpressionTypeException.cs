@@ -1,7 +1,6 @@
 namespace Obtano.FSharp.Scripting
 {
     using System;
-    using System.Runtime.Serialization;
 
     /// <summary>
     /// The code was evaluated, but its value is not of the type the caller asked for.
@@ -13,16 +12,6 @@ namespace Obtano.FSharp.Scripting
     {
         public FsiExpressionTypeException(string message)
             : base(message)
-        {
-        }
-
-        public FsiExpressionTypeException(string message, Exception innerException)
-            : base(message, innerException)
-        {
-        }
-
-        protected FsiExpressionTypeException(SerializationInfo info, StreamingContext context)
-            : base(info, context)
         {
         }
     }

@@ -1,7 +1,9 @@
 // Stand-in for Microsoft.FSharp.Compiler.Range.range, the source-range type of the old F#
-// compiler (module Range in range.fs). No served package holds that type publicly; today's
-// FSharp.Compiler.Service has FSharp.Compiler.Text.Range instead. This holds what 009_App's
-// Ast.cs uses: a value with structural equality, hashing and ordering.
+// compiler (module Range in range.fs). FSharp.Compiler.Service 2.0.0.6, which 009_App references,
+// holds a public range, but without the structural comparison, hashing and equality taking a
+// comparer that 009_App's Ast.cs calls; today's FSharp.Compiler.Service has
+// FSharp.Compiler.Text.Range instead. This holds what Ast.cs uses: a value with structural
+// equality, hashing and ordering.
 namespace Microsoft.FSharp.Compiler
 {
     using System;
@@ -65,9 +67,6 @@ namespace Microsoft.FSharp.Compiler
             }
 
             public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
-
-            public override string ToString() =>
-                $"{FileName} ({StartLine},{StartColumn}--{EndLine},{EndColumn})";
         }
     }
 }

@@ -2,7 +2,8 @@
 // FSharp.Compiler.Service union for the documentation of a tooltip entry
 // (XmlCommentNone | XmlCommentText of string | XmlCommentSignature of string * string).
 // No served package holds it publicly (today's FCS has FSharpXmlDoc instead). 009_App's
-// dog_FSharp.Compiler.XmlDoc.cs compares, hashes and equates it structurally; this does that.
+// dog_FSharp.Compiler.XmlDoc.cs compares, hashes and equates it structurally; this does that on
+// the case and its fields.
 namespace Microsoft.FSharp.Compiler.SourceCodeServices
 {
     using System;
@@ -12,34 +13,27 @@ namespace Microsoft.FSharp.Compiler.SourceCodeServices
     [Serializable]
     internal sealed class XmlComment : IEquatable<XmlComment>, IStructuralEquatable, IComparable<XmlComment>, IComparable, IStructuralComparable
     {
+        /// <summary>0 XmlCommentNone, 1 XmlCommentText, 2 XmlCommentSignature.</summary>
+        private readonly int tag;
+
+        private readonly string item1;
+
+        private readonly string item2;
+
         private XmlComment(int tag, string item1, string item2)
         {
-            Tag = tag;
-            Item1 = item1;
-            Item2 = item2;
+            this.tag = tag;
+            this.item1 = item1;
+            this.item2 = item2;
         }
-
-        internal static XmlComment XmlCommentNone { get; } = new XmlComment(0, null, null);
-
-        internal static XmlComment NewXmlCommentText(string text) => new XmlComment(1, text, null);
-
-        /// <summary>File and signature whose documentation is to be looked up.</summary>
-        internal static XmlComment NewXmlCommentSignature(string file, string signature) => new XmlComment(2, file, signature);
-
-        /// <summary>0 XmlCommentNone, 1 XmlCommentText, 2 XmlCommentSignature.</summary>
-        internal int Tag { get; }
-
-        internal string Item1 { get; }
-
-        internal string Item2 { get; }
 
         public int CompareTo(object obj, IComparer comp)
         {
             XmlComment other = (XmlComment)obj;
             if ((object)other == null) return 1;
-            if (Tag != other.Tag) return Tag - other.Tag;
-            int c = string.CompareOrdinal(Item1, other.Item1);
-            return c != 0 ? c : string.CompareOrdinal(Item2, other.Item2);
+            if (tag != other.tag) return tag - other.tag;
+            int c = string.CompareOrdinal(item1, other.item1);
+            return c != 0 ? c : string.CompareOrdinal(item2, other.item2);
         }
 
         public int CompareTo(object obj) => CompareTo(obj, LanguagePrimitives.GenericComparer);
@@ -47,9 +41,9 @@ namespace Microsoft.FSharp.Compiler.SourceCodeServices
         public int CompareTo(XmlComment other) => CompareTo((object)other, LanguagePrimitives.GenericComparer);
 
         public bool Equals(XmlComment other) =>
-            (object)other != null && Tag == other.Tag
-            && string.Equals(Item1, other.Item1, StringComparison.Ordinal)
-            && string.Equals(Item2, other.Item2, StringComparison.Ordinal);
+            (object)other != null && tag == other.tag
+            && string.Equals(item1, other.item1, StringComparison.Ordinal)
+            && string.Equals(item2, other.item2, StringComparison.Ordinal);
 
         public bool Equals(object obj, IEqualityComparer comp) => Equals(obj as XmlComment);
 
@@ -57,14 +51,11 @@ namespace Microsoft.FSharp.Compiler.SourceCodeServices
 
         public int GetHashCode(IEqualityComparer comp)
         {
-            int hash = Tag;
-            hash = hash * 31 + (Item1 == null ? 0 : StringComparer.Ordinal.GetHashCode(Item1));
-            return hash * 31 + (Item2 == null ? 0 : StringComparer.Ordinal.GetHashCode(Item2));
+            int hash = tag;
+            hash = hash * 31 + (item1 == null ? 0 : StringComparer.Ordinal.GetHashCode(item1));
+            return hash * 31 + (item2 == null ? 0 : StringComparer.Ordinal.GetHashCode(item2));
         }
 
         public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
-
-        public override string ToString() =>
-            Tag == 0 ? "XmlCommentNone" : Tag == 1 ? $"XmlCommentText {Item1}" : $"XmlCommentSignature ({Item1}, {Item2})";
     }
 }

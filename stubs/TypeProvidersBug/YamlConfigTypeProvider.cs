@@ -1,8 +1,8 @@
 // Stand-in for FSharp.Configuration.YamlConfigTypeProvider.Root, the base class that the
 // FSharp.Configuration type provider's YamlConfig gives its generated configuration types. The
 // package that holds it isn't served. 016_TypeProvidersBug's Test.Configuration derives from it
-// and calls its constructor with true. Only that constructor is here; the bool says whether the
-// configuration is read-only (YamlConfig's ReadOnly parameter), and it is kept for callers to read.
+// and calls its constructor with true (YamlConfig's ReadOnly parameter). Only that constructor is
+// here.
 namespace FSharp.Configuration
 {
     /// <summary>An F# module in the original, so a static class here.</summary>
@@ -12,11 +12,7 @@ namespace FSharp.Configuration
         {
             public Root(bool readOnly)
             {
-                this.ReadOnly = readOnly;
             }
-
-            /// <summary>Whether the configuration is read-only.</summary>
-            public bool ReadOnly { get; }
         }
     }
 }

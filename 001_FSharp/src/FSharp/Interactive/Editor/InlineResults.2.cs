@@ -56,8 +56,8 @@ namespace FSharp.Interactive.Editor
         public InlineResults(IWpfTextView view)
         {
             this.view = view;
-            layer = view.GetAdornmentLayer(InlineLayers.Results);
-            flashLayer = view.GetAdornmentLayer(InlineLayers.Flash);
+            layer = view.GetAdornmentLayer("FSharpInlineResults");
+            flashLayer = view.GetAdornmentLayer("FSharpSendFlash");
             entries = new List<Entry>();
         }
 
@@ -259,7 +259,7 @@ namespace FSharp.Interactive.Editor
 
             // With the setting off, the view closed, or no layout yet, the layer is simply left
             // empty.
-            if (!Settings.current.InlineResults || view.IsClosed || view.TextViewLines == null)
+            if (!Settings.current.inlineResults || view.IsClosed || view.TextViewLines == null)
                 return;
 
             var snapshot = view.TextSnapshot;

@@ -301,12 +301,6 @@ namespace FSharp.Interactive.Ui
             internal ValueTree.Services valueServices;
 
             /// <summary>
-            /// Services handed to every CellRenderer that addCell creates.
-            /// </summary>
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal CellView.Services services;
-
-            /// <summary>
             /// Each tick runs TimerTickFunc; Close stops it.
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]

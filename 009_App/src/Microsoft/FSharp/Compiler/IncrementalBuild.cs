@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using Microsoft.FSharp.Compiler.AbstractIL.Internal.Library;
+using static Microsoft.FSharp.Compiler.AbstractIL.Internal.Library;
 using Microsoft.FSharp.Core;
 
 namespace Microsoft.FSharp.Compiler
