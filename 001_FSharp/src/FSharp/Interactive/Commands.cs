@@ -1719,9 +1719,9 @@ namespace FSharp.Interactive
 							else if (nCmdID == 25)
 								send(SendMode.Line);
 							else if (nCmdID == 26)
-								(Sessions.active() ?? Sessions.GetOrCreate(0)).Interrupt();
+								Sessions.active().Interrupt();
 							else
-								(Sessions.active() ?? Sessions.GetOrCreate(0)).Reset(null);
+								Sessions.active().Reset(null);
 						}
 						else if (LanguagePrimitives.HashCompare.GenericEqualityIntrinsic(_matchValue, Ids.FsiPackageCmdSet))
 						{
@@ -2514,7 +2514,7 @@ namespace FSharp.Interactive
 
 			public override Unit Invoke(Unit unitVar0)
 			{
-				(Sessions.active() ?? Sessions.GetOrCreate(0)).Reset(null);
+				Sessions.active().Reset(null);
 				return null;
 			}
 
@@ -2529,7 +2529,7 @@ namespace FSharp.Interactive
 
 			public override Unit Invoke(Unit unitVar0)
 			{
-				(Sessions.active() ?? Sessions.GetOrCreate(0)).Interrupt();
+				Sessions.active().Interrupt();
 				return null;
 			}
 
@@ -2544,7 +2544,7 @@ namespace FSharp.Interactive
 
 			public override Unit Invoke(Unit unitVar0)
 			{
-				(Sessions.active() ?? Sessions.GetOrCreate(0)).Clear();
+				Sessions.active().Clear();
 				return null;
 			}
 
@@ -2610,23 +2610,21 @@ namespace FSharp.Interactive
 		{
 			internal static void Invoke(object _arg7, EventArgs args)
 			{
-				// Before any window is open there is no active session: the project loads into session 0.
-				var session = Sessions.active() ?? Sessions.GetOrCreate(0);
 				try
 				{
 					// An InValue that is missing or not a string loads the project selected in
 					// Solution Explorer.
 					if (args is OleMenuCmdEventArgs commandArgs && commandArgs.InValue is string name)
-						loadProject(session, name);
+						loadProject(Sessions.active(), name);
 					else
-						loadProject(session, "");
+						loadProject(Sessions.active(), "");
 				}
 				catch (Exception error)
 				{
 					Log.exn("load project", error);
 					// Besides the log entry, the user gets an error notice whose detail holds the
 					// full exception text.
-					session.notice(NoticeKind.Error, "Cannot load the project: " + error.Message, error.ToString());
+					Sessions.active().notice(NoticeKind.Error, "Cannot load the project: " + error.Message, error.ToString());
 				}
 			}
 		}

@@ -63,8 +63,8 @@ namespace FSharp.Interactive
             var instance = SessionManager.Instance;
             // The current instance is used only if it is still in the list.
             if (instance != null && All.Contains(instance)) return instance;
-            var main = tryGet(0);
-            return main != null ? main.Value : null;
+            // Before any window is open there is none yet: the main session is created then.
+            return GetOrCreate(0);
         }
 
         public static void activate(SessionManager session)
@@ -101,7 +101,7 @@ namespace FSharp.Interactive
         public static SessionManager forScript(string path)
         {
             var own = ofScript(path);
-            return own != null ? own.Value : (active() ?? GetOrCreate(0));
+            return own != null ? own.Value : active();
         }
 
         /// <summary>Unregisters a session, with the scripts pointing at it, and stops its host.</summary>
