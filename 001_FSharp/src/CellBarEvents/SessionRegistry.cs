@@ -43,7 +43,7 @@ namespace CellBarEvents
             ChangeSignal = new FSharpEvent<Unit>();
             // CreateSession is not readonly, so this starting factory can be replaced later.
             CreateSession = FSharp.Interactive.Sessions.NullFactory.Instance;
-            ChangeNotifications = FSharp.Interactive.Sessions.changed.Publish;
+            ChangeNotifications = ChangeSignal.Publish;
         }
 
         /// A connection that arrives after its session gave up on it is killed.
