@@ -59,7 +59,10 @@ namespace FSharp.Interactive.Editor
             layer = view.GetAdornmentLayer("FSharpInlineResults");
             flashLayer = view.GetAdornmentLayer("FSharpSendFlash");
             entries = new List<Entry>();
+            view.Closed += (sender, args) => Clear();
         }
+
+        private void cellChanged(object sender, object args) => render();
 
         /// <summary>
         /// Invoked when a result is clicked, so the host can take you to its cell.
@@ -89,11 +92,17 @@ namespace FSharp.Interactive.Editor
             var anchor = span.Snapshot.CreateTrackingSpan(span.Span, SpanTrackingMode.EdgeExclusive);
             // Both start points are compared in the current snapshot, so resending from the same
             // start replaces the old chip. An entry whose span now starts elsewhere is kept.
+            foreach (var e in entries)
+                e.cellValue.Changed -= cellChanged;
             entries.RemoveAll(e => e.trackingSpan.GetStartPoint(span.Snapshot) == span.Start);
             entries.Add(new Entry(anchor, cell));
             // The handler captures this whole object, so any change to the cell redraws every chip
             // in this view, not just this one.
-            cell.Changed += (sender, args) => render();
+            foreach (var e in entries)
+            {
+                e.cellValue.Changed -= cellChanged;
+                e.cellValue.Changed += cellChanged;
+            }
             flash(span);
             render();
         }
@@ -101,8 +110,10 @@ namespace FSharp.Interactive.Editor
         /// <summary>Remove every adornment.</summary>
         public void Clear()
         {
-            // Emptying the list before rendering leaves the chip layer blank; cells still
-            // subscribed only trigger redraws of an empty list.
+            // Emptying the list before rendering leaves the chip layer blank; no cell stays
+            // subscribed.
+            foreach (var e in entries)
+                e.cellValue.Changed -= cellChanged;
             entries.Clear();
             render();
         }
