@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using FSharp.Interactive.Logic;
 using FSharp.Interactive.Protocol;
 using Microsoft.FSharp.Core;
 using Xunit;
@@ -102,6 +103,11 @@ public class HostConnectionTests : IClassFixture<HostFixture>
         Assert.False(result.success);
         Assert.Equal("System.Exception", result.error.typeName);
         Assert.Equal("boom", result.error.message);
+
+        // The trace of code sent from a script names its file and line, which the error links to.
+        var script = Path.Combine(Path.GetTempPath(), "traced.fsx");
+        var traced = await Within(conn.Execute(new ExecuteRequest("let boom () =\n    failwith \"boom\" : int\nboom ()", script, 5, null, false)));
+        Assert.Equal(new Echo.StackFrame("(top level)", script, 7), Echo.frames(traced.error.text)[0]);
     }
 
     [Fact]

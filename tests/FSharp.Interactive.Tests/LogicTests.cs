@@ -263,6 +263,7 @@ public class LogicTests
         Assert.Equal(Echo.EchoKind.Tags.Note, Echo.kind(items[5].Text).Tag);
         Assert.Equal(Echo.EchoKind.Tags.Code, Echo.kind("open System").Tag);
         Assert.True(Echo.split(null).IsEmpty);
+        Assert.Equal(new Echo.StackFrame("f", @"C:\s\a.fsx", 3), Assert.Single(Echo.frames("   at FSI_0002.f(Int32 x) in C:\\s\\a.fsx:line 3\r\n")));
     }
 
     [Fact]

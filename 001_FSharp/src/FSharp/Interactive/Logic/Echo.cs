@@ -158,7 +158,7 @@ namespace FSharp.Interactive.Logic
     /// </summary>
     public static string elapsed(double milliseconds) => milliseconds < 1.0 ? "<1 ms" : milliseconds < 1000.0 ? ((int)Math.Round(milliseconds)).ToString(System.Globalization.CultureInfo.InvariantCulture) + " ms" : milliseconds < 60000.0 ? (milliseconds / 1000.0).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + " s" : new Func<string>(delegate () { var milliseconds2 = (int)(milliseconds / 1000.0); return (((milliseconds2 / 60).ToString(System.Globalization.CultureInfo.InvariantCulture) + " min ") + (milliseconds2 % 60).ToString(System.Globalization.CultureInfo.InvariantCulture)) + " s";})();
 
-    internal static Regex frameLine { get; } = new Regex("^\\s*(?:(?:method|'[\\w]+) (?:Invoke )?(?<method>[^(]+?)(?:@(?<line>\\d+))?\\((?:[^()]|\\([^)]*\\))*\\)\\s*(?:\\[0x[0-9a-f]+\\] in <[0-9a-f]+>:0)?(?:\\s+(?:in |\\[0x[0-9a-f]+\\] in <[0-9a-f]+>:0) (?<path>(?:#\\d+|[^\\r\\n:]+):line (?<pline>\\d+)))?|[^(]*:line (?<bline>\\d+))");
+    internal static Regex frameLine { get; } = new Regex("^\\s*(?:(?:at|'[\\w]+) (?:Invoke )?(?<method>[^(]+?)(?:@(?<line>\\d+))?\\((?:[^()]|\\([^)]*\\))*\\)\\s*(?:\\[0x[0-9a-f]+\\] in <[0-9a-f]+>:0)?(?:\\s*(?:in|\\[0x[0-9a-f]+\\] in <[0-9a-f]+>:0) (?<path>(?:#\\d+|(?:[A-Za-z]:)?[^\\r\\n:]+):line (?<pline>\\d+)))?|[^(]*:line (?<bline>\\d+))");
 
     /// <summary>
     /// Cuts the name at the first '(' and then checks for script startup code.
