@@ -49,6 +49,7 @@ public class LogicTests
         Assert.False(Submission.isComplete("let a = 1\n(* later\n"));
         // "(*)" is the multiplication operator, not a comment.
         Assert.True(Submission.isComplete("let m = (*) 2 3"));
+        Assert.Equal(Lexer.Unclosed.Comment, Lexer.tokenizeWithState("(* List.fold (*) 1 xs").Item2);
     }
 
     [Fact]

@@ -345,6 +345,10 @@ namespace FSharp.Interactive.Logic
                     depth = depth + 1;
                     j = j + 2;
                 }
+                else if (text[j] == '(' && j + 2 < len && text[j + 1] == '*' && text[j + 2] == ')')
+                {
+                    j = j + 3;
+                }
                 else if (text[j] == '*' && j + 1 < len && text[j + 1] == ')')
                 {
                     depth = depth - 1;
