@@ -209,7 +209,7 @@ public static partial class Chart
         var resultXs = ordered;
         // An index axis spans 0..n-1 with no padding. Math.Max keeps a single point from giving a
         // zero-width range (0, 1).
-        var xRange = indexed ? Tuple.Create(0.0, (double)Math.Max(1, points.Length - 1)) : range(xs);
+        var xRange = indexed ? Tuple.Create(0.0, (double)Math.Max(1, result.ys.Length - 1)) : range(xs);
         var xLo = xRange.Item1;
         var xHi = xRange.Item2;
         var yRange = range(ys);
@@ -279,7 +279,7 @@ public static partial class Chart
         var axis2 = canvas;
         if (indexed)
         {
-            AddAxisLabel(axis2, points.Length - 1, true);
+            AddAxisLabel(axis2, result.ys.Length - 1, true);
         }
         else
         {
