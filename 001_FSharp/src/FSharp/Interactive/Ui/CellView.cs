@@ -231,9 +231,9 @@ namespace FSharp.Interactive.Ui
             catch (Exception e)
             {
                 // A RuntimeWrappedException is unwrapped so the log records the exception that was
-                // actually thrown.
+                // actually thrown; a wrapped object that is no Exception leaves the wrapper.
                 object exception = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
-                Exception x = (Exception)exception;
+                Exception x = exception as Exception ?? e;
                 Log.exn("picture", x);
                 // On any failure the host still gets one child: a line in the error colour takes
                 // the picture's place.

@@ -52,10 +52,10 @@ namespace FSharp.Interactive.Ui
             catch (Exception ex)
             {
                 // Thrown objects that are not Exceptions arrive wrapped in
-                // RuntimeWrappedException, so unwrapping gives the log and the message the thrown
-                // object itself.
+                // RuntimeWrappedException; the wrapped object is used when it is an Exception,
+                // and otherwise the wrapper itself is logged and shown.
                 Exception exception = ((object)ex) is RuntimeWrappedException
-                    ? (Exception)((RuntimeWrappedException)ex).WrappedException
+                    ? (((RuntimeWrappedException)ex).WrappedException as Exception) ?? ex
                     : ex;
                 Log.exn("tool window", exception);
                 Content = new TextBlock

@@ -487,13 +487,13 @@ namespace FSharp.Interactive.Ui
       }
       catch (Exception ex)
       {
-        // Any non-Exception object thrown and wrapped in RuntimeWrappedException is unwrapped
-        // before logging. The failure is recorded under "palette" and is not rethrown to the
-        // caller.
+        // A RuntimeWrappedException is unwrapped before logging when it wraps an Exception, and
+        // is logged itself otherwise. The failure is recorded under "palette" and is not rethrown
+        // to the caller.
         object obj = ex.GetType() == typeof(RuntimeWrappedException)
           ? ((RuntimeWrappedException) ex).WrappedException
           : (object) ex;
-        Exception exn = (Exception) obj;
+        Exception exn = obj as Exception ?? ex;
         Log.exn("palette", exn);
       }
     }
