@@ -172,7 +172,7 @@ namespace FSharp.Interactive.Host
             }
             return new Tuple<string, string>(
                 string.Join("\n", lines),
-                string.Join("\n\n", answered.Take(1)));
+                string.Join("\n\n", answered));
         }
 
         /// <summary>
