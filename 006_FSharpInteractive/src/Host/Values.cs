@@ -452,7 +452,7 @@ namespace FSharp.Interactive.Host
             // These are computed before the length check, so a collapsed call still pays for the
             // reflection.
             var t = effectiveType(value, declared);
-            var element = elementType(t);
+            var element = t == null ? typeof(object) : elementType(t);
             var shape = shapeOf(value, t);
             // Checked on entry, so a nested call that starts past 240 characters writes only an
             // ellipsis.
@@ -771,7 +771,7 @@ namespace FSharp.Interactive.Host
         {
             typeof(sbyte), typeof(byte), typeof(short), typeof(ushort), typeof(int), typeof(uint),
             typeof(long), typeof(ulong), typeof(BigInteger), typeof(double), typeof(float),
-            typeof(decimal)
+            typeof(decimal), typeof(IntPtr), typeof(UIntPtr)
         });
 
         /// <summary>
@@ -1190,6 +1190,8 @@ namespace FSharp.Interactive.Host
             // A null point becomes NaN.
             if (value == null) return double.NaN;
             if (value is BigInteger big) return (double)big;
+            if (value is IntPtr ip) return (double)ip.ToInt64();
+            if (value is UIntPtr up) return (double)up.ToUInt64();
             return Convert.ToDouble(value, CultureInfo.InvariantCulture);
         }
 
