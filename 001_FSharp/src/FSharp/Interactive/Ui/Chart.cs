@@ -4,8 +4,8 @@
  * then hands the rest to BuildChartPanel. BuildChartPanel pads both ranges with range, draws the y
  * grid and the two x end labels, and then either calls DrawLineSeries or draws a dot cloud. It
  * then wires mouse handlers that share the marker and readout elements with the canvas, and
- * appends a footer. Every position on the canvas comes from aap (x) and aaq (y) with the padded
- * ranges, inside a 60 px left gutter and a 460 px plot width.
+ * appends a footer. Every position on the canvas comes from canvasX (x) and canvasY (y) with the
+ * padded ranges, inside a 60 px left gutter and a 460 px plot width.
  */
 using System;
 using System.Globalization;
@@ -73,12 +73,12 @@ public static partial class Chart
     /// <summary>
     /// The canvas x of a value: lo at the gutter edge (60 px), hi at the plot's right end (520 px).
     /// </summary>
-    internal static double aap(double lo, double hi, double x) => 60.0 + (x - lo) / (hi - lo) * 460.0;
+    internal static double canvasX(double lo, double hi, double x) => 60.0 + (x - lo) / (hi - lo) * 460.0;
 
     /// <summary>
     /// The canvas y of a value: hi at the top margin (8 px), lo at the plot's bottom (148 px).
     /// </summary>
-    internal static double aaq(double lo, double hi, double y) => 8.0 + (hi - y) / (hi - lo) * 140.0;
+    internal static double canvasY(double lo, double hi, double y) => 8.0 + (hi - y) / (hi - lo) * 140.0;
 
     /// <summary>
     /// Round values for the y grid inside lo..hi, about five of them: the step is 1, 2 or 5 times a
@@ -137,16 +137,16 @@ public static partial class Chart
     /// </summary>
     internal static void DrawLineSeries(Tuple<double, double>[] points, double xLo, double xHi, double yLo, double yHi, Canvas canvas, Unit unitVar)
     {
-        var mapped = points.Select(p => new Point(Chart.aap(xLo, xHi, p.Item1), Chart.aaq(yLo, yHi, p.Item2))).ToArray();
+        var mapped = points.Select(p => new Point(Chart.canvasX(xLo, xHi, p.Item1), Chart.canvasY(yLo, yHi, p.Item2))).ToArray();
         var line = new PointCollection(mapped);
         // The filled area closes on the zero line, held inside the visible y range.
-        var baseline = Chart.aaq(yLo, yHi, Math.Max(yLo, Math.Min(yHi, 0.0)));
+        var baseline = Chart.canvasY(yLo, yHi, Math.Max(yLo, Math.Min(yHi, 0.0)));
         // Closes the area by going down from the last point to the baseline and back to the first
         // x. The Polygon then joins it to the start.
         var fill = new PointCollection(line)
         {
-            new Point(Chart.aap(xLo, xHi, points[points.Length - 1].Item1), baseline),
-            new Point(Chart.aap(xLo, xHi, points[0].Item1), baseline),
+            new Point(Chart.canvasX(xLo, xHi, points[points.Length - 1].Item1), baseline),
+            new Point(Chart.canvasX(xLo, xHi, points[0].Item1), baseline),
         };
         var area = new Polygon
         {
@@ -180,8 +180,8 @@ public static partial class Chart
                     Height = 4.0,
                     Fill = Palette.Accent,
                 };
-                Canvas.SetLeft(dot, Chart.aap(xLo, xHi, xv) - (4.0 / 2.0));
-                Canvas.SetTop(dot, Chart.aaq(yLo, yHi, yv) - (4.0 / 2.0));
+                Canvas.SetLeft(dot, Chart.canvasX(xLo, xHi, xv) - (4.0 / 2.0));
+                Canvas.SetTop(dot, Chart.canvasY(yLo, yHi, yv) - (4.0 / 2.0));
                 canvas.Children.Add(dot);
             }
         }
@@ -206,7 +206,6 @@ public static partial class Chart
             // [1, 3, 2] does not and draws dots.
             ordered = xs.Zip(xs.Skip(1), (a, b) => a <= b).All(x => x);
         }
-        var resultXs = ordered;
         // An index axis spans 0..n-1 with no padding. Math.Max keeps a single point from giving a
         // zero-width range (0, 1).
         var xRange = indexed ? Tuple.Create(0.0, (double)Math.Max(1, result.ys.Length - 1)) : range(xs);
@@ -231,7 +230,7 @@ public static partial class Chart
         for (var node = ticks; node.TailOrNull != null; node = node.TailOrNull)
         {
             var value = node.HeadOrDefault;
-            var y = Chart.aaq(yLo, yHi, value);
+            var y = Chart.canvasY(yLo, yHi, value);
             canvas.Children.Add(new Line
             {
                 X1 = 60.0,
@@ -257,8 +256,8 @@ public static partial class Chart
             {
                 X1 = 60.0,
                 X2 = 60.0 + 460.0,
-                Y1 = Chart.aaq(yLo, yHi, 0.0),
-                Y2 = Chart.aaq(yLo, yHi, 0.0),
+                Y1 = Chart.canvasY(yLo, yHi, 0.0),
+                Y2 = Chart.canvasY(yLo, yHi, 0.0),
                 Stroke = Palette.Dim,
                 StrokeThickness = 1.0,
                 StrokeDashArray = new DoubleCollection(ListModule.OfArray(new double[] { 3.0, 3.0, })),
@@ -266,27 +265,23 @@ public static partial class Chart
         }
 
         // 60 px of label gutter, then the plot for the remaining 460 px.
-        var axis = canvas;
         if (indexed)
         {
-            AddAxisLabel(axis, 0.0, false);
+            AddAxisLabel(canvas, 0.0, false);
         }
         else
         {
-            var min = xs.Min();
-            AddAxisLabel(axis, min, false);
+            AddAxisLabel(canvas, xs.Min(), false);
         }
-        var axis2 = canvas;
         if (indexed)
         {
-            AddAxisLabel(axis2, result.ys.Length - 1, true);
+            AddAxisLabel(canvas, result.ys.Length - 1, true);
         }
         else
         {
-            var max = xs.Max();
-            AddAxisLabel(axis2, max, true);
+            AddAxisLabel(canvas, xs.Max(), true);
         }
-        if (resultXs)
+        if (ordered)
         {
             DrawLineSeries(points, xLo, xHi, yLo, yHi, canvas, null);
         }
@@ -299,7 +294,7 @@ public static partial class Chart
             {
                 var yvar = points[i].Item2;
                 var xvar = points[i].Item1;
-                geometry.Children.Add(new EllipseGeometry(new Point(Chart.aap(xLo, xHi, xvar), Chart.aaq(yLo, yHi, yvar)), 2.5, 2.5));
+                geometry.Children.Add(new EllipseGeometry(new Point(Chart.canvasX(xLo, xHi, xvar), Chart.canvasY(yLo, yHi, yvar)), 2.5, 2.5));
             }
             var bars = new Path
             {
@@ -341,16 +336,16 @@ public static partial class Chart
         {
             var p = e.GetPosition(canvas);
             var best = points[0];
-            var xdist = Chart.aap(xLo, xHi, best.Item1) - p.X;
+            var xdist = Chart.canvasX(xLo, xHi, best.Item1) - p.X;
             // For a line, the nearest point is judged by horizontal distance only. For dots, it is
             // the squared straight-line distance. Because the comparison below is strict, ties
             // keep the earlier point.
-            var distance = resultXs ? Math.Abs(xdist) : ((xdist * xdist) + Math.Pow(Chart.aaq(yLo, yHi, best.Item2) - p.Y, 2.0));
+            var distance = ordered ? Math.Abs(xdist) : ((xdist * xdist) + Math.Pow(Chart.canvasY(yLo, yHi, best.Item2) - p.Y, 2.0));
             for (int i = 1; i < points.Length; i++)
             {
                 var candidate = points[i];
-                var xdist2 = Chart.aap(xLo, xHi, candidate.Item1) - p.X;
-                var otherDistance = resultXs ? Math.Abs(xdist2) : ((xdist2 * xdist2) + Math.Pow(Chart.aaq(yLo, yHi, candidate.Item2) - p.Y, 2.0));
+                var xdist2 = Chart.canvasX(xLo, xHi, candidate.Item1) - p.X;
+                var otherDistance = ordered ? Math.Abs(xdist2) : ((xdist2 * xdist2) + Math.Pow(Chart.canvasY(yLo, yHi, candidate.Item2) - p.Y, 2.0));
                 if (otherDistance < distance)
                 {
                     distance = otherDistance;
@@ -360,18 +355,18 @@ public static partial class Chart
 
             var yvalue = best.Item2;
             var xvalue = best.Item1;
-            Canvas.SetLeft(marker, Chart.aap(xLo, xHi, xvalue) - (8.0 / 2.0));
-            Canvas.SetTop(marker, Chart.aaq(yLo, yHi, yvalue) - (8.0 / 2.0));
+            Canvas.SetLeft(marker, Chart.canvasX(xLo, xHi, xvalue) - (8.0 / 2.0));
+            Canvas.SetTop(marker, Chart.canvasY(yLo, yHi, yvalue) - (8.0 / 2.0));
             // An indexed series reads "[3] = 4.5", and an x/y series reads "(1.2, 4.5)".
             readoutText.Text = indexed ? string.Concat("[", ((int)xvalue).ToString((string)null, CultureInfo.InvariantCulture), "] = ", format(yvalue)) : string.Concat("(", format(xvalue), ", ", format(yvalue), ")");
             readout.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
             var width = readout.DesiredSize.Width;
             // Places the readout 8 px right of the point, held between the gutter edge and 520 px
             // minus its own measured width so it never runs off the plot.
-            Canvas.SetLeft(readout, Math.Min((60.0 + 460.0) - width, Math.Max(60.0, Chart.aap(xLo, xHi, xvalue) + 8.0)));
+            Canvas.SetLeft(readout, Math.Min((60.0 + 460.0) - width, Math.Max(60.0, Chart.canvasX(xLo, xHi, xvalue) + 8.0)));
             // A point lower than 38 px from the top gets its readout 26 px above it, and one
             // nearer the top gets it 10 px below.
-            Canvas.SetTop(readout, (Chart.aaq(yLo, yHi, yvalue) > 8.0 + 30.0) ? Chart.aaq(yLo, yHi, yvalue) - 26.0 : Chart.aaq(yLo, yHi, yvalue) + 10.0);
+            Canvas.SetTop(readout, (Chart.canvasY(yLo, yHi, yvalue) > 8.0 + 30.0) ? Chart.canvasY(yLo, yHi, yvalue) - 26.0 : Chart.canvasY(yLo, yHi, yvalue) + 10.0);
             marker.Visibility = Visibility.Visible;
             readout.Visibility = Visibility.Visible;
         };
