@@ -6,7 +6,7 @@ using System.Reflection;
 namespace TypeProviderLibrary
 {
     /// <summary>
-    /// The rest of ITypeProvider and ITypeProvider2 (issue 11). The first half gives no namespaces,
+    /// The rest of ITypeProvider and ITypeProvider2. The first half gives no namespaces,
     /// so this provider provides no types and no methods, and every type or method takes no static
     /// parameters. What is left follows from that: applying no static arguments changes nothing,
     /// there is nothing to invoke or generate, nothing to release, and nothing ever invalidates.

@@ -1,4 +1,4 @@
-// Written for issue 11: FSharp.CodeFormat.TokenSpan, the element type of Line's token list, was
+// FSharp.CodeFormat.TokenSpan, the element type of Line's token list, was
 // missing from this folder. FSharp.Formatting's original is a four-case F# union (Token, Error,
 // Omitted, Output) over TokenKind, tooltips and nested spans; no served package provides it
 // without also providing clashing copies of ErrorKind, Line, Snippet and SourceError. This is the
