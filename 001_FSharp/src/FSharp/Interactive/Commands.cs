@@ -1667,19 +1667,19 @@ namespace FSharp.Interactive
 				var self = this;
 				if (cCmds > 0 && cellKey(pguidCmdGroup, prgCmds[0].cmdID) != null)
 				{
-					prgCmds[0].cmdf = 3;
-					return 0;
+					prgCmds[0].cmdf = (uint)(OLECMDF.OLECMDF_SUPPORTED | OLECMDF.OLECMDF_ENABLED);
+					return VSConstants.S_OK;
 				}
 				else if (self.isOurs(pguidCmdGroup) && cCmds > 0 && self.handles(pguidCmdGroup, prgCmds[0].cmdID))
 				{
-					prgCmds[0].cmdf = 3;
-					return 0;
+					prgCmds[0].cmdf = (uint)(OLECMDF.OLECMDF_SUPPORTED | OLECMDF.OLECMDF_ENABLED);
+					return VSConstants.S_OK;
 				}
 				else
 				{
 					// Commands this target does not claim get this fixed result instead of a
 					// status.
-					return unchecked((int)0x80040100);
+					return (int)Microsoft.VisualStudio.OLE.Interop.Constants.OLECMDERR_E_NOTSUPPORTED;
 				}
 			}
 
@@ -1702,7 +1702,7 @@ namespace FSharp.Interactive
 					{
 						Log.exn("cell key", error);
 					}
-					return 0;
+					return VSConstants.S_OK;
 				}
 				else if (self.isOurs(pguidCmdGroup) && self.handles(pguidCmdGroup, nCmdID))
 				{
@@ -1740,11 +1740,11 @@ namespace FSharp.Interactive
 					{
 						Log.exn("takeover", error);
 					}
-					return 0;
+					return VSConstants.S_OK;
 				}
 				else
 				{
-					return unchecked((int)0x80040100);
+					return (int)Microsoft.VisualStudio.OLE.Interop.Constants.OLECMDERR_E_NOTSUPPORTED;
 				}
 			}
 
