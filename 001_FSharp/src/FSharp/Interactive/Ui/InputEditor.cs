@@ -584,12 +584,12 @@ public static partial class InputEditor
             }
             // In the other mode, Shift+Enter always submits.
             if (modifiers.HasFlag(ModifierKeys.Shift)) { submit(force: true); return true; }
-            var ckSn = view.TextSnapshot;
+            var snapshot = view.TextSnapshot;
             int caret = view.Caret.Position.BufferPosition.Position;
             // The text is split at the caret, and Submission.endsWithRun decides from the part
             // before and the part after it whether plain Enter runs the code.
-            string head = ckSn.GetText(0, caret);
-            string tail = ckSn.GetText(caret, ckSn.Length - caret);
+            string head = snapshot.GetText(0, caret);
+            string tail = snapshot.GetText(caret, snapshot.Length - caret);
             if (Submission.endsWithRun(head, tail)) { submit(force: true); return true; }
             return false;
         }
