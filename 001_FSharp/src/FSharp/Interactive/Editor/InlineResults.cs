@@ -66,7 +66,7 @@ public partial class InlineResults {
         CommonExtensions.AddToObservable(RuntimeHelpers.CreateEvent<EventHandler<TextViewLayoutChangedEventArgs>, TextViewLayoutChangedEventArgs>(new InlineResultsEditor.InlineResultsHandlers.LayoutChangedSubscriber(view), new InlineResultsEditor.InlineResultsHandlers.LayoutChangedUnsubscriber(view), InlineResultsEditor.InlineResultsHandlers.LayoutChangedHandlerFactory.Instance), new InlineResultsEditor.InlineResultsHandlers.LayoutChangedRenderer { @this = this });
         CommonExtensions.AddToObservable(RuntimeHelpers.CreateEvent<EventHandler<TextContentChangedEventArgs>, TextContentChangedEventArgs>(new InlineResultsEditor.InlineResultsHandlers.TextChangedSubscriber(view.TextBuffer), new InlineResultsEditor.InlineResultsHandlers.TextChangedUnsubscriber(view.TextBuffer), InlineResultsEditor.InlineResultsHandlers.TextChangedHandlerFactory.Instance), new InlineResultsEditor.InlineResultsHandlers.TextChangedEntryPruner { @this = this });
         var settings = CommonExtensions.SubscribeToObservable(Settings.Changed, new InlineResultsEditor.InlineResultsHandlers.SettingsChangedRenderer { @this = this });
-        view.Closed += (_, __) => { settings.Dispose(); removeWhere(FSharpFunc<Entry, bool>.FromConverter(e => true)); };
+        view.Closed += (_, __) => { settings.Dispose(); Clear(); };
     }
 
     /// <summary>
